@@ -1,0 +1,201 @@
+using UnityEngine;
+using LitJson;
+using System;
+
+
+/// <summary>
+/// Ê∏∏ÊàèÊï∞ÊçÆÊ†∏ÂøÉÔºåÂ≠òÊúâÁé©ÂÆ∂Ë¥¶Âè∑‰ø°ÊÅØÔºåÂä®Áâ©ÊääÊâãÂèòÈáè‰ø°ÊÅØÔºåÊú¨Âú∞Â≠òÊ°£‰ø°ÊÅØ
+/// </summary>
+public class GameVarData : Singleton<GameVarData>
+{
+   
+
+    /// <summary>
+    /// ÊúçÂä°Âô®Êó∂Èó¥
+    /// </summary>
+    public DateTime serverDateTime = DateTime.Now;
+
+    /// <summary>
+    /// Âï§Âï§Êú∫Âä®Áîª Ê≠£Âú®Êí≠ÊîæÁöÑÁ¥ØËÆ°Êï∞ÂÄº
+    /// </summary>
+    public int shakeRandomIndex = 1;
+
+  
+
+    public AnimalVarSystem animalVarSystem;
+    public AccountData accountData = new AccountData();
+    public ColumnManager columnManager;
+
+    public void LoadAll()
+    {
+        loadLocalData();
+    }
+
+    public void SaveAll()
+    {
+
+        // When a fatal error has flagged the app, neither the local data nor the account record is
+        // written, so the save on disk stays as it was.
+        if (AppSta.APP_QUIT_NOT_SAVE)
+        {
+            Debug.LogError("因特殊原因出错导致，也不要保存");
+            return;
+        }
+
+
+        // Local data is saved before the account record.
+        GameLocalData.Instance().saveData(false);
+       
+        GzSave.SaveDataOfJson("account_var", accountData.encode());
+    }
+
+    public void loadAccount()
+    {
+
+        // With no stored record, the current accountData stays, which is the default new
+        // AccountData.
+        string obj = GzSave.LoadDataOfJson("account_var");
+
+        if (obj != null)
+        {
+            accountData = JsonMapper.ToObject<AccountData>(obj);
+        }
+    }
+
+
+
+    /// <summary>
+    /// The current animal system is kept and only buyCount and curBuyGameCoin are copied across,
+    /// matched by index. Saved entries that come back null leave the current entry at its defaults.
+    /// </summary>
+    public void loadAnimalData()
+    {
+        string obj = GzSave.LoadDataOfJson("animal_var");
+
+        AnimalVarSystem scoreDataSystem;
+
+        if (obj != null && obj.Length > 0)
+        {
+            scoreDataSystem = JsonMapper.ToObject<AnimalVarSystem>(obj);
+        }
+        else
+        {
+            scoreDataSystem = new AnimalVarSystem();
+        }
+
+        animalVarSystem = AnimalVarSystem.Instance();
+        //ÂêëÂá∫Á¨ºÂè∑Ê®°ÂºèÊï∞ÊçÆËøÅÁßª
+        AnimalVarItem tempItem;
+        AnimalVarItem tempItem2;
+        // Loop over the current system's size, so saved entries beyond that count are dropped.
+        for (int i = 0; i < animalVarSystem.size(); i++)
+        {
+            tempItem = animalVarSystem.getItemOfIndex(i);
+            tempItem2 = scoreDataSystem.getItemOfIndex(i);
+            if (tempItem2 != null)
+            {
+                tempItem.buyCount = tempItem2.buyCount;
+                tempItem.curBuyGameCoin = tempItem2.curBuyGameCoin;
+            }
+        }
+
+        // The merged instance is registered before the gold price check runs on it.
+        AnimalVarSystem.setAnimalInstance(animalVarSystem);
+        animalVarSystem.checkDataOfGoldBuyValue();
+        
+    }
+
+
+    /// <summary>
+    /// Âä†ËΩΩÊú¨Âú∞Êï∞ÊçÆ
+    /// </summary>
+    public void loadLocalData()
+    {
+        Debug.LogError("强制退出读本地存的等级");
+      
+        // A fresh GameLocalData replaces the singleton; nothing is read from storage here.
+        GameLocalData gld = new GameLocalData();
+        GameLocalData.setInstance(gld);
+    }
+
+    public string getAllMessage()
+    {
+        StringBuffer sb = new StringBuffer();
+        sb.append(AnimalVarSystem.Instance().getBaseMessage());
+        return sb.getMessage();
+    }
+
+    /// <summary>
+    /// Ê∏ÖÈô§ÊâÄÊúâÂ≠òÊ°£
+    /// </summary>
+    public void clearAll()
+    {
+        //ÈÄÄÂá∫Êó∂ÊòØÂê¶‰øùÂ≠òÊ£ÄÊü•
+        AppSta.APP_QUIT_CLEAR = true;
+        // The flag is set before the keys are deleted so a later quit save cannot write the
+        // cleared state back.
+        Debug.LogError("删除所有 同时设置成退出不保存");
+
+        //Âà†Èô§‰∏ñÁïåÂ≠òÊ°£
+        GzSave.DeleteKey("account_var");
+        GzSave.DeleteKey("animal_var");
+        GzSave.DeleteKey("column_var");
+        GzSave.DeleteKey("coin_var");
+        GzSave.DeleteKey("task_var");
+        GzSave.DeleteKey("other_data");
+        GzSave.DeleteKey("js_local_data");
+        GzSave.DeleteKey("login_user_info");
+    }
+
+    /// <summary>
+    /// Only a strictly higher level counts as new, and this fires the level events. cur_max_lv
+    /// itself is not updated here.
+    /// </summary>
+    public ReturnData checkMaxLv(int newLv)
+    {
+        ReturnData rd = new ReturnData();
+
+        rd.append("当前最大等级是" + GameTempData.Instance.cur_max_lv);
+
+        if (newLv > GameTempData.Instance.cur_max_lv)
+        {
+            rd.setSuccess();
+            rd.append("是新等级");
+
+            GzEventManager.Instance().triggerEvent(2000, GzEventParam.GetParam(newLv));
+            GzEventManager.Instance().triggerEvent(3001, null);
+            GzEventManager.Instance().triggerTaskEvent(1);
+        }
+        else
+        {
+            rd.setFAIL();
+            rd.append("不是最前等级");
+        }
+
+        return rd;
+    }
+
+    public void checkTime()
+    {
+        Singleton<GameTime>.Instance.setAccelerate(GameLocalData.Instance().accelerateTime);
+    }
+
+   
+
+    /// <summary>
+    /// The buyable level trails the max by 4. For example, max 10 gives 6 and max 6 gives 2. Below
+    /// 6 it is always 1.
+    /// </summary>
+    public int getCanBuyLv()
+    {
+        if (GameTempData.Instance.cur_max_lv >= 6)
+        {
+            return GameTempData.Instance.cur_max_lv - 4;
+        }
+        else
+        {
+            return 1;
+        }
+    }
+    
+}

@@ -1,0 +1,6 @@
+/*
+    请求结果
+*/
+public class Protocol_BuyCatOfGold : BaseProtocolContent
+{
+}

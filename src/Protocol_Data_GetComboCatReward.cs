@@ -1,0 +1,7 @@
+/*
+    领取连击红包
+*/
+public class Protocol_Data_GetComboCatReward : Protocol_Data_Base_Reward
+{
+
+}

@@ -1,0 +1,3 @@
+//摇一摇
+public class Protocol_Data_Shake : Protocol_Data_Base_Reward{
+}

@@ -1,0 +1,124 @@
+using UnityEngine;
+
+/// <summary>
+/// Â•ñÂä±Á±ª
+/// </summary>
+public class RewardItem
+{
+    /// <summary>
+    /// Â•ñÂä±Á±ªÂûã
+    /// </summary>
+	public int rewardType = 0;
+    /// <summary>
+    /// Â•ñÂä±Êï∞ÂÄº
+    /// </summary>
+	public string rewardValue;
+    /// <summary>
+    /// ÊòØÂê¶ÂèØ‰ª•ÁøªÂÄç ÈªòËÆ§ÂèØ‰ª•
+    /// </summary>
+    public bool canDouble = true;
+
+    public static RewardItem GetRewardItem(int type, string value)
+    {
+        RewardItem ri = new RewardItem();
+        ri.rewardType = type;
+        ri.rewardValue = value;
+        return ri;
+    }
+
+    /// <summary>
+    /// Ëß£ÊûêÊñπÊ≥ï2:1 Â∞±ÊòØÂ•ñÂä±‰∏Ä‰∏™ÂÆáÂÆôÂ∏Å
+    /// </summary>
+    /// <param name="str"></param>
+    public void parse(string str)
+    {
+        string[] strs = str.Split(":"[0]);
+		rewardType = int.Parse(strs[0]);
+		rewardValue = strs[1];
+    }
+
+   
+
+    /// <summary>
+    /// Throws when the value does not parse as an int, such as a large gold string.
+    /// </summary>
+    public int getRewardValueOfInt()
+    {
+        return int.Parse(rewardValue);
+    }
+
+    public string getMessage()
+    {
+        return "奖励"+GameConstant.GetCoinName(rewardType)+ rewardValue;
+    }
+
+
+	/// <summary>
+	/// canDouble is not copied, so the copy has the default true.
+	/// </summary>
+	public RewardItem getCopy()
+	{
+		RewardItem ri = new RewardItem ();
+		ri.rewardType = rewardType;
+		ri.rewardValue = rewardValue;
+		return ri;
+	}
+
+
+    /// <summary>
+    /// Ê±ÇÁÆóÂ∞ÅÈ°∂ÂÄº
+    /// </summary>
+    /// <param name="ri"></param>
+    /// <returns></returns>
+    public static RewardItem getRewardOfGameLogic(RewardItem ri)
+    {
+        RewardItem tempRi = ri.getCopy();
+        if (ri.rewardType == 2) {
+            string temp = ColumnManager.Instance().getCurColumnSystem().getCurProduceOfSecOfMinOne();
+            tempRi.rewardValue = StringMath.Multiply(ri.rewardValue,temp);
+        }
+
+        return tempRi;
+    }
+
+    public string getRewardIcon()
+    {
+        // Only type 1 is cat coin; every other type shows gold.
+        if (rewardType == 1)
+        {
+            return "icon_big_cat";
+        }
+        else
+        {
+            return "icon_big_gold";
+        }
+    }
+
+  
+    public string getRewardOfShow()
+    {
+        if (rewardType == 1)
+        {
+            return rewardValue;
+        }
+        else
+        {
+            return StringMath.getShowString(rewardValue);
+        }
+    }
+
+    public string getRewardOfShowAndCoinName()
+    {
+        if (rewardType == 1)
+        {
+            return rewardValue + GameConstant.STR_CAT_COIN_NAME;
+        }
+        else
+        {
+            return StringMath.getShowString(rewardValue) + GameConstant.STR_GAME_COIN_NAME;
+        }
+    }
+
+
+
+}
