@@ -64,35 +64,35 @@ public class AD_Param : GzEventParam
         AD_ShowType type = AD_ShowType.AD_NULL;
         switch (cgt)
         {
-            case (int)CoinGetType.OFFLINE_GET_TYPE_1:
-            case (int)CoinGetType.OFFLINE_GET_TYPE_2:
-            case (int)CoinGetType.OFFLINE_GET_TYPE_3:
-            case (int)CoinGetType.OFFLINE_GET_TYPE_4:
-            case (int)CoinGetType.OFFLINE_GET_TYPE_5:
-            case (int)CoinGetType.OFFLINE_GET_TYPE_6:
-            case (int)CoinGetType.OFFLINE_GET_TYPE_7:
+            case GameConstant.CGT_SIGN_1:
+            case GameConstant.CGT_SIGN_2:
+            case GameConstant.CGT_SIGN_3:
+            case GameConstant.CGT_SIGN_4:
+            case GameConstant.CGT_SIGN_5:
+            case GameConstant.CGT_SIGN_6:
+            case GameConstant.CGT_SIGN_7:
                 type = AD_ShowType.AD_T_SIGN;
                 break;
 
-            case (int)CoinGetType.OFFLINE_GET_TYPE_GAME_TASK:
+            case GameConstant.CGT_GAME_TASK:
                 type = AD_ShowType.AD_T_GAME_TASK;
                 break;
-            case (int)CoinGetType.OFFLINE_GET_TYPE_DATE_TASK:
+            case GameConstant.CGT_DAY_TASK:
                 type = AD_ShowType.AD_T_DAY_TASK;
                 break;
-            case (int)CoinGetType.OFFLINE_GET_TYPE_WORK:
+            case GameConstant.CGT_WORK:
                 type = AD_ShowType.AD_T_WORK;
                 break;
-            case (int)CoinGetType.OFFLINE_GET_TYPE_SKY_BOX:
+            case GameConstant.CGT_BOX:
                 type = AD_ShowType.AD_T_BOX;
                 break;
-            case (int)CoinGetType.OFFLINE_GET_TYPE_BUY_ANIMAL:
+            case GameConstant.CGT_BUY_ANIMAL:
                 type = AD_ShowType.AD_T_BUY_ANIMAL;
                 break;
-            case (int)CoinGetType.OFFLINE_GET_TYPE_UNLOCK_MAP:
+            case GameConstant.CGT_UNLOCK_MAP:
                 type = AD_ShowType.AD_T_UNLOCK_MAP;
                 break;
-            case (int)CoinGetType.OFFLINE_GET_TYPE_LV_UP:
+            case GameConstant.CGT_UP_LV:
                 type = AD_ShowType.AD_TUP_NEW_LV;
                 break;
         }

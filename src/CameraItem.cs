@@ -1,5 +1,4 @@
 using UnityEngine;
-using Com.View.MyCompoment;
 
 /// <summary>
 /// Registers its Camera with CameraManager in Start, so reads of those fields before any Start has

@@ -105,7 +105,7 @@ public class GS_LoginData {
 
     /* 保存登录数据到本地 */
     public void saveLocalData() {
-        GzSave.SaveDataOfJson(GzSave.LOCAL_USER_INFO, encode());
+        GzSave.SaveDataOfJson(GameConstant.js_login_user_info, encode());
     }
 
 
@@ -145,7 +145,7 @@ public class GS_LoginData {
         if (Singleton<GameTempData>.Instance.bindingWXcallBackSta == GameTempData.ST_NULL) {
             GameServerData.LoginWxFaild();
         } else {
-            GzEventManager.Instance().triggerEvent(GzEvent.SERVER_WX_BINDING_ERROR, null);
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_BINDING_WX_OF_SDK, null);
         }
 
     }

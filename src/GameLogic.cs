@@ -15,22 +15,22 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
     public void initEvent() {
         // Each key routes to gzEventListener below, so a key registered here must also get a case
         // there, or its events arrive and are dropped without notice.
-        eventSystem.addEvent(GzEvent.GAME_LOGIC_NEW_LV, this);
-        eventSystem.addEvent(GzEvent.GAME_TASK_CHANGE_DAY.Event_DayKey, this);
-        eventSystem.addEvent(GzEvent.GAME_TASK_CHANGE_GAME.Event_DayKey, this);
+        eventSystem.addEvent(GzEventConstant.E_LOGIC_NEW_LV, this);
+        eventSystem.addEvent(GzEventConstant.E_TASK, this);
+        eventSystem.addEvent(GzEventConstant.E_TASK_GAME_TASK, this);
 
         //2019年12月20日18:16:35:本来这些事件是广告里的,但是,觉得为了转解耦,放在这里
         /** 栏位更新位置 */
-        eventSystem.addEvent(GzEvent.GAME_LOGIC_COEUMN_CHANGE, this);
+        eventSystem.addEvent(GzEventConstant.E_REFRESH_COLUMN, this);
         /** 做某事添加游戏币 */
-        eventSystem.addEvent(GzEvent.GAME_LOGIC_ADD_COIN_GAME, this);
+        eventSystem.addEvent(GzEventConstant.E_LOGIC_ADD_GOLD, this);
 
         /** 使用猫币 */
-        eventSystem.addEvent(GzEvent.GAME_LOGIC_CHANGE_CAT, this);
+        eventSystem.addEvent(GzEventConstant.E_SEND_UPDATE_CAT_COIN, this);
 
         // This registration is what makes gameLogicOfCombo run on a merge; without it the
         // double-level offer never appears.
-        eventSystem.addEvent(GzEvent.GAME_LOGIC_OF_COMBO, this);
+        eventSystem.addEvent(GzEventConstant.E_LOGIC_COMBO, this);
     }
 
     // Update is called once per frame
@@ -43,25 +43,25 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
 
     public void gzEventListener(int key, GzEventParam eventParam = null) {
         switch (key) {
-            case GzEvent.GAME_LOGIC_NEW_LV:
+            case GzEventConstant.E_LOGIC_NEW_LV:
                 this.newLvLogic(eventParam);
                 break;
-            case GzEvent.GAME_TASK_CHANGE_DAY.Event_DayKey:
+            case GzEventConstant.E_TASK:
                 this.taskLogic(eventParam);
                 break;
-            case GzEvent.GAME_TASK_CHANGE_GAME.Event_DayKey:
+            case GzEventConstant.E_TASK_GAME_TASK:
                 this.gameTaskLogic(eventParam);
                 break;
-            case GzEvent.GAME_LOGIC_COEUMN_CHANGE:
+            case GzEventConstant.E_REFRESH_COLUMN:
                 this.gameLogicOfChangeColumn();
                 break;
-            case GzEvent.GAME_LOGIC_ADD_COIN_GAME:
+            case GzEventConstant.E_LOGIC_ADD_GOLD:
                 this.gameLogicOfChangeCoin(eventParam);
                 break;
-            case GzEvent.GAME_LOGIC_CHANGE_CAT:
+            case GzEventConstant.E_SEND_UPDATE_CAT_COIN:
                 this.gameLogicOfConsumeCat(eventParam);
                 break;
-            case GzEvent.GAME_LOGIC_OF_COMBO:
+            case GzEventConstant.E_LOGIC_COMBO:
                 this.gameLogicOfCombo(eventParam);
                 break;
         }
@@ -102,7 +102,7 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
                     int randomValue = GzUnityTools.r.Next(10);
                     logBuffer.append("满足条件 可以看广告升级 随机值" + randomValue);
                     if (randomValue < GameConfig.GetComboDoubleLvRandomValue()) {
-                        GzEventManager.Instance().triggerEvent(GzEvent.UI_OPEN_DOUBLE_REWARD_OF_COMBO, param);
+                        GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_SHOW_DOUBLE_UP_LV, param);
                         // The count rises when the offer is shown, not when it is accepted, so
                         // dismissed offers still use up the cap.
                         Singleton<GameTempData>.Instance.comboAnimalDoubleLvCount++;
@@ -180,20 +180,20 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
         CoinManager.Instance().addCatCoinOfCatLv();
 
         //产生一个 等级猫猫币获取
-        AD_Param param_catGet = AD_Param.GetCatCoinParam(AnimalVarSystem.Instance().getMaxLvAnimalVarItem().getDictItem().getUpLvGetCatCoin(), GzPaths.PATH_CAT_GET_OF_ADD_ANIMAL);
-        GzEventManager.Instance().triggerEvent(GzEvent.UI_OPEN_DOUBLE_REWARD, param_catGet);
+        AD_Param param_catGet = AD_Param.GetCatCoinParam(AnimalVarSystem.Instance().getMaxLvAnimalVarItem().getDictItem().getUpLvGetCatCoin(), GameConstant.CGT_UP_LV);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_SHOW_DOUBLE_REWARD, param_catGet);
         
         
         //更新当前栏位 界面
         UIManager.Instance().ui_column.checkCurSelectAnimalID();
 
         //更新新手指引下去
-        GzEventManager.Instance().triggerEvent(GzEvent.GUIDE_CHECK_ANIMAL_UP_LV, null);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_NEW_LV, null);
         //触发任务系统的,添加新等级任务逻辑
         int triggerEventToLogic_curMaxLv = Singleton<GameTempData>.Instance.cur_max_lv;
         // This feeds gameTaskLogic through the event system, so game tasks whose target equals the
         // new max level advance.
-        GzEventManager.Instance().triggerEvent(GzEvent.GAME_TASK_CHANGE_GAME.Event_DayKey,GzEventParam.GetParam(triggerEventToLogic_curMaxLv,null));
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_TASK_GAME_TASK,GzEventParam.GetParam(triggerEventToLogic_curMaxLv,null));
 
         
 
@@ -236,7 +236,7 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
         if (tempMarkFull) {
             log.append("有满的事件");
             //触发满栏位的事件
-            GzEventManager.Instance().triggerTaskEvent(GzEvent.GAME_TASK_CHANGE_DAY.Task_ID_FULL);
+            GzEventManager.Instance().triggerTaskEvent(GameTaskConstant.TTS_FULL_COLUMN);
         }
         bool is5Z = true;
         // The five-animal task needs every level from 1 to the cap present at once; duplicates of
@@ -250,7 +250,7 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
         }
         if (is5Z) {
             log.append("产生5猪任务");
-            GzEventManager.Instance().triggerTaskEvent(GzEvent.GAME_TASK_CHANGE_DAY.Task_ID_5ANIMAL);
+            GzEventManager.Instance().triggerTaskEvent(GameTaskConstant.TTS_ANIMAL_1_5);
         }
     }
 
@@ -334,12 +334,12 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
     /// offer or are credited and sent at once.
     /// </summary>
     private void GetRewardLogic(RewardItem ri, int getType, bool catDouble = true, bool goldDouble = false, GzEventParam param = null) {
-        if (ri.rewardType == RewardItem.REWARD_TYPE_CAT) {
+        if (ri.rewardType == GameConstant.BUY_TYPE_CAT_COIN) {
             AddCatCoin(ri.getRewardValueOfInt(), getType, catDouble,param);
 
             // With no double offer, the task reward has to be reported here, since nothing goes
             // through the setp flow; param must not be null on this path.
-            if (!catDouble && getType == AD_Param.PATH_GOLD_GET_OF_TASK__GAME) {
+            if (!catDouble && getType == GameConstant.CGT_GAME_TASK) {
                 ActionToServerParam actionParam = new ActionToServerParam();
                 actionParam.actionType = getType;
                 actionParam.task_id = param.task_id;
@@ -354,7 +354,7 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
             CoinManager.Instance().addGoldCoin(ri.rewardValue, true, true);
 
             //点有金币不看广告的. 直接发个协议走了,也不解释了
-            if (getType == AD_Param.PATH_GOLD_GET_OF_TASK__GAME) {
+            if (getType == GameConstant.CGT_GAME_TASK) {
                 ActionToServerParam actionParam = new ActionToServerParam();
                 actionParam.actionType = getType;
                 actionParam.task_id = param.task_id;
@@ -376,7 +376,7 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
         CoinManager.Instance().addCatCoin(ad_Param, true);
 
         if (showDouble) {
-            GzEventManager.Instance().triggerEvent(GzEvent.UI_OPEN_DOUBLE_REWARD, ad_Param);
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_SHOW_DOUBLE_REWARD, ad_Param);
 
             ActionToServerParam action_param = new ActionToServerParam();
             action_param.addDefaultCatCoin = catValue;
@@ -397,14 +397,14 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
         AD_Param ad_Param = AD_Param.GetGoldCoinParam(goldValue, getType);
         // Sell-screen gold is not credited here; setAddCoinValueOfSetp2OfNoAD also stops before
         // sending for this type.
-        if (getType == AD_Param.PATH_GOLD_GET_OF_UN_SELL_COLUMN) {
+        if (getType == GameConstant.CGT_BUY_ANIMAL) {
             //在售卖界面的就不触发事件了
         } else {
             CoinManager.Instance().addGoldCoin(ad_Param, true);
         }
 
         if (showDouble) {
-            GzEventManager.Instance().triggerEvent(GzEvent.UI_OPEN_DOUBLE_REWARD, ad_Param);
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_SHOW_DOUBLE_REWARD, ad_Param);
 
             ActionToServerParam action_param = new ActionToServerParam();
             action_param.addDefaultGoldCoin = goldValue;
@@ -432,7 +432,7 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
     /** 售卖动物逻辑 ,这也一个可以形成任务的逻辑啊 或者只有这一点行为的数据的大存储 */
     public static void SellLogic(ViewColumnPosition item){
         // Selling counts only toward the daily sell task; the item argument is not used.
-        GzEventManager.Instance().triggerTaskEvent(GzEventParam.GetTaskParam( GzEvent.GAME_TASK_CHANGE_DAY.Task_ID_Sell));
+        GzEventManager.Instance().triggerTaskEvent(GzEventParam.GetTaskParam( GameTaskConstant.TTS_RECOVERY));
     }
 
     /** 游戏进入后台触发事件 */

@@ -51,10 +51,10 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
         // dropped.
         eventSystem = new GzEventSystem();
         
-        eventSystem.addEvent(GzEvent.USER_LOGIN_SUCCESS, this);
-        eventSystem.addEvent(GzEvent.GET_USER_INFO_SUCCESS, this);
+        eventSystem.addEvent(GzEventConstant.E_SERVER_LOGIN_SUCCESS, this);
+        eventSystem.addEvent(GzEventConstant.E_SERVER_GET_USER_INFO_SUCCESS, this);
         //2019年12月20日14:46:35:用来标记一下下载图片完成了
-        eventSystem.addEvent(GzEvent.DOWNLOAD_TEXTURE_OK, this);
+        eventSystem.addEvent(GzEventConstant.E_LOGIC_DOWNLOAD_HEAD_IMG, this);
 
 
         /** 新登录界面转移还没完成. 它现在还在主游戏数据层里 */
@@ -69,7 +69,7 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
     /** 加载本地 登录数据 */
      public void loadLocalLogic() {
         StringBuffer sb = new StringBuffer();
-        string localData = GzSave.LoadDataOfJson(GzSave.LOCAL_USER_INFO);
+        string localData = GzSave.LoadDataOfJson(GameConstant.js_login_user_info);
 
         sb.append("读取本地用户信息 " + localData);
         GS_LoginData ldata = GS_LoginData.Parse(localData);
@@ -104,14 +104,14 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
 
     public void gzEventListener(int key, GzEventParam eventParam = null) {
         switch (key) {
-            case GzEvent.USER_LOGIN_SUCCESS:
+            case GzEventConstant.E_SERVER_LOGIN_SUCCESS:
                 //当登录成功时
                 event_logic_loginSuccess();
                 break;
-            case GzEvent.GET_USER_INFO_SUCCESS:
+            case GzEventConstant.E_SERVER_GET_USER_INFO_SUCCESS:
                 event_logic_getUserInfoSuccess();
                 break;
-            case GzEvent.DOWNLOAD_TEXTURE_OK:
+            case GzEventConstant.E_LOGIC_DOWNLOAD_HEAD_IMG:
                 Debug.LogError("下载图片完成");
                 downloadTextureOver(eventParam);
                 break;
@@ -175,7 +175,7 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
         }
         this.actionParam.setp = 2;
         //售卖界面的领取不走协议
-        if (actionParam.actionType == AD_Param.PATH_GOLD_GET_OF_UN_SELL_COLUMN) {
+        if (actionParam.actionType == GameConstant.CGT_BUY_ANIMAL) {
             return;
         }
         setAddCoinValueOfSetp3();
@@ -194,13 +194,13 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
         // setp is set to 3 before sending, so re-entering this method does nothing.
         this.actionParam.setp = 3;
         switch (this.actionParam.actionType) {
-            case AD_Param.PATH_GOLD_GET_FLY_BOX:
+            case GameConstant.CGT_BOX:
                 SendProtocolLogic.SendProtocol_GetFlyBox(this.actionParam);
                 break;
-            case AD_Param.PATH_GOLD_GET_WORK:
+            case GameConstant.CGT_WORK:
                 SendProtocolLogic.SendProtocol_GetWordReward(this.actionParam);
                 break;
-            case AD_Param.PATH_COMBO_REWARD_OF_ADD_ANIMAL:
+            case GameConstant.CGT_UP_LV:
                 SendProtocolLogic.SendProtocol_GetComboReward(this.actionParam);
                 break;
             //签到
@@ -218,11 +218,11 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
             case 11:
                 SendProtocolLogic.SendProtocol_GetTaskReward(this.actionParam);
                 break;
-            case AD_Param.PATH_GOLD_GET_OF_MAP:
+            case GameConstant.CGT_UNLOCK_MAP:
                 SendProtocolLogic.SendProtocol_GetUnLockMapReward(this.actionParam);
                 break;
             //售卖界面的领取
-            case AD_Param.PATH_GOLD_GET_OF_UN_SELL_COLUMN:
+            case GameConstant.CGT_BUY_ANIMAL:
                 break;
         }
     }
@@ -335,7 +335,7 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
         } else {
             sb.append("本地不为空,进行刷新事件");
             Singleton<GameTempData>.Instance.headTexture = loadLocal;
-            GzEventManager.Instance().triggerEvent(GzEvent.HEAD_CHANGE, null);
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_HEAD, null);
         }
         Debug.LogError(sb.getMessage());
     }

@@ -27,6 +27,7 @@ public class GameTempData : Singleton<GameTempData>
     /// <summary>
     /// ÂæÆ‰ø°ÁªëÂÆöÂõûË∞É
     /// </summary>
+    public const int ST_NULL = 0;
     public int bindingWXcallBackSta = 0;
 
     /// <summary>

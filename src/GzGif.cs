@@ -103,7 +103,7 @@ public class GzGif : MonoBehaviour
     public void playOver()
     {
         // A global event, so any listener for 2200 reacts, not only the owning panel.
-        GzEventManager.Instance().triggerEvent(GzEventId.ID_2200);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_SHAKE_ANI_OVER);
     }
     #endregion
 }

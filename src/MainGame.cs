@@ -208,6 +208,7 @@ public class MainGame : SingletonMono<MainGame>
 
     public void loadAD()
     {
+        Singleton<GameAD>.Instance.initEvent();
         GameAD.LoadReward();
     }
 

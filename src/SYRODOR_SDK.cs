@@ -22,11 +22,11 @@ public class SYRODOR_SDK {
         {
             Singleton<GameServerData>.Instance.gsLoginData.wxInfo = new Protocol_Data_WXInfo();
             Singleton<GameServerData>.Instance.gsLoginData.wxInfo.nickname = "有风度的疯子";
-            GzEventManager.Instance().triggerEvent((int)TempEvent.TEST_WX_ADDRESS_BACK, GzEventParam.GetParam(0));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_BINDING_WX, GzEventParam.GetParam(0));
         }
         else
         {
-            GzEventManager.Instance().triggerEvent((int)TempEvent.TEST_WX_ADDRESS_BACK, GzEventParam.GetParam(-402));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_BINDING_WX, GzEventParam.GetParam(-402));
         }
        
 

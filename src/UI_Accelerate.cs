@@ -40,7 +40,7 @@ public class UI_Accelerate : MonoBehaviour ,ABS_UI , ABS_AD_UI,GzEventInterface
         UIEventListener.Get(btn_close).onClick = btn_CloseLogic;
         // The ad path speeds up the timer only when this event arrives, handled in
         // gzEventListener.
-        eventSystem.addEvent((int)GzEnum.GzEvent.UI_ACCELERATE_BTN_AD_CLICK_ADOVER, this);
+        eventSystem.addEvent(GzEventConstant.E_AD_REWARD_PLAY_OVER_OF_ACCELERATE, this);
         //设置文本
         lbl_ad_acc_time.text = "加速" + GameConfig.GetAccelerateTimeOfAD() + "秒";
         lbl_cat_acc_time.text = "加速" + GameConfig.GetAccelerateTimeOfCat() + "秒";
@@ -87,7 +87,7 @@ public class UI_Accelerate : MonoBehaviour ,ABS_UI , ABS_AD_UI,GzEventInterface
         {
             // Time is applied before coins are subtracted and the dialog closes.
             accelerateLogic(GameConfig.GetAccelerateTimeOfCat());
-            CoinManager.Instance().subCatCoin((int)GzEnum.GzCoinEvent.ACCELERATE, value, true);
+            CoinManager.Instance().subCatCoin(GameConstant.CONSUME_ACCELERATE, value, true);
             UIManager.Instance().closeUI(this, true, true);
         }
         else {
@@ -117,7 +117,7 @@ public class UI_Accelerate : MonoBehaviour ,ABS_UI , ABS_AD_UI,GzEventInterface
     public void gzEventListener(int key, GzEventParam eventParam = null)
     {
         // Any other key is ignored.
-        if (key == (int)GzEnum.GzEvent.UI_ACCELERATE_BTN_AD_CLICK_ADOVER)
+        if (key == GzEventConstant.E_AD_REWARD_PLAY_OVER_OF_ACCELERATE)
         {
             accelerateLogic(GameConfig.GetAccelerateTimeOfAD());
         }

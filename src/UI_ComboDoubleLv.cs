@@ -108,7 +108,7 @@ public class UI_ComboDoubleLv : MonoBehaviour,ABS_UI ,ABS_AD_UI,GzEventInterface
 	}
 
 	public void btnLogic_ok(GameObject go){
-		ReturnData rd = GameAD.CanShowRewardAD(isTipError: true);
+		ReturnData rd = GameAD.CanShowRewardAD(showTips: true);
 		if(rd.isSuccess()){
 			// The column id is read back from the stored param, so param must still be the one
 			// from showDoubleUpLv.
@@ -122,6 +122,6 @@ public class UI_ComboDoubleLv : MonoBehaviour,ABS_UI ,ABS_AD_UI,GzEventInterface
 
 
 	public void adOver (){
-		UIManager.Instance ().closeUI(null , isHideMark:true , isPop : true);
+		UIManager.Instance ().closeUI(null , setViewClickEnable:true , runReShow : true);
 	}
 }

@@ -60,7 +60,7 @@ public class UI_Confirm : MonoBehaviour , ABS_UI ,GzEventInterface {
 	}
 
 	public void btnLogic_Close(GameObject go){
-		UIManager.Instance().closeUI(this,isHideMark:true,isPop:true);
+		UIManager.Instance().closeUI(this,setViewClickEnable:true,runReShow:true);
 	}
 
 	public void btnLogic_OK(GameObject go){
@@ -159,7 +159,7 @@ public class UI_Confirm : MonoBehaviour , ABS_UI ,GzEventInterface {
 			sb.append("签约成功");
 			UI_Mark.HideMarkLogic();
 			Tips.ShowTips("第三方身份证绑定成功");
-			UIManager.Instance().closeUI (this,isHideMark:true,isPop:true);
+			UIManager.Instance().closeUI (this,setViewClickEnable:true,runReShow:true);
 			break;
 		}
 		Debug.LogError (sb.getMessage());
@@ -219,7 +219,7 @@ public class UI_Confirm : MonoBehaviour , ABS_UI ,GzEventInterface {
 		Debug.LogError ("签约成功");
 		Singleton<GameServerData>.Instance.gsLoginData.cardStatus = 2;
 		UI_Mark.HideMarkLogic();
-		UIManager.Instance().closeUI(null,isHideMark:true,isPop:true);
+		UIManager.Instance().closeUI(null,setViewClickEnable:true,runReShow:true);
 		Tips.ShowTips("签约成功");
 	}
 
@@ -229,7 +229,7 @@ public class UI_Confirm : MonoBehaviour , ABS_UI ,GzEventInterface {
 		if(wwwSignCount >= GameConfig.GetWWWSigningMaxWaitCount()){
 			Debug.LogError ("到达最大轮询次数");
 			Tips.ShowTips("签约状态获取失败，\r\n稍后请关闭客户端重登再次尝试",0);
-			UIManager.Instance().closeUI(null,isHideMark:true,isPop:true);
+			UIManager.Instance().closeUI(null,setViewClickEnable:true,runReShow:true);
 			UI_Mark.HideMarkLogic();
 		}else{
 			Debug.LogError("发送失败,等1秒再发送");

@@ -141,7 +141,7 @@ public class UI_DoubleReward : MonoBehaviour ,GzEventInterface,ABS_UI ,ABS_AD_UI
 	public void showAD(int showType = 0){
 		//向激励广告传递信息
 		adEvent.setClickAdVideo ();
-		ReturnData rd = GameAD.CanShowRewardAD(isTipError: true);
+		ReturnData rd = GameAD.CanShowRewardAD(showTips: true);
 		if(showType == 1){
 			// The look button marks the reward as isMistake on the shared curReward, and the flag
 			// is never cleared here, so it stays set for later clicks on the same reward.
@@ -166,7 +166,7 @@ public class UI_DoubleReward : MonoBehaviour ,GzEventInterface,ABS_UI ,ABS_AD_UI
 
 
 	public void adOver (){
-		UIManager.Instance ().closeUI(null , isHideMark:true , isPop : true);
+		UIManager.Instance ().closeUI(null , setViewClickEnable:true , runReShow : true);
 	}
 
 }

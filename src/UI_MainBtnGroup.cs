@@ -74,10 +74,10 @@ public class UI_MainBtnGroup : MonoBehaviour,GzEventInterface {
 
         // Registered here rather than in Start callers, so init must run once before any of these
         // events fire or the bar misses refreshes.
-        eventSystem.addEvent(GzEventId.ID_1003, this);
-        eventSystem.addEvent(GzEventId.ID_3000, this);//刷新主UI
-        eventSystem.addEvent(GzEventId.ID_3003, this);//刷新加速UI
-        eventSystem.addEvent(GzEventId.ID_5000, this);//刷新红点
+        eventSystem.addEvent(GzEventConstant.E_LOGIC_ADD_GOLD, this);
+        eventSystem.addEvent(GzEventConstant.E_REFRESH_MAIN_BUY_BTN, this);//刷新主UI
+        eventSystem.addEvent(GzEventConstant.E_REFRESH_ACCELERATE_TIME, this);//刷新加速UI
+        eventSystem.addEvent(GzEventConstant.E_REFRESH_RED, this);//刷新红点
         
     }
     
@@ -95,9 +95,9 @@ public class UI_MainBtnGroup : MonoBehaviour,GzEventInterface {
 
         string value = GameLogic.GetADGetGoldValue();
         RewardItem ri = new RewardItem();
-        ri.rewardType = RewardType.ct_gold_coin;
+        ri.rewardType = GameConstant.BUY_TYPE_GOLD_COIN;
         ri.rewardValue = value;
-        Singleton<GameLogic>.Instance.GetReward(ri, AD_STA.STA_ID_25, true, null);
+        Singleton<GameLogic>.Instance.GetReward(ri, GameConstant.CGT_BUY_ANIMAL, true, null);
     }
 
 
@@ -134,18 +134,18 @@ public class UI_MainBtnGroup : MonoBehaviour,GzEventInterface {
     }
     public void gzEventListener(int key,GzEventParam eventParam = null) {
         switch(key){
-            case GzEventId.ID_3000:
+            case GzEventConstant.E_REFRESH_MAIN_BUY_BTN:
                 refreshMainBtn();
                 return;
-            case GzEventId.ID_3003:
+            case GzEventConstant.E_REFRESH_ACCELERATE_TIME:
                refreshAccelerateTime();
                 return;
-            case GzEventId.ID_5000:
+            case GzEventConstant.E_REFRESH_RED:
                 refreshRedPoint(eventParam);
                 return ;
             // Gold changes matter only while the ad-for-gold button is showing, because enough
             // gold should switch it back to the buy button.
-            case GzEventId.ID_1003:
+            case GzEventConstant.E_LOGIC_ADD_GOLD:
                 addGoldLogic();
                 return;
 

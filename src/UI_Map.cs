@@ -29,7 +29,7 @@ public class UI_Map : MonoBehaviour,ABS_UI,GzEventInterface {
         for (int i = 0; i < list.Count; i++) {
             list[i].index = i;
         }
-        eventSystem.addEvent(GzEventId.ID_3007, this);
+        eventSystem.addEvent(GzEventConstant.E_REFRESH_MAP, this);
         UIEventListener.Get(btn_close).onClick = btnLogic_close;
         UIEventListener.Get(btn_go).onClick = btnLogic_go;
 
@@ -63,17 +63,17 @@ public class UI_Map : MonoBehaviour,ABS_UI,GzEventInterface {
                 sb.append("已解锁/获得过奖励过");
                 UIManager.Instance().ui_map.curSelect = curSelect;
                 GameMapVarItem.Instance().setCurSelectMapIndex( curSelect);
-                GzEventManager.Instance().triggerEvent(GzEventId.ID_3007);
+                GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_MAP);
                 UIManager.Instance().closeUI(this, true, true);
             }else{
                 UIManager.Instance().ui_map.curSelect = curSelect;
                 GameMapVarItem.Instance().setCurSelectMapIndex( curSelect);
-                GzEventManager.Instance().triggerEvent(GzEventId.ID_3007);
+                GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_MAP);
                 sb.append("未获得过奖励,给奖励");
                 GzEventParam eventParam = new GzEventParam();
                 // map_id travels with the reward so listeners can tell which map it came from.
                 eventParam.map_id = gmdi.id;
-                Singleton<GameLogic>.Instance.GetReward(gmdi.ri, AD_STA.STA_ID_24, false, eventParam);
+                Singleton<GameLogic>.Instance.GetReward(gmdi.ri, GameConstant.CGT_UNLOCK_MAP, false, eventParam);
                 // Marked as rewarded after GetReward, so the next visit takes the unlocked branch
                 // and pays nothing.
                 GameMapVarItem.Instance().setGetReward(curSelect);
@@ -118,7 +118,7 @@ public class UI_Map : MonoBehaviour,ABS_UI,GzEventInterface {
 
     public void gzEventListener(int key, GzEventParam eventParam = null) {
         switch(key){
-            case GzEventId.ID_3007:
+            case GzEventConstant.E_REFRESH_MAP:
                 refresh();
                 break;
         }

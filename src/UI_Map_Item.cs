@@ -68,11 +68,11 @@ public class UI_Map_Item : MonoBehaviour {
         if(getCurMapDictItem().isUnlock()){
             sb.append("已经解锁的");
             UIManager.Instance().ui_map.curSelect = index;
-            GzEventManager.Instance().triggerEvent(GzEventId.ID_3007);
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_MAP);
             
         }else if(getCurMapDictItem().isCanGo()){
             UIManager.Instance().ui_map.curSelect = index;
-            GzEventManager.Instance().triggerEvent(GzEventId.ID_3007);
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_MAP);
         }else{
             Tips.ShowTips("地图未解锁");
             sb.append("地图未解锁");

@@ -10,8 +10,8 @@ public class UI_Mark : MonoBehaviour,GzEventInterface {
 	// Use this for initialization
     public void init() 
     {
-        eventSystem.addEvent(GzEventId.ID_9000, this);
-        eventSystem.addEvent(GzEventId.ID_9001, this);
+        eventSystem.addEvent(GzEventConstant.E_LOGIN_HIDE_MARK, this);
+        eventSystem.addEvent(GzEventConstant.E_LOGIN_SHOW_MARK, this);
     }
 	void Start () {
 	
@@ -23,10 +23,10 @@ public class UI_Mark : MonoBehaviour,GzEventInterface {
 	}
     public void gzEventListener(int key,GzEventParam eventParam = null) {
         switch(key){
-            case GzEventId.ID_9000:
+            case GzEventConstant.E_LOGIN_HIDE_MARK:
                 hideMark();
                 break;
-            case GzEventId.ID_9001:
+            case GzEventConstant.E_LOGIN_SHOW_MARK:
                 showMark();
                 break;
         }
@@ -43,10 +43,10 @@ public class UI_Mark : MonoBehaviour,GzEventInterface {
     /// Reaches only instances whose init has registered for the events.
     /// </summary>
     public static void ShowMarkLogic() {
-        GzEventManager.Instance().triggerEvent(GzEventId.ID_9001);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIN_SHOW_MARK);
     }
     public static void HideMarkLogic() {
 
-        GzEventManager.Instance().triggerEvent(GzEventId.ID_9000);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIN_HIDE_MARK);
     }
 }

@@ -41,7 +41,7 @@ public class UI_OffLine : MonoBehaviour,ABS_UI,GzEventInterface,ABS_AD_UI {
         UIEventListener.Get(btn_close).onClick = btn_LogicClose;
         UIEventListener.Get(btn_get).onClick = btn_LogicGet;
 
-        eventSystem.addEvent(GzEventId.ID_2100, this);
+        eventSystem.addEvent(GzEventConstant.E_LOGIC_OFF_LINE, this);
         // init must run before openUI or the get button, since adEvent is created only here.
         adEvent = new GzAdEventSta(GetType().ToString());
     }
@@ -76,7 +76,7 @@ public class UI_OffLine : MonoBehaviour,ABS_UI,GzEventInterface,ABS_AD_UI {
 
     public void gzEventListener(int key,GzEventParam eventParam = null) {
         switch(key){
-            case GzEventId.ID_2100:
+            case GzEventConstant.E_LOGIC_OFF_LINE:
                 event_offLineLogic();
                 break;
         }

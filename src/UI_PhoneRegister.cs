@@ -22,8 +22,8 @@ public class UI_PhoneRegister : MonoBehaviour,ABS_UI,GzEventInterface {
     public void init() {
         UIEventListener.Get(btn_ok).onClick = btnLogic_OK;
 
-        eventSystem.addEvent(GzEventId.ID_14001, this);
-        eventSystem.addEvent(GzEventId.ID_14002, this);
+        eventSystem.addEvent(GzEventConstant.E_LOGIC_AUTHENTICATION, this);
+        eventSystem.addEvent(GzEventConstant.E_LOGIC_SIGNING_BACK, this);
 
 
         UIEventListener.Get(btn_close).onClick = btnLogic_Close;

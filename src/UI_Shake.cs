@@ -59,8 +59,8 @@ public class UI_Shake : MonoBehaviour,ABS_UI,GzEventInterface{
         UIEventListener.Get(btn_default_shake).onClick = btn_defaultLogic;
         UIEventListener.Get(btn_reward_ok).onClick = btn_reward_ok_logic;
 
-        eventSystem.addEvent(GzEventId.ID_2200, this);
-        eventSystem.addEvent(GzEventId.ID_8000, this);
+        eventSystem.addEvent(GzEventConstant.E_LOGIC_SHAKE_ANI_OVER, this);
+        eventSystem.addEvent(GzEventConstant.E_AD_REWARD_PLAY_OVER_OF_SHAKE, this);
     }
 
     public void refresh() {
@@ -162,7 +162,7 @@ public class UI_Shake : MonoBehaviour,ABS_UI,GzEventInterface{
         if (curSelectShakeType == SHAKE_TYPE_DEFAULT) {
 
             RewardItem ri = GameVarOtherData.Instance().getCurShakeItem().getCurRewardItem();
-            Singleton<GameLogic>.Instance.GetRewardOfNoDouble(ri, AD_STA.STA_ID_22);
+            Singleton<GameLogic>.Instance.GetRewardOfNoDouble(ri, GameConstant.CGT_SHAKE);
 
             GameVarOtherData.Instance().addShakeCount();
 
@@ -173,7 +173,7 @@ public class UI_Shake : MonoBehaviour,ABS_UI,GzEventInterface{
             // skips the charge.
             CoinManager.Instance().subCatCoin(10, getCatCoinValue(), false);
             RewardItem ri = GameShakeDictSystem.Instance().getRandomReward();
-            Singleton<GameLogic>.Instance.GetRewardOfNoDouble(ri, AD_STA.STA_ID_22);
+            Singleton<GameLogic>.Instance.GetRewardOfNoDouble(ri, GameConstant.CGT_SHAKE);
             Singleton<GameServerData>.Instance.setShakeOver(ri);
             showReward(ri);
 
@@ -188,10 +188,10 @@ public class UI_Shake : MonoBehaviour,ABS_UI,GzEventInterface{
     public void gzEventListener(int key,GzEventParam eventParam = null) {
 
         switch(key){
-            case GzEventId.ID_2200:
+            case GzEventConstant.E_LOGIC_SHAKE_ANI_OVER:
                 playOverLogic();
                 break;
-            case GzEventId.ID_8000:
+            case GzEventConstant.E_AD_REWARD_PLAY_OVER_OF_SHAKE:
                 adOver();
                 break;
         }

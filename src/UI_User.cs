@@ -77,8 +77,8 @@ public class UI_User : MonoBehaviour ,ABS_UI ,GzEventInterface, UI_EffectInterfa
         UIEventListener.Get(subInputInviteUI_btnClose).onClick = this.btnLogic_sub_input_close;
         UIEventListener.Get(subInputInviteUI_btnOK).onClick = this.btnLogic_sub_input_OK;
 
-        this.eventSystem.addEvent((int)EventConstant.SET_USER, this);
-        this.eventSystem.addEvent((int)EventConstant.SET_COIN, this);
+        this.eventSystem.addEvent(GzEventConstant.E_REFRESH_HEAD, this);
+        this.eventSystem.addEvent(GzEventConstant.E_REFRESH_COIN, this);
 
         initEffect();
     }
@@ -239,10 +239,10 @@ public class UI_User : MonoBehaviour ,ABS_UI ,GzEventInterface, UI_EffectInterfa
         
         switch (key)
         {
-            case (int)EventConstant.SET_COIN:
+            case GzEventConstant.E_REFRESH_COIN:
                 refresh();
                 break;
-            case (int)EventConstant.SET_USER:
+            case GzEventConstant.E_REFRESH_HEAD:
                 refreshHead();
                 break;
         }

@@ -49,7 +49,7 @@ public class UI_Work : MonoBehaviour, ABS_UI ,GzEventInterface
             cs_ui_workitem.itemIndex = i;
             list.Add(cs_ui_workitem);
         }
-        this.eventSystem.addEvent((int)EventConstant.LOGIC_ANI_WORK, this);
+        this.eventSystem.addEvent(GzEventConstant.E_REFRESH_WORK, this);
     }
     public void openUI()
     {
@@ -78,7 +78,7 @@ public class UI_Work : MonoBehaviour, ABS_UI ,GzEventInterface
         Debug.LogError("产生事件" + key);
         switch (key)
         {
-            case (int)EventConstant.LOGIC_ANI_WORK:
+            case GzEventConstant.E_REFRESH_WORK:
                  refresh();           
                 break;
 
@@ -131,7 +131,7 @@ public class UI_WorkItem : MonoBehaviour
             sb.append("可以打工 点的是" + itemIndex);
             int workID = GameWorkDictSystem.Instance().getItemOfIndex(itemIndex).id;
             Singleton<GameLogic>.Instance.gameLogicOfBeginWork(workID);
-            GzEventManager.Instance().triggerEvent((int)EventConstant.LOGIC_ANI_WORK);
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_WORK);
         }
         else
         {
@@ -157,7 +157,7 @@ public class UI_WorkItem : MonoBehaviour
                 sb.append("当前工作是完成状态" + GameWorkVarData.Instance().getCurWorkItem().getReward().getMessage());
                 Singleton<GameLogic>.Instance.GetReward(GameWorkVarData.Instance().getCurWorkItem().getReward(), 20, true, null);
                 GameWorkVarData.Instance().setNotWork();
-                GzEventManager.Instance().triggerEvent((int)EventConstant.LOGIC_ANI_WORK);
+                GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_WORK);
 
             }
         }

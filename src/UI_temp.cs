@@ -60,11 +60,6 @@ public enum AD_ShowType
     AD_INVITE_CODE = -2,          //邀请码
 }
 
-public interface ButtonInterface
-{
-    void buttonClick(GameObject go, int key, int index);
-}
-
 public enum CameraType
 {
     T_Null = 0,
@@ -113,6 +108,8 @@ public interface Interface_encode
 public enum MaoType
 {
     FULL_SCREEN = 0,
+    NONE = 0,
+    NORMAL = 0,
     TOP_LEFT = 1,
     TOP_RIGHT = 2,
     BOTTOM_LEFT = 3,

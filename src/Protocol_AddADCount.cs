@@ -1,0 +1,7 @@
+/*
+    更新广告次数
+*/
+public class Protocol_AddADCount : BaseProtocolContent
+{
+    public Protocol_Data_AddADCount data;
+}

@@ -1,0 +1,7 @@
+/*
+    开始工作
+*/
+public class Protocol_BeginWork : BaseProtocolContent
+{
+    public Protocol_Data_BeginWork data;
+}

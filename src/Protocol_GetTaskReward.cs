@@ -1,0 +1,7 @@
+/*
+    领取任务奖励
+*/
+public class Protocol_GetTaskReward : BaseProtocolContent
+{
+    public Protocol_Data_GetTaskReward data;
+}

@@ -1,0 +1,7 @@
+/*
+    摇一摇
+*/
+public class Protocol_Shake : BaseProtocolContent
+{
+    public Protocol_Data_Shake data;
+}

@@ -1,0 +1,7 @@
+/*
+    更新猫币数量
+*/
+public class Protocol_UpdateCatCoinData : BaseProtocolContent
+{
+    public Protocol_Data_UpdateCatCoin data;
+}

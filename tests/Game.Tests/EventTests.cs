@@ -1,0 +1,58 @@
+using UnityEngine;
+using Xunit;
+
+public class EventTests
+{
+    class Listener : GzEventInterface
+    {
+        public int calls;
+        public GzEventParam last;
+        public void gzEventListener(int key, GzEventParam eventParam = null)
+        {
+            calls++;
+            last = eventParam;
+        }
+    }
+
+    [Fact]
+    public void TriggerReachesEveryListenerOfTheKeyUntilRemoved()
+    {
+        const int key = 990001;
+        Listener a = new Listener(), b = new Listener(), other = new Listener();
+        GzEventSystem sysA = new GzEventSystem(), sysB = new GzEventSystem();
+        sysA.addEvent(key, a);
+        sysA.addEvent(key + 1, other);
+        sysB.addEvent(key, b);
+
+        GzEventParam param = GzEventParam.GetParam(7);
+        GzEventManager.Instance().triggerEvent(key, param);
+        Assert.Same(param, a.last);
+        Assert.Same(param, b.last);
+        Assert.Equal(0, other.calls);
+
+        sysB.onDestroy();
+        GzEventManager.Instance().triggerEvent(key, null);
+        Assert.Equal(2, a.calls);
+        Assert.Equal(1, b.calls);
+        sysA.onDestroy();
+    }
+
+    [Fact]
+    public void TaskEventAdvancesTheDailyTaskOfItsType()
+    {
+        NetManager.http_front = "http://127.0.0.1:1";
+        Singleton<ReadText>.Instance.readAll();
+        GameTaskVarManager.Instance().init();
+        GameTaskVarSystem day = GameTaskVarManager.Instance().getTaskDaySystem();
+        GameTaskVarItem ad = day.getTaskVarItemOfSubKey(GameTaskConstant.TTS_REWARD_AD);
+        GameTaskVarItem box = day.getTaskVarItemOfSubKey(GameTaskConstant.TTS_OPEN_BOX);
+
+        GameLogic logic = new GameObject().AddComponent<GameLogic>();
+        logic.initEvent();
+        GzEventManager.Instance().triggerTaskEvent(GameTaskConstant.TTS_REWARD_AD);
+        logic.eventSystem.onDestroy();
+
+        Assert.Equal(1, ad.task_cur_progress);
+        Assert.Equal(0, box.task_cur_progress);
+    }
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class GameServerProcess : IDisposable
+{
+    public readonly string url;
+    readonly Process process;
+
+    public GameServerProcess()
+    {
+        string root = Path.GetFullPath(Path.Combine(Here(), "..", ".."));
+        string tables = Directory.CreateTempSubdirectory("tables").FullName;
+        foreach (string f in Directory.GetFiles(Path.Combine(root, "src", "Resources", "txt")))
+            File.Copy(f, Path.Combine(tables, Path.GetFileName(f)));
+        // Enough cat coin at sign-up for the first cash-out option.
+        File.AppendAllText(Path.Combine(tables, "game_config.txt"), "\n99\tDEFAULT_CAT_COIN\t5000\t-\n");
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        process = Process.Start(new ProcessStartInfo("dotnet", $"run --project \"{Path.Combine(root, "stubs", "GameServer")}\" -- {port} \"{tables}\"") { RedirectStandardOutput = true });
+        process.OutputDataReceived += (s, e) => { };
+        process.BeginOutputReadLine();
+        url = "http://127.0.0.1:" + port;
+        for (Stopwatch sw = Stopwatch.StartNew(); ; Thread.Sleep(200))
+            try { new TcpClient("127.0.0.1", port).Dispose(); break; }
+            catch (SocketException) when (sw.Elapsed.TotalSeconds < 180) { }
+    }
+
+    static string Here([CallerFilePath] string file = "") { return Path.GetDirectoryName(file); }
+
+    public void Dispose() { process.Kill(true); }
+}
+
+public class ServerTests : IClassFixture<GameServerProcess>
+{
+    readonly NetManager net;
+
+    public ServerTests(GameServerProcess server)
+    {
+        EngineHost.Reset();
+        EngineHost.DataPath = Directory.CreateTempSubdirectory("data").FullName;
+        GzEventManager.Instance().clear();
+        NetManager.http_front = server.url;
+        new GameObject("AndroidGameManager").AddComponent<AndroidGameManager>();
+        new GzEventSystem().addEvent(GzEventConstant.E_SERVER_LOGIN_SUCCESS, Singleton<GameServerData>.Instance);
+        net = Singleton<NetManager>.Instance;
+        net.init();
+    }
+
+    // Frames until every queued request is answered and handled.
+    void Run()
+    {
+        for (int i = 0; i < 1000; i++)
+        {
+            EngineHost.Tick(0.02f);
+            if (net.curSendProtocol == null && net.needSend.Count == 0 && net.handleList.Count == 0 && EngineHost.PendingRequests == 0)
+                return;
+            EngineHost.WaitForRequests(10000);
+        }
+        throw new TimeoutException();
+    }
+
+    GS_LoginData LoginByWeChat()
+    {
+        GS_LoginData login = Singleton<GameServerData>.Instance.gsLoginData;
+        login.wxLoginCode = "wx-" + Guid.NewGuid();
+        SendProtocolLogic.SendProtocol_WXLogin();
+        Run();
+        return login;
+    }
+
+    [Fact]
+    public void LoginStoresTokenAndUserThenLoadsUserInfo()
+    {
+        GS_LoginData login = LoginByWeChat();
+        Assert.False(string.IsNullOrEmpty(login.token));
+        Assert.False(string.IsNullOrEmpty(login.userId));
+        Assert.NotNull(login.wxInfo);
+        Assert.Equal(5000, CoinManager.Instance().cat_coin);
+    }
+
+    [Fact]
+    public void CashOutShowsInTheListAndOneBeyondTheCatCoinIsRefused()
+    {
+        LoginByWeChat();
+        SendProtocolLogic.SendProtocol_Authentication("张三", "11010119900307123X");
+        SendProtocolLogic.SendProtocol_SigningTheThirdParty();
+        SendProtocolLogic.SendProtocol_SigningTheThirdParty();
+        SendProtocolLogic.TakeCash(1);
+        SendProtocolLogic.TakeCash(2);
+        SendProtocolLogic.GetTakeCashList();
+        Run();
+        Protocol_Data_TakeCashItem order = Assert.Single(Singleton<GameServerData>.Instance.takeCashLogList.orderList);
+        Assert.Equal(1, order.type);
+        Assert.True(order.isExchangeing());
+    }
+
+    [Fact]
+    public void InviteCodeIsTakenOnceAndRefusedTheSecondTime()
+    {
+        LoginByWeChat();
+        CreateHttpParam info = SendProtocolLogic.SendProtocol_GetUserInfoData();
+        Run();
+        string code = LitJson.JsonMapper.ToObject<Protocol_GetUserInfo>(info.receiveContent).data.inviteCode;
+
+        LoginByWeChat();
+        int coins = CoinManager.Instance().cat_coin;
+        SendProtocolLogic.SendProtocol_UseInviteCode(code);
+        Run();
+        Assert.Equal(coins + GameConfig.GetInviteValueOfSelf(), CoinManager.Instance().cat_coin);
+        SendProtocolLogic.SendProtocol_UseInviteCode(code);
+        Run();
+        Assert.Equal(coins + GameConfig.GetInviteValueOfSelf(), CoinManager.Instance().cat_coin);
+    }
+}
