@@ -8,12 +8,11 @@ public class ColumnItem
     public int animal_id = -1;
 
     /// <summary>
-    /// Every change of the cat raises the column change, which GameLogic sends to the server (209).
+    /// Callers raise 1000 after a change (upLvLogic does for a merge); GameLogic sends the pen (209) on it.
     /// </summary>
     public void setAnimalID(int id)
     {
         animal_id = id;
-        GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_OF_COLUM_CHANGE, null);
     }
 
     public int getAnimalID()

@@ -78,6 +78,7 @@ namespace UnityEngine
                 string path = Path.Combine(Application.persistentDataPath, "android_device_id");
                 if (!File.Exists(path))
                 {
+                    Directory.CreateDirectory(Application.persistentDataPath);
                     File.WriteAllText(path, Guid.NewGuid().ToString("N"));
                 }
                 return File.ReadAllText(path);

@@ -157,7 +157,7 @@ namespace UnityEngine
         public static string version { get { return "1.0.0"; } }
         public static bool isMobilePlatform { get { return true; } }
         public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
-        public static void Quit() { Debug.Log("Application.Quit"); }
+        public static void Quit() { Debug.Log("Application.Quit"); EngineHost.QuitRequested = true; }
     }
 
     public static class PlayerPrefs

@@ -49,6 +49,9 @@ namespace UnityEngine
             Resources.prefabs[path] = prefab;
         }
 
+        // Set by Application.Quit; the host ends its loop.
+        public static bool QuitRequested { get; internal set; }
+
         public static int PendingRequests { get { return Web.pending; } }
 
         // Blocks until every HTTP request in flight has an answer (delivered on the next Tick).
@@ -88,6 +91,7 @@ namespace UnityEngine
             Input.targets = new GameObject[0];
             RenderTexture.active = null;
             GUIUtility.systemCopyBuffer = "";
+            QuitRequested = false;
         }
 
         // Copies the tree and its components (all fields but delegates; lists and arrays copied),
