@@ -27,8 +27,8 @@ public class GameTempData : Singleton<GameTempData>
     /// <summary>
     /// ÂæÆ‰ø°ÁªëÂÆöÂõûË∞É
     /// </summary>
-    public const int ST_NULL = 0;
     public int bindingWXcallBackSta = 0;
+    public const int ST_NULL = 0;
 
     /// <summary>
     /// ÊòØÂê¶ÊòæÁ§∫ÂºïÂØº
