@@ -3,17 +3,6 @@ using Xunit;
 
 public class EconomyTests
 {
-    class Listener : GzEventInterface
-    {
-        public int calls;
-        public GzEventParam last;
-        public void gzEventListener(int key, GzEventParam eventParam = null)
-        {
-            calls++;
-            last = eventParam;
-        }
-    }
-
     [Fact]
     public void StringMathCarriesBorrowsComparesAndShows()
     {

@@ -1,19 +1,19 @@
 using UnityEngine;
 using Xunit;
 
+public class Listener : GzEventInterface
+{
+    public int calls;
+    public GzEventParam last;
+    public void gzEventListener(int key, GzEventParam eventParam = null)
+    {
+        calls++;
+        last = eventParam;
+    }
+}
+
 public class EventTests
 {
-    class Listener : GzEventInterface
-    {
-        public int calls;
-        public GzEventParam last;
-        public void gzEventListener(int key, GzEventParam eventParam = null)
-        {
-            calls++;
-            last = eventParam;
-        }
-    }
-
     [Fact]
     public void TriggerReachesEveryListenerOfTheKeyUntilRemoved()
     {

@@ -1,0 +1,177 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+// The jobs from launch to the board, played as a user would: the player (scene, frame loop, commands) and the server
+// stand-in run as processes; the tests read what `show` prints and what the server was asked and answered.
+public class PlayerTests : IDisposable
+{
+    const string Accept = "frames 3\nclick UIManager/ui_privacy/btn_ok0\n";
+    const string WeChat = Accept + "click UIManager/ui_login/btn_wx\nwait 2\n";
+    readonly string data = Directory.CreateTempSubdirectory("player").FullName;
+    readonly StringBuilder log = new StringBuilder();
+    readonly int port;
+    Process server;
+
+    public PlayerTests()
+    {
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        StartServer();
+    }
+
+    public void Dispose()
+    {
+        server.Kill();
+        Directory.Delete(data, true);
+    }
+
+    void StartServer()
+    {
+        server = Start("GameServer.dll", port.ToString());
+        server.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
+        server.BeginOutputReadLine();
+        for (Stopwatch sw = Stopwatch.StartNew(); ; Thread.Sleep(50))
+            try { new TcpClient("127.0.0.1", port).Dispose(); break; }
+            catch (SocketException) when (sw.Elapsed.TotalSeconds < 30) { }
+    }
+
+    static Process Start(string dll, string args)
+    {
+        return Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, dll)}\" {args}")
+        { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, StandardOutputEncoding = Encoding.UTF8 });
+    }
+
+    // Runs the player on the test's data folder and returns what each `show` printed.
+    string[] Play(string script)
+    {
+        Process p = Start("Player.dll", $"--server http://127.0.0.1:{port} --data \"{data}\"");
+        p.ErrorDataReceived += (s, e) => { };
+        p.BeginErrorReadLine();
+        p.StandardInput.Write(script);
+        p.StandardInput.Close();
+        string shown = p.StandardOutput.ReadToEnd();
+        p.WaitForExit();
+        return shown.Split("\n\n", StringSplitOptions.RemoveEmptyEntries);
+    }
+
+    // The server's log: one line per request with its answer.
+    string Requests()
+    {
+        Thread.Sleep(200);
+        lock (log) return log.ToString();
+    }
+
+    static string Line(string shown, string start) { return shown.Split('\n').First(l => l.StartsWith(start)); }
+
+    [Fact]
+    public void StartShowsLoadingStagesReadsTablesAndReachesTheBoard()
+    {
+        string[] shows = Play("frames 2\nshow\n" + WeChat + "show\n");
+        Assert.Contains("UIManager/ui_loading/lbl_loading_txt = 加载常量", shows[0]);
+        Assert.StartsWith("stack: ui_column\n", shows[1]);
+        Assert.Contains("UIManager/ui_column/viewCoin/lbl_gold_coin = 1K", shows[1]);
+        Assert.Contains("UIManager/ui_column/mainBtnGroup/lbl_buy_coin_value = 100", shows[1]);
+    }
+
+    [Fact]
+    public void PrivacyCancelQuitsAcceptGoesToLoginAndSettingsOpensBothPages()
+    {
+        Assert.Empty(Play("frames 3\nclick UIManager/ui_privacy/btn_cancel0_first\nshow\n"));
+        string[] shows = Play(Accept + "show\nclick UIManager/ui_login/btn_wx\nwait 2\nclick UIManager/ui_column/viewCoin/btn_head\n"
+            + "click UIManager/ui_user/btn_setup\nclick UIManager/ui_setting/btn0\nshow\nclick UIManager/ui_privacy/btn_cancel0\n"
+            + "click UIManager/ui_setting/btn1\nshow\n");
+        Assert.StartsWith("stack: ui_login\n", shows[0]);
+        Assert.StartsWith("stack: ui_column > ui_user > ui_setting > ui_privacy\n", shows[1]);
+        Assert.Contains("UIManager/ui_privacy/ui_privacy0\n", shows[1]);
+        Assert.DoesNotContain("ui_privacy1", shows[1]);
+        Assert.Contains("UIManager/ui_privacy/ui_privacy1\n", shows[2]);
+        Assert.DoesNotContain("ui_privacy0", shows[2]);
+    }
+
+    [Fact]
+    public void WeChatLoginSavesTheTokenAndOpensTheBoard()
+    {
+        string[] shows = Play(WeChat + "show\n");
+        string token = Regex.Match(Requests(), "key=2&.*\"token\":\"(\\w+)\"").Groups[1].Value;
+        Assert.NotEmpty(token);
+        Assert.Contains(token, File.ReadAllText(Path.Combine(data, "playerprefs.json")));
+        Assert.StartsWith("stack: ui_column\n", shows[0]);
+    }
+
+    [Fact]
+    public void PhoneLoginShowsTheBusyMarkAndLogsInByKey9()
+    {
+        string[] shows = Play(Accept + "click UIManager/ui_login/btn_phone\nshow\nwait 2\nshow\n");
+        Assert.Contains("ui_mark", Line(shows[0], "open:"));
+        Assert.DoesNotContain("ui_mark", Line(shows[1], "open:"));
+        Assert.StartsWith("stack: ui_column\n", shows[1]);
+        Assert.Matches("key=9&.*\"code\":0", Requests());
+    }
+
+    [Fact]
+    public void SecondStartLogsInByTokenAndAgainTheStoredWayWhenRefused()
+    {
+        Play(WeChat);
+        string[] shows = Play("frames 2\nshow\nwait 2\nshow\n");
+        Assert.Contains("UIManager/ui_loading/lbl_loading_txt", shows[0]);
+        Assert.StartsWith("stack: ui_column\n", shows[1]);
+        Assert.Matches("key=7&.*\"code\":0", Requests());
+        server.Kill();
+        server.WaitForExit();
+        lock (log) log.Clear();
+        StartServer();
+        shows = Play("wait 2\nshow\n");
+        Assert.StartsWith("stack: ui_column\n", shows[0]);
+        Assert.Matches("key=7&.*\"code\":-1(.|\n)*key=2&.*\"code\":0", Requests());
+    }
+
+    [Fact]
+    public void DeveloperPanelShowsTheTestLoginThatRegistersByKey1()
+    {
+        string[] shows = Play(Accept + "activate GzNode\nframes 1\nclick GzNode/testLogin\nclick GzNode/testLogin/functionList/fun9\n"
+            + "click GzNode/testLogin/functionList/fun6\nclick GzNode/testLogin/buttongroup/fun2\nshow\nclick UIManager/ui_login/btn_test\nwait 2\nshow\n");
+        Assert.Contains("UIManager/ui_login/btn_test (click)", shows[0]);
+        Assert.StartsWith("stack: ui_column\n", shows[1]);
+        Assert.Matches("key=1&.*\"code\":0", Requests());
+    }
+
+    [Fact]
+    public void UserInfoFillsGoldCatCoinCatsTasksSignInMapsAndTheHead()
+    {
+        Play(WeChat + "click UIManager/ui_column/mainBtnGroup/btn_buy\nclick UIManager/ui_column/mainBtnGroup/btn_buy\nwait 11\n");
+        string[] shows = Play("wait 2\nshow\nclick UIManager/ui_column/mainBtnGroup/btn_task\nclick UIManager/ui_column/mainBtnGroup/btn_map\nframes 1\nshow\n");
+        string info = Regex.Matches(Requests(), "key=200&.*").Last().Value;
+        Assert.Contains("UIManager/ui_column/viewCoin/lbl_gold_coin = " + Regex.Match(info, "\"coin\":\"(\\d+)\"").Groups[1].Value + "\n", shows[0]);
+        Assert.Contains("UIManager/ui_column/viewCoin/lbl_cat_coin = " + Regex.Match(info, "\"catCoin\":(\\d+)").Groups[1].Value + "\n", shows[0]);
+        Assert.Contains("columnItems/viewitem1/lv = 1", shows[0]);
+        Assert.DoesNotContain("columnItems/viewitem2/lv", shows[0]);
+        Assert.Contains("taskName = 买动物\n", shows[1]);
+        Assert.Matches("taskItem\\(Clone\\)#\\d/lbl_cur_progress = 2/\n", shows[1]);
+        Assert.Contains("uiSignSystem/list0/taskName = 第1天", shows[1]);
+        Assert.Contains("ui_map/list0/lbl_mapName = 猫咪小屋", shows[1]);
+        Assert.Single(Directory.GetFiles(data, "head_*.png", SearchOption.AllDirectories));
+    }
+
+    [Fact]
+    public void ClosingReturnsToTheScreenBelowAndClosingOneNotOnTopShowsATip()
+    {
+        string[] shows = Play(WeChat + "click UIManager/ui_column/viewCoin/btn_head\nclick UIManager/ui_user/btn_setup\nshow\n"
+            + "click UIManager/ui_user/btn_back\nshow\nclick UIManager/ui_setting/btn_close\nshow\nwait 3\nshow\n");
+        Assert.StartsWith("stack: ui_column > ui_user > ui_setting\n", shows[0]);
+        Assert.StartsWith("stack: ui_column > ui_user > ui_setting\n", shows[1]);
+        Assert.Contains("UIManager/ui_tips/lbl = 关闭UI时不正常 last UI_Setting: close uiUI_User", shows[1]);
+        Assert.StartsWith("stack: ui_column > ui_user\n", shows[2]);
+        Assert.DoesNotContain("ui_setting", Line(shows[2], "open:"));
+        Assert.DoesNotContain("ui_tips", Line(shows[3], "open:"));
+    }
+}
