@@ -1,0 +1,75 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+// The jobs played as a user would: the player (scene, frame loop, commands) and the server stand-in run as processes;
+// the tests read what `show` prints and what the server was asked and answered.
+public abstract class PlayerSession : IDisposable
+{
+    protected const string Accept = "frames 3\nclick UIManager/ui_privacy/btn_ok0\n";
+    protected const string WeChat = Accept + "click UIManager/ui_login/btn_wx\nwait 2\n";
+    protected readonly string data = Directory.CreateTempSubdirectory("player").FullName;
+    protected readonly StringBuilder log = new StringBuilder();
+    readonly int port;
+    protected Process server;
+
+    protected PlayerSession()
+    {
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        StartServer();
+    }
+
+    public void Dispose()
+    {
+        server.Kill();
+        Directory.Delete(data, true);
+    }
+
+    protected void StartServer()
+    {
+        server = Start("GameServer.dll", port.ToString());
+        server.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
+        server.BeginOutputReadLine();
+        for (Stopwatch sw = Stopwatch.StartNew(); ; Thread.Sleep(50))
+            try { new TcpClient("127.0.0.1", port).Dispose(); break; }
+            catch (SocketException) when (sw.Elapsed.TotalSeconds < 30) { }
+    }
+
+    static Process Start(string dll, string args)
+    {
+        return Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, dll)}\" {args}")
+        { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, StandardOutputEncoding = Encoding.UTF8 });
+    }
+
+    // Runs the player on the test's data folder and returns what each `show` printed.
+    protected string[] Play(string script)
+    {
+        Process p = Start("Player.dll", $"--server http://127.0.0.1:{port} --data \"{data}\"");
+        p.ErrorDataReceived += (s, e) => { };
+        p.BeginErrorReadLine();
+        p.StandardInput.Write(script);
+        p.StandardInput.Close();
+        string shown = p.StandardOutput.ReadToEnd();
+        p.WaitForExit();
+        return shown.Split("\n\n", StringSplitOptions.RemoveEmptyEntries);
+    }
+
+    // The server's log: one line per request with its answer.
+    protected string Requests()
+    {
+        Thread.Sleep(200);
+        lock (log) return log.ToString();
+    }
+
+    protected static string Line(string shown, string start) { return shown.Split('\n').First(l => l.StartsWith(start)); }
+}
