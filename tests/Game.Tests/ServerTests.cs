@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -15,9 +14,8 @@ public class GameServerProcess : IDisposable
 
     public GameServerProcess()
     {
-        string root = Path.GetFullPath(Path.Combine(Here(), "..", ".."));
         string tables = Directory.CreateTempSubdirectory("tables").FullName;
-        foreach (string f in Directory.GetFiles(Path.Combine(root, "src", "Resources", "txt")))
+        foreach (string f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources", "txt")))
             File.Copy(f, Path.Combine(tables, Path.GetFileName(f)));
         // Enough cat coin at sign-up for the first cash-out option.
         File.AppendAllText(Path.Combine(tables, "game_config.txt"), "\n99\tDEFAULT_CAT_COIN\t5000\t-\n");
@@ -25,16 +23,14 @@ public class GameServerProcess : IDisposable
         free.Start();
         int port = ((IPEndPoint)free.LocalEndpoint).Port;
         free.Stop();
-        process = Process.Start(new ProcessStartInfo("dotnet", $"run --project \"{Path.Combine(root, "stubs", "GameServer")}\" -- {port} \"{tables}\"") { RedirectStandardOutput = true });
+        process = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, "GameServer.dll")}\" {port} \"{tables}\"") { RedirectStandardOutput = true });
         process.OutputDataReceived += (s, e) => { };
         process.BeginOutputReadLine();
         url = "http://127.0.0.1:" + port;
         for (Stopwatch sw = Stopwatch.StartNew(); ; Thread.Sleep(200))
             try { new TcpClient("127.0.0.1", port).Dispose(); break; }
-            catch (SocketException) when (sw.Elapsed.TotalSeconds < 180) { }
+            catch (SocketException) when (sw.Elapsed.TotalSeconds < 30) { }
     }
-
-    static string Here([CallerFilePath] string file = "") { return Path.GetDirectoryName(file); }
 
     public void Dispose() { process.Kill(true); }
 }
