@@ -1,8 +1,11 @@
 // The host's part of the game, as Unity did it: builds the scene the scripts expect (one generic pass over their
 // public fields), runs frames on a fixed game-time step and takes the player's finger and eyes from standard input:
-//   frames N | wait SECONDS | click PATH | drag FROM TO | activate PATH | show | quit
+//   frames N | wait SECONDS | click PATH | drag FROM TO | type PATH TEXT | activate PATH | tick PATH FIELD | pause | resume | show | quit
 // PATH is the object's path from its root as `show` prints it (NAME#k is the k-th later sibling of that name).
-// `activate` does what a developer does in the editor (e.g. `activate GzNode` shows the debug panel).
+// `activate` and `tick` do what a developer does in the editor (e.g. `activate GzNode` shows the debug panel,
+// `tick TestProtocolContent sendProtocol200` ticks that Inspector flag).
+// `pause` / `resume`: the application goes to the background / comes back (OnApplicationPause).
+// `type` is the keyboard: an input field writes what is typed into its label.
 // Usage: Player [--server http://127.0.0.1:PORT] [--data DIR]; the log (Debug.Log) goes to standard error.
 using System;
 using System.Collections;
@@ -71,9 +74,14 @@ public static class Player
             try { if (!Run(line)) break; }
             catch (Exception e) { Console.Error.WriteLine("command failed: " + line + ": " + e.Message); }
         }
-        // Unity tells every script that the application quits.
+        Tell("OnApplicationQuit", null);
+    }
+
+    // What Unity tells every script when the application quits, goes to the background or comes back.
+    static void Tell(string message, object value)
+    {
         foreach (var go in UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).Select(c => ((Component)c).gameObject).Distinct().ToList())
-            go.SendMessage("OnApplicationQuit");
+            go.SendMessage(message, value);
     }
 
     public static void Build()
@@ -89,9 +97,9 @@ public static class Player
         // The bottom bar's sell button is where a cat is dropped to sell it.
         ui.ui_column.mainBtnGroup.btn_sell.AddComponent<BoxCollider>();
         ui.ui_column.mainBtnGroup.btn_sell.AddComponent<DragItem>().drag_type = DragItem.DT_SELL;
-        // Screens start closed and open themselves; the touch input (ViewClick) runs all the time.
+        // Screens start closed and open themselves; the touch input (ViewClick) and the neon light run all the time.
         foreach (var screen in Children(ui.gameObject))
-            if (screen.GetComponent<ViewClick>() == null) screen.SetActive(false);
+            if (screen.GetComponent<ViewClick>() == null && screen.GetComponent<UI_NihongLight>() == null) screen.SetActive(false);
         var task = new GameObject("taskItem");
         task.SetActive(false);
         Add(task, typeof(UITask_Item));
@@ -133,6 +141,8 @@ public static class Player
                 for (int i = 0; i < n; i++) list.Add(Add(Child(c.gameObject, f.Name + i), t.GetGenericArguments()[0]));
             else if (v == null && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)))
                 f.SetValue(c, Make(c, f.Name, t));
+            else if (v == null && (t == typeof(Texture) || t == typeof(Texture2D)))
+                f.SetValue(c, new Texture2D(64, 64) { name = f.Name });
         }
     }
 
@@ -215,6 +225,12 @@ public static class Player
                 break;
             case "drag": Drag(Find(w[1]), Find(w[2])); break;
             case "activate": Find(w[1]).SetActive(true); break;
+            case "tick":
+                var ticked = Made.First(m => m.gameObject == Find(w[1]) && m.GetType().GetField(w[2]) != null);
+                ticked.GetType().GetField(w[2]).SetValue(ticked, true);
+                break;
+            case "type": Find(w[1]).GetComponent<UILabel>().text = string.Join(" ", w.Skip(2)); break;
+            case "pause": case "resume": Tell("OnApplicationPause", w[0] == "pause"); break;
             case "show": Show(); break;
             case "quit": return false;
             default: Console.Error.WriteLine("unknown command: " + line); break;
@@ -243,7 +259,7 @@ public static class Player
         Frames(2);
     }
 
-    // The screen stack, the open screens, then everything shown: labels with their text, buttons, and under
+    // The screen stack, the open screens, then everything shown: labels with their text, buttons, pictures, and under
     // UIManager the bare parts (pages, marks, red dots).
     static void Show()
     {
@@ -261,6 +277,7 @@ public static class Player
         var button = go.GetComponent<UIEventListener>();
         if (label != null && !string.IsNullOrEmpty(label.text)) Console.WriteLine(PathOf(go) + " = " + label.text.Replace("\n", "\\n"));
         else if (button != null && button.onClick != null) Console.WriteLine(PathOf(go) + " (click)");
+        else if (go.GetComponent<UITexture>()?.mainTexture != null) Console.WriteLine(PathOf(go) + " [" + go.GetComponent<UITexture>().mainTexture.name + "]");
         else if (parts && go.GetComponents<Component>().Length == 1) Console.WriteLine(PathOf(go));
         foreach (var c in Children(go)) Walk(c, parts);
     }
