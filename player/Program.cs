@@ -259,13 +259,14 @@ public static class Player
         Frames(2);
     }
 
-    // The screen stack, the open screens, then everything shown: labels with their text, buttons, pictures, and under
+    // The screen stack, the open screens, a banner ad if one is up, then everything shown: labels with their text, buttons, pictures, and under
     // UIManager the bare parts (pages, marks, red dots).
     static void Show()
     {
         var ui = UIManager.Instance();
         Console.WriteLine("stack: " + string.Join(" > ", ui.uiList.Select(s => ((Component)s).name)));
         Console.WriteLine("open: " + string.Join(" ", Children(ui.gameObject).Where(g => g.activeSelf).Select(g => g.name)));
+        if (UnityPlayerActivity.BannerShown) Console.WriteLine("banner ad");
         foreach (var root in Roots) Walk(root, root == ui.gameObject);
         Console.WriteLine();
     }

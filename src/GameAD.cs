@@ -74,16 +74,13 @@ public class GameAD : Singleton<GameAD>, GzEventInterface
     /// 奖励参数，类型：0金币，1小猫币，2双倍
     /// </summary>
     public static AD_Param rewardParam = null;
-    static bool sendToServerAdSuc = true;
 
     /// <summary>
     /// rewardParam is shared static state. A second call before the callback replaces it, and the
-    /// reward then follows the newer param. quick skips the 0.5 s delay before playing;
-    /// isSendToServerAdSuc false keeps the ad's key out of the settle protocol.
+    /// reward then follows the newer param. quick skips the 0.5 s delay before playing.
     /// </summary>
     public static void ShowRewardAD(AD_Param param, bool quick = false, bool isSendToServerAdSuc = true) {
         rewardParam = param;
-        sendToServerAdSuc = isSendToServerAdSuc;
         Debug.LogError("显示广告");
 
         if(quick) {
@@ -100,7 +97,6 @@ public class GameAD : Singleton<GameAD>, GzEventInterface
     public static void ShowRewardAD_SuccessCallBack(AD_To_Server_Param item) {
         Debug.LogError("ShowRewardAD_SuccessCallBack 广告播放成功 播放原因" + rewardParam.ad_show_type);
         bool isRecordCount = false;
-        if (!sendToServerAdSuc) item = new AD_To_Server_Param();
         switch (rewardParam.ad_type) {
             case 1://小猫币
                 CoinManager.Instance().addCatCoin(AD_Param.GetCatCoinParam(rewardParam.getParamOfInt(), rewardParam.coin_get_type), true);

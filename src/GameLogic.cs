@@ -182,6 +182,10 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
         //产生一个 等级猫猫币获取
         AD_Param param_catGet = AD_Param.GetCatCoinParam(AnimalVarSystem.Instance().getMaxLvAnimalVarItem().getDictItem().getUpLvGetCatCoin(), GameConstant.CGT_UP_LV);
         GzEventManager.Instance().triggerEvent(GzEventConstant.E_SHOW_DOUBLE_REWARD, param_catGet);
+        ActionToServerParam action_param = new ActionToServerParam();
+        action_param.addDefaultCatCoin = param_catGet.getParamOfInt();
+        action_param.actionType = GameConstant.CGT_UP_LV;
+        Singleton<GameServerData>.Instance.setActionValueOfSetp1(action_param);
         
         
         //更新当前栏位 界面

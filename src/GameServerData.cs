@@ -252,6 +252,7 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
     public void setAddDoubleLvOfSetp2OfAD(string uuid) {
         Debug.LogError("看广告升级");
         this.actionDoubleUpLv.isAD = true;
+        this.actionDoubleUpLv.otherParam = uuid;
 
         // Unlike the coin flow this has no setp guard, so each callback sends another report.
         setAddDoubleLvOfSetp3();

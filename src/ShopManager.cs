@@ -184,7 +184,7 @@ public class ShopManager : Singleton<ShopManager>
                 RewardItem ri = new RewardItem();
                 ri.rewardType = 2;
                 ri.rewardValue = value;
-                Singleton<GameLogic>.Instance.GetReward(ri, 25);
+                Singleton<GameLogic>.Instance.GetReward(ri, 25, true);
 
             }
 		}

@@ -25,8 +25,10 @@ namespace UnityEngine
         }
     }
 
-    static class UnityPlayerActivity
+    public static class UnityPlayerActivity
     {
+        // What the player's eyes see of the ad network: a banner on screen.
+        public static bool BannerShown { get; private set; }
         static string callbackObject = "AndroidGameManager";
         static string videoCompleteMethod = "VideoComplete";
         static bool videoLoaded;
@@ -54,9 +56,13 @@ namespace UnityEngine
                     Run(PlayVideo());
                     return true;
                 case "OpenBannerAdOfCSJ":
+                    BannerShown = true;
+                    return true;
                 case "OpenInfoAdOfCSJ":
                     return true;
                 case "CloseBannerAdOfCSJ":
+                    BannerShown = false;
+                    return null;
                 case "CloseInfoAdOfCSJ":
                 case "preVerify":
                     return null;

@@ -1,6 +1,7 @@
 // Stand-in for the game's server (the host NetManager.http_front points at). Answers GET /miaomiao/operation?key=..
 // with {key, code, message, data} computed from per-user state kept in memory, plus /miaomiao/testAd, the WeChat head
-// images and the web signing page. Reward amounts come from the game's own tables (Resources/txt next to the program).
+// images, the web signing page and /clock?wait=SECONDS (a test moves the server's clock on: the player's time away).
+// Reward amounts come from the game's own tables (Resources/txt next to the program).
 // Start: dotnet run --project stubs/GameServer -- PORT [TABLES_DIR]
 using System;
 using System.Collections.Generic;
@@ -41,6 +42,7 @@ static class GameServer
     static readonly byte[] HeadPng = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
     static string tables;
     static int lastUserId = 10000, lastOrderId = 0;
+    static TimeSpan away;
 
     static void Main(string[] args)
     {
@@ -72,7 +74,9 @@ static class GameServer
                 else if (path == "/miaomiao/testAd")
                     body = Encoding.UTF8.GetBytes(Reply(0, users.ContainsKey(q.GetValueOrDefault("userId", "")) ? 0 : -1, "ok"));
                 else if (path == "/miaomiao/operation")
-                    body = Encoding.UTF8.GetBytes(Operation(q, host, DateTime.UtcNow));
+                    body = Encoding.UTF8.GetBytes(Operation(q, host, DateTime.UtcNow + away));
+                else if (path == "/clock")
+                    body = Encoding.UTF8.GetBytes(Reply(0, 0, (away += TimeSpan.FromSeconds(int.Parse(q["wait"]))).ToString()));
                 else
                     body = Encoding.UTF8.GetBytes(Reply(0, -4, "unknown path"));
             }
