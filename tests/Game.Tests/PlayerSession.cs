@@ -22,10 +22,7 @@ public abstract class PlayerSession : IDisposable
 
     protected PlayerSession()
     {
-        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
+        port = FreePort();
         StartServer();
     }
 
@@ -35,28 +32,63 @@ public abstract class PlayerSession : IDisposable
         Directory.Delete(data, true);
     }
 
-    protected void StartServer()
+    protected void StartServer(string tables = "")
     {
-        server = Start("GameServer.dll", port.ToString());
+        server = Start("GameServer.dll", $"{port} {tables}");
         server.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
         server.BeginOutputReadLine();
+        WaitForPort(port);
+    }
+
+    // The server again on its port, from a table copy changed by `edit` (file name, text).
+    protected void RestartServer(Func<string, string, string> edit)
+    {
+        string tables = CopyTables(Directory.CreateDirectory(Path.Combine(data, "tables")).FullName, edit);
+        server.Kill();
+        server.WaitForExit();
+        StartServer($"\"{tables}\"");
+    }
+
+    internal static string CopyTables(string dir, Func<string, string, string> edit)
+    {
+        foreach (string f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources", "txt")))
+            File.WriteAllText(Path.Combine(dir, Path.GetFileName(f)), edit(Path.GetFileName(f), File.ReadAllText(f)));
+        return dir;
+    }
+
+    // Enough cat coin at sign-up for the first cash-out option.
+    internal static string Rich(string file, string text) { return file == "game_config.txt" ? text + "\n99\tDEFAULT_CAT_COIN\t5000\t-\n" : text; }
+
+    internal static int FreePort()
+    {
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        return port;
+    }
+
+    internal static void WaitForPort(int port)
+    {
         for (Stopwatch sw = Stopwatch.StartNew(); ; Thread.Sleep(50))
             try { new TcpClient("127.0.0.1", port).Dispose(); break; }
             catch (SocketException) when (sw.Elapsed.TotalSeconds < 30) { }
     }
 
-    static Process Start(string dll, string args)
+    // A dll of the build run by dotnet; what it writes to stderr is dropped.
+    internal static Process Start(string dll, string args)
     {
-        return Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, dll)}\" {args}")
+        Process p = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, dll)}\" {args}")
         { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, StandardOutputEncoding = Encoding.UTF8 });
+        p.ErrorDataReceived += (s, e) => { };
+        p.BeginErrorReadLine();
+        return p;
     }
 
     // Runs the player on the test's data folder and returns what each `show` printed.
     protected string[] Play(string script)
     {
         Process p = Start("Player.dll", $"--server http://127.0.0.1:{port} --data \"{data}\"");
-        p.ErrorDataReceived += (s, e) => { };
-        p.BeginErrorReadLine();
         p.StandardInput.Write(script);
         p.StandardInput.Close();
         string shown = p.StandardOutput.ReadToEnd();

@@ -39,10 +39,7 @@ public class RewardJobTests : PlayerSession
 
         public Live(string front, string data)
         {
-            p = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, "Player.dll")}\" --server {front} --data \"{data}\"")
-            { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, StandardOutputEncoding = Encoding.UTF8 });
-            p.ErrorDataReceived += (s, e) => { };
-            p.BeginErrorReadLine();
+            p = Start("Player.dll", $"--server {front} --data \"{data}\"");
         }
 
         public string Show(string commands)

@@ -1,9 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -14,22 +11,13 @@ public class GameServerProcess : IDisposable
 
     public GameServerProcess()
     {
-        string tables = Directory.CreateTempSubdirectory("tables").FullName;
-        foreach (string f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources", "txt")))
-            File.Copy(f, Path.Combine(tables, Path.GetFileName(f)));
-        // Enough cat coin at sign-up for the first cash-out option.
-        File.AppendAllText(Path.Combine(tables, "game_config.txt"), "\n99\tDEFAULT_CAT_COIN\t5000\t-\n");
-        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        int port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
-        process = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, "GameServer.dll")}\" {port} \"{tables}\"") { RedirectStandardOutput = true });
+        string tables = PlayerSession.CopyTables(Directory.CreateTempSubdirectory("tables").FullName, PlayerSession.Rich);
+        int port = PlayerSession.FreePort();
+        process = PlayerSession.Start("GameServer.dll", $"{port} \"{tables}\"");
         process.OutputDataReceived += (s, e) => { };
         process.BeginOutputReadLine();
         url = "http://127.0.0.1:" + port;
-        for (Stopwatch sw = Stopwatch.StartNew(); ; Thread.Sleep(200))
-            try { new TcpClient("127.0.0.1", port).Dispose(); break; }
-            catch (SocketException) when (sw.Elapsed.TotalSeconds < 30) { }
+        PlayerSession.WaitForPort(port);
     }
 
     public void Dispose() { process.Kill(true); }

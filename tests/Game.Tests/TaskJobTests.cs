@@ -1,11 +1,7 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Xunit;
 
 // Tasks, sign-in, work, maps and the shake played from the player; the guide and the neon light.
@@ -13,25 +9,6 @@ public class TaskJobTests : PlayerSession
 {
     const string Bar = "click UIManager/ui_column/mainBtnGroup/", Row = "UIManager/ui_task/scrollView/taskItem(Clone)";
     const string CloseReward = "wait 4\nclick UIManager/ui_doubleReward/btn_close\nframes 1\n";
-
-    // The server again on its port, from a table copy with one row changed.
-    void ServerWithTable(string row, string changed)
-    {
-        ProcessStartInfo info = server.StartInfo;
-        int port = int.Parse(info.Arguments.Split(' ').Last());
-        string tables = Directory.CreateDirectory(Path.Combine(data, "tables")).FullName;
-        foreach (string f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources", "txt")))
-            File.WriteAllText(Path.Combine(tables, Path.GetFileName(f)), File.ReadAllText(f).Replace(row, changed));
-        server.Kill();
-        server.WaitForExit();
-        info.Arguments += $" \"{tables}\"";
-        server = Process.Start(info);
-        server.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
-        server.BeginOutputReadLine();
-        for (Stopwatch sw = Stopwatch.StartNew(); ; Thread.Sleep(50))
-            try { new TcpClient("127.0.0.1", port).Dispose(); break; }
-            catch (SocketException) when (sw.Elapsed.TotalSeconds < 30) { }
-    }
 
     [Fact]
     public void TasksListReadyOnesFirstAdvanceByPlayPayOnceAndTheRedDotFollows()
@@ -70,7 +47,7 @@ public class TaskJobTests : PlayerSession
     [Fact]
     public void WorkCountsDownAllowsOneJobAtATimeAndPaysThroughTheDoubleReward()
     {
-        ServerWithTable("1\t搬砖\t1\t", "1\t搬砖\t0\t");
+        RestartServer((file, text) => text.Replace("1\t搬砖\t1\t", "1\t搬砖\t0\t"));
         const string Job = "UIManager/ui_work/scrollView/src(Clone)";
         string[] shows = Play(WeChat + Bar + "btn_work\nframes 1\nclick " + Job + "/btn_work\nframes 1\nclick " + Job + "#1/btn_work\nframes 1\nshow\n");
         Assert.Contains(Job + "/lbl_lastTime = 00:00:5", shows[0]);

@@ -1,11 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -32,26 +29,6 @@ public class UserJobTests : PlayerSession
         string code = Line(Play(WeChat + Head + "show\n")[0], "UIManager/ui_user/lbl_friend_code = ").Split(" = ")[1];
         File.Delete(Path.Combine(data, "playerprefs.json"));
         return code;
-    }
-
-    // The server again on its port, from a table copy in which a new user starts with 5000 cat coin.
-    void RichServer()
-    {
-        ProcessStartInfo info = server.StartInfo;
-        int port = int.Parse(info.Arguments.Split(' ').Last());
-        string tables = Directory.CreateDirectory(Path.Combine(data, "tables")).FullName;
-        foreach (string f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources", "txt")))
-            File.Copy(f, Path.Combine(tables, Path.GetFileName(f)));
-        File.AppendAllText(Path.Combine(tables, "game_config.txt"), "\n99\tDEFAULT_CAT_COIN\t5000\t-\n");
-        server.Kill();
-        server.WaitForExit();
-        info.Arguments += $" \"{tables}\"";
-        server = Process.Start(info);
-        server.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
-        server.BeginOutputReadLine();
-        for (Stopwatch sw = Stopwatch.StartNew(); ; Thread.Sleep(50))
-            try { new TcpClient("127.0.0.1", port).Dispose(); break; }
-            catch (SocketException) when (sw.Elapsed.TotalSeconds < 30) { }
     }
 
     [Fact]
@@ -88,7 +65,7 @@ public class UserJobTests : PlayerSession
     [Fact]
     public void CashOutAsksForAnAmountBindingAndSigningThenTakesTheCatCoinAndRefusesTooMuch()
     {
-        RichServer();
+        RestartServer(Rich);
         string[] shows = Play(Phone + GetMoney + Exchange + "show\n" + Cash0 + "show\nclick UIManager/ui_getMoney/btn_binding_wx\nwait 1\n"
             + Exchange + "show\n" + Sign + Exchange + "wait 1\nshow\nclick UIManager/ui_getMoney/cash1/btnObject\n" + Exchange + "show\n");
         Assert.Contains("UIManager/ui_tips/lbl = 请选择兑现的金额", shows[0]);
@@ -117,7 +94,7 @@ public class UserJobTests : PlayerSession
     [Fact]
     public void CashOutLogListsTheOrderUnderPendingAndNotUnderDone()
     {
-        RichServer();
+        RestartServer(Rich);
         string[] shows = Play(WeChat + GetMoney + Cash0 + Sign + Exchange + "wait 1\nclick UIManager/ui_getMoney/btn_exchangeLog\nwait 1\nshow\n"
             + "click UIManager/ui_takeCashLog/btn_exchange\nshow\nclick UIManager/ui_takeCashLog/btn_exchangeing\nshow\n");
         Assert.StartsWith("stack: ui_column > ui_user > ui_takeCashLog\n", shows[0]);
