@@ -34,10 +34,7 @@ public abstract class PlayerSession : IDisposable
 
     protected void StartServer(string tables = "")
     {
-        server = Start("GameServer.dll", $"{port} {tables}");
-        server.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
-        server.BeginOutputReadLine();
-        WaitForPort(port);
+        server = LaunchServer($"{port} {tables}", line => { lock (log) log.AppendLine(line); });
     }
 
     // The server again on its port, from a table copy changed by `edit` (file name, text).
@@ -68,11 +65,15 @@ public abstract class PlayerSession : IDisposable
         return port;
     }
 
-    internal static void WaitForPort(int port)
+    // The server stand-in, once it says it listens: a connection made while its HttpListener starts can crash it.
+    internal static Process LaunchServer(string args, Action<string> line)
     {
-        for (Stopwatch sw = Stopwatch.StartNew(); ; Thread.Sleep(50))
-            try { new TcpClient("127.0.0.1", port).Dispose(); break; }
-            catch (SocketException) when (sw.Elapsed.TotalSeconds < 30) { }
+        Process p = Start("GameServer.dll", args);
+        ManualResetEventSlim ready = new ManualResetEventSlim();
+        p.OutputDataReceived += (s, e) => { line(e.Data); if (e.Data != null && e.Data.StartsWith("game server stand-in on")) ready.Set(); };
+        p.BeginOutputReadLine();
+        if (!ready.Wait(30000)) throw new TimeoutException("the server stand-in did not start");
+        return p;
     }
 
     // A dll of the build run by dotnet; what it writes to stderr is dropped.
@@ -96,11 +97,15 @@ public abstract class PlayerSession : IDisposable
         return shown.Split("\n\n", StringSplitOptions.RemoveEmptyEntries);
     }
 
-    // The server's log: one line per request with its answer.
+    // The server's log: one line per request with its answer, once it has stopped growing.
     protected string Requests()
     {
-        Thread.Sleep(200);
-        lock (log) return log.ToString();
+        for (int seen = -1; ; Thread.Sleep(200))
+            lock (log)
+            {
+                if (log.Length == seen) return log.ToString();
+                seen = log.Length;
+            }
     }
 
     protected static string Line(string shown, string start) { return shown.Split('\n').First(l => l.StartsWith(start)); }

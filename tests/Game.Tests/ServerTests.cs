@@ -13,11 +13,8 @@ public class GameServerProcess : IDisposable
     {
         string tables = PlayerSession.CopyTables(Directory.CreateTempSubdirectory("tables").FullName, PlayerSession.Rich);
         int port = PlayerSession.FreePort();
-        process = PlayerSession.Start("GameServer.dll", $"{port} \"{tables}\"");
-        process.OutputDataReceived += (s, e) => { };
-        process.BeginOutputReadLine();
+        process = PlayerSession.LaunchServer($"{port} \"{tables}\"", line => { });
         url = "http://127.0.0.1:" + port;
-        PlayerSession.WaitForPort(port);
     }
 
     public void Dispose() { process.Kill(true); }
