@@ -7,6 +7,8 @@ public class BoardTests
 
     public BoardTests()
     {
+        EngineHost.Reset();
+        GzEventManager.Instance().clear();
         NetManager.http_front = "http://127.0.0.1:1";
         Singleton<ReadText>.Instance.readAll();
         AnimalVarSystem.setAnimalInstance(null);

@@ -5,6 +5,8 @@ public class TableTests
 {
     static void Load()
     {
+        EngineHost.Reset();
+        GzEventManager.Instance().clear();
         NetManager.http_front = "http://127.0.0.1:1";
         AppSta.APP_QUIT_CLEAR = false;
         Singleton<ReadText>.Instance.readAll();
