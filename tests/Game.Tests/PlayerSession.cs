@@ -20,6 +20,9 @@ public abstract class PlayerSession : IDisposable
     readonly int port;
     protected Process server;
 
+    // The processes' output arrives on pool threads while the test thread blocks on a player: enough of them.
+    static PlayerSession() { ThreadPool.SetMinThreads(32, 32); }
+
     protected PlayerSession()
     {
         port = FreePort();
