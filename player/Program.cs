@@ -1,9 +1,9 @@
 // The host's part of the game, as Unity did it: builds the scene the scripts expect (one generic pass over their
 // public fields), runs frames on a fixed game-time step and takes the player's finger and eyes from standard input:
-//   frames N | wait SECONDS | click PATH | drag FROM TO | type PATH TEXT | activate PATH | tick PATH FIELD | pause | resume | show | quit
+//   frames N | wait SECONDS | click PATH | drag FROM TO | type PATH TEXT | activate PATH | tick PATH FIELD [VALUE] | pause | resume | show | quit
 // PATH is the object's path from its root as `show` prints it (NAME#k is the k-th later sibling of that name).
 // `activate` and `tick` do what a developer does in the editor (e.g. `activate GzNode` shows the debug panel,
-// `tick TestProtocolContent sendProtocol200` ticks that Inspector flag).
+// `tick TestProtocolContent sendProtocol200` ticks that Inspector flag, `tick TestProtocolContent workId 1` sets that number).
 // `pause` / `resume`: the application goes to the background / comes back (OnApplicationPause).
 // `type` is the keyboard: an input field writes what is typed into its label.
 // Usage: Player [--server http://127.0.0.1:PORT] [--data DIR]; the log (Debug.Log) goes to standard error.
@@ -56,6 +56,16 @@ public static class Player
             ("testLogin/functionList/fun#/Label", 1, 9, typeof(UILabel)) },
     };
 
+    // Sub panels (and pages) that the code opens itself: they start hidden, with their parts inside them.
+    static readonly Dictionary<Type, (string panel, string parts)[]> Panels = new Dictionary<Type, (string, string)[]>
+    {
+        [typeof(UI_Privacy)] = new[] { ("ui_privacy0", "btn_ok0 btn_cancel0 btn_cancel0_first"), ("ui_privacy1", "btn_ok1 btn_cancel1") },
+        [typeof(UI_User)] = new[] { ("subInviteUI", "subInviteUI_btnClose subInviteUI_lbl_my_code subInviteUI_btnCopy"),
+            ("subInputInviteUI", "subInputInviteUI_lbl_code subInputInviteUI_btnClose subInputInviteUI_btnOK"), ("topMark", "") },
+        [typeof(UI_Shake)] = new[] { ("subUI", "btn_default_shake btn_cat_shake"), ("ui_reward", "spr_reward_icon btn_reward_ok lbl_reward_txt") },
+        [typeof(GzNode)] = new[] { ("testLogin/buttongroup", ""), ("testLogin/functionList", "") },
+    };
+
     // Lists the scene filled with items, by item type (the other lists are filled by the code).
     static readonly Dictionary<Type, int> Listed = new Dictionary<Type, int>
     {
@@ -100,6 +110,8 @@ public static class Player
         // Screens start closed and open themselves; the touch input (ViewClick) and the neon light run all the time.
         foreach (var screen in Children(ui.gameObject))
             if (screen.GetComponent<ViewClick>() == null && screen.GetComponent<UI_NihongLight>() == null) screen.SetActive(false);
+        // The guide's picture starts on its first texture.
+        ui.ui_guide.texture.mainTexture = ui.ui_guide.t2d0;
         var task = new GameObject("taskItem");
         task.SetActive(false);
         Add(task, typeof(UITask_Item));
@@ -119,10 +131,12 @@ public static class Player
                 {
                     var leaf = go;
                     foreach (var part in path.Replace("#", i.ToString()).Split('/'))
-                        leaf = leaf.transform.Find(part)?.gameObject ?? Child(leaf, part);
+                        leaf = Part(leaf, part);
                     if (leafType != null) Add(leaf, leafType);
                 }
         if (t.Assembly == Game) Fill(c);
+        if (Panels.TryGetValue(t, out var panels))
+            foreach (var (panel, _) in panels) go.transform.Find(panel).gameObject.SetActive(false);
         return c;
     }
 
@@ -151,7 +165,8 @@ public static class Player
         var shared = Made.Where(m => t.Assembly == Game && t.IsInstanceOfType(m) && Root(m.gameObject) != Root(owner.gameObject)
             && Roots.Contains(Root(m.gameObject))).ToList();
         if (shared.Count == 1) return shared[0];
-        var go = Child(owner.gameObject, name);
+        var panel = Panels.TryGetValue(owner.GetType(), out var panels) ? panels.FirstOrDefault(p => p.parts.Split(' ').Contains(name)).panel : null;
+        var go = Part(panel == null ? owner.gameObject : Part(owner.gameObject, panel), name);
         // A row template (res, src...) is cloned by the code, so it stays out of the scene; an untyped one
         // carries the type of the owner's row list.
         bool template = name == "res" || name.StartsWith("src");
@@ -176,6 +191,11 @@ public static class Player
         var go = new GameObject(name);
         go.transform.SetParent(parent.transform);
         return go;
+    }
+
+    static GameObject Part(GameObject parent, string name)
+    {
+        return parent.transform.Find(name)?.gameObject ?? Child(parent, name);
     }
 
     static IEnumerable<GameObject> Children(GameObject go)
@@ -227,7 +247,8 @@ public static class Player
             case "activate": Find(w[1]).SetActive(true); break;
             case "tick":
                 var ticked = Made.First(m => m.gameObject == Find(w[1]) && m.GetType().GetField(w[2]) != null);
-                ticked.GetType().GetField(w[2]).SetValue(ticked, true);
+                var field = ticked.GetType().GetField(w[2]);
+                field.SetValue(ticked, w.Length > 3 ? Convert.ChangeType(w[3], field.FieldType, CultureInfo.InvariantCulture) : true);
                 break;
             case "type": Find(w[1]).GetComponent<UILabel>().text = string.Join(" ", w.Skip(2)); break;
             case "pause": case "resume": Tell("OnApplicationPause", w[0] == "pause"); break;

@@ -22,6 +22,20 @@ public class GameLocalData : GzJsonItem
     //剩余加速时间 秒
     public int accelerateTime;
 
+    // Takes what was saved under js_local_data; with nothing saved the defaults stay.
+    public GameLocalData()
+    {
+        string json = GzSave.LoadDataOfJson(GameConstant.js_local_data);
+        if (json != null)
+        {
+            LitJson.JsonData data = LitJson.JsonMapper.ToObject(json);
+            if (data.ContainsKey("accelerateTime"))
+            {
+                accelerateTime = (int)data["accelerateTime"];
+            }
+        }
+    }
+
     public void setAccelerateTime(int time)
     {
         accelerateTime = time;

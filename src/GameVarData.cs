@@ -113,7 +113,7 @@ public class GameVarData : Singleton<GameVarData>
     {
         Debug.LogError("强制退出读本地存的等级");
       
-        // A fresh GameLocalData replaces the singleton; nothing is read from storage here.
+        // A fresh GameLocalData, which reads what is saved under js_local_data, replaces the singleton.
         GameLocalData gld = new GameLocalData();
         GameLocalData.setInstance(gld);
     }

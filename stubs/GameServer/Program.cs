@@ -135,8 +135,8 @@ static class GameServer
                 u.token = Guid.NewGuid().ToString("N");
                 return Reply(key, 0, "ok", LoginData(u, host));
             case 9:
-                // One-key login: the operator's token stands for the phone number it resolves to.
-                u = Account("phone:" + (string)(c["phonenum"] ?? c["token"]));
+                // One-key login: the opToken stands for the device's phone number it resolves to.
+                u = Account("phone:" + (string)(c["phonenum"] ?? c["opToken"]));
                 u.token = Guid.NewGuid().ToString("N");
                 return Reply(key, 0, "ok", LoginData(u, host));
             case 2:

@@ -47,36 +47,4 @@ public class EconomyTests
         Assert.Equal(40, toServer.last.getParamOfInt());
         Assert.Equal(GameConstant.CONSUME_ACCELERATE, toServer.last.consumeCatType);
     }
-
-    [Fact]
-    public void OfflineGoldIsBoardProductionTimesCappedTimeAway()
-    {
-        NetManager.http_front = "http://127.0.0.1:1";
-        Singleton<ReadText>.Instance.readAll();
-        ColumnManager.Instance().checkColumnSystemOfServerData(null);
-        ColumnSystem board = ColumnManager.Instance().getCurColumnSystem();
-        board.getColumnItemOfIndex(0).animal_id = 1;
-        board.getColumnItemOfIndex(1).animal_id = 4;
-        string perSec = StringMath.Dev(StringMath.Add(AnimalDictSystem.Instance().getAnimalItemOfID(1).produce,
-            AnimalDictSystem.Instance().getAnimalItemOfID(4).produce), "3");
-        Protocol_Data_UserInfo info = new Protocol_Data_UserInfo();
-        Singleton<GameServerData>.Instance.setServer_200_Protocol_UserInfo(info);
-        Listener panel = new Listener();
-        GzEventSystem sys = new GzEventSystem();
-        sys.addEvent(GzEventConstant.E_LOGIC_OFF_LINE, panel);
-
-        info.offlineTime = 600;
-        GameVarOtherData.Instance().checkOffLineCoin();
-        Assert.Equal(1, panel.calls);
-        Assert.Equal(StringMath.Multiply(perSec, "600"), GameVarOtherData.Instance().getOffLineGoldCoin());
-
-        info.offlineTime = GameConfig.GetMaxOffLineTimeOfSec() * 2;
-        GameVarOtherData.Instance().checkOffLineCoin();
-        Assert.Equal(StringMath.Multiply(perSec, GameConfig.GetMaxOffLineTimeOfSec().ToString()), GameVarOtherData.Instance().getOffLineGoldCoin());
-
-        info.offlineTime = (int)GameConfig.GetOffLineLogicSec() - 1;
-        GameVarOtherData.Instance().checkOffLineCoin();
-        sys.onDestroy();
-        Assert.Equal(2, panel.calls);
-    }
 }

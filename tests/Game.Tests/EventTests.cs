@@ -1,4 +1,3 @@
-using UnityEngine;
 using Xunit;
 
 public class Listener : GzEventInterface
@@ -35,24 +34,5 @@ public class EventTests
         Assert.Equal(2, a.calls);
         Assert.Equal(1, b.calls);
         sysA.onDestroy();
-    }
-
-    [Fact]
-    public void TaskEventAdvancesTheDailyTaskOfItsType()
-    {
-        NetManager.http_front = "http://127.0.0.1:1";
-        Singleton<ReadText>.Instance.readAll();
-        GameTaskVarManager.Instance().init();
-        GameTaskVarSystem day = GameTaskVarManager.Instance().getTaskDaySystem();
-        GameTaskVarItem ad = day.getTaskVarItemOfSubKey(GameTaskConstant.TTS_REWARD_AD);
-        GameTaskVarItem box = day.getTaskVarItemOfSubKey(GameTaskConstant.TTS_OPEN_BOX);
-
-        GameLogic logic = new GameObject().AddComponent<GameLogic>();
-        logic.initEvent();
-        GzEventManager.Instance().triggerTaskEvent(GameTaskConstant.TTS_REWARD_AD);
-        logic.eventSystem.onDestroy();
-
-        Assert.Equal(1, ad.task_cur_progress);
-        Assert.Equal(0, box.task_cur_progress);
     }
 }

@@ -13,7 +13,7 @@ using Xunit;
 // the tests read what `show` prints and what the server was asked and answered.
 public abstract class PlayerSession : IDisposable
 {
-    protected const string Accept = "frames 3\nclick UIManager/ui_privacy/btn_ok0\n";
+    protected const string Accept = "frames 3\nclick UIManager/ui_privacy/ui_privacy0/btn_ok0\n";
     protected const string WeChat = Accept + "click UIManager/ui_login/btn_wx\nwait 2\n";
     protected readonly string data = Directory.CreateTempSubdirectory("player").FullName;
     protected readonly StringBuilder log = new StringBuilder();

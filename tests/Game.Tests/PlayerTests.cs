@@ -19,9 +19,14 @@ public class PlayerTests : PlayerSession
     [Fact]
     public void PrivacyCancelQuitsAcceptGoesToLoginAndSettingsOpensBothPages()
     {
-        Assert.Empty(Play("frames 3\nclick UIManager/ui_privacy/btn_cancel0_first\nshow\n"));
+        string first = Assert.Single(Play("frames 3\nshow\nclick UIManager/ui_privacy/ui_privacy0/btn_cancel0_first\nshow\n"));
+        Assert.Contains("UIManager/ui_privacy/ui_privacy0/btn_ok0 (click)\n", first);
+        Assert.Contains("UIManager/ui_privacy/ui_privacy0/btn_cancel0_first (click)", first);
+        Assert.DoesNotContain("btn_cancel0 ", first);
+        Assert.DoesNotContain("btn_ok1", first);
+        Assert.DoesNotContain("btn_cancel1", first);
         string[] shows = Play(Accept + "show\nclick UIManager/ui_login/btn_wx\nwait 2\nclick UIManager/ui_column/viewCoin/btn_head\n"
-            + "click UIManager/ui_user/btn_setup\nclick UIManager/ui_setting/btn0\nshow\nclick UIManager/ui_privacy/btn_cancel0\n"
+            + "click UIManager/ui_user/btn_setup\nclick UIManager/ui_setting/btn0\nshow\nclick UIManager/ui_privacy/ui_privacy0/btn_cancel0\n"
             + "click UIManager/ui_setting/btn1\nshow\n");
         Assert.StartsWith("stack: ui_login\n", shows[0]);
         Assert.StartsWith("stack: ui_column > ui_user > ui_setting > ui_privacy\n", shows[1]);
@@ -49,6 +54,12 @@ public class PlayerTests : PlayerSession
         Assert.DoesNotContain("ui_mark", Line(shows[1], "open:"));
         Assert.StartsWith("stack: ui_column\n", shows[1]);
         Assert.Matches("key=9&.*\"code\":0", Requests());
+        // The developer panel clears the data; the next one-key login on this device is the same user.
+        Play("activate GzNode\nframes 1\nclick GzNode/testLogin\nclick GzNode/testLogin/functionList/fun1\nclick GzNode/testLogin/buttongroup/fun3\n");
+        Play(Accept + "click UIManager/ui_login/btn_phone\nwait 2\n");
+        string[] users = Regex.Matches(Requests(), "key=9&.*\"userId\":\"(\\w+)\"").Select(m => m.Groups[1].Value).ToArray();
+        Assert.Equal(2, users.Length);
+        Assert.Equal(users[0], users[1]);
     }
 
     [Fact]

@@ -159,14 +159,16 @@ public class RewardJobTests : PlayerSession
     {
         string[] shows = Play(WeChat + "click UIManager/ui_column/mainBtnGroup/btn_buy\nshow\nwait 30\nshow\n"
             + "click UIManager/ui_column/mainBtnGroup/btn_accelerate\nclick UIManager/ui_accelerate/btn_default\nshow\n"
-            + "click UIManager/ui_accelerate/btn_ad\nwait 1\nshow\nwait 30\nshow\nwait 270\nshow\n");
+            + "click UIManager/ui_accelerate/btn_ad\nwait 1\nshow\nwait 30\nshow\n").Concat(Play("wait 2\nshow\nwait 270\nshow\n")).ToArray();
         Assert.Contains("UIManager/ui_tips/lbl = 猫币不足，无法加速\n", shows[2]);
         Assert.StartsWith("stack: ui_column > ui_accelerate\n", shows[2]);
         Assert.StartsWith("stack: ui_column\n", shows[3]);
         Assert.Contains("mainBtnGroup/lbl_accelerate_time = 299\n", shows[3]);
         Assert.Contains("mainBtnGroup/lbl_accelerate_time = 269\n", shows[4]);
         Assert.Equal(2 * (Gold(shows[1]) - Gold(shows[0])), Gold(shows[4]) - Gold(shows[3]));
-        Assert.DoesNotContain("lbl_accelerate_time", shows[5]);
+        // Quit at 269 s left: the next start counts on from there.
+        Assert.Contains("mainBtnGroup/lbl_accelerate_time = 267\n", shows[5]);
+        Assert.DoesNotContain("lbl_accelerate_time", shows[6]);
         Assert.Contains("key=212&", Requests());
     }
 

@@ -109,12 +109,12 @@ public class TaskJobTests : PlayerSession
     public void ShakePaysFreeAndAdDrawsUpToTheDaysLimitAndTheCatCoinDrawOnlyWithEnoughCatCoin()
     {
         const string Shake = "click UIManager/ui_shake/";
-        string[] shows = Play(WeChat + Bar + "btn_shake\n" + Shake + "btn_cat_shake\nshow\n" + Shake + "btn_default_shake\nwait 5\nshow\n"
-            + string.Concat(Enumerable.Repeat(Shake + "btn_default_shake\nwait 5\n", 9)) + Shake + "btn_default_shake\nshow\n" + Shake + "btn_back\n"
+        string[] shows = Play(WeChat + Bar + "btn_shake\n" + Shake + "subUI/btn_cat_shake\nshow\n" + Shake + "subUI/btn_default_shake\nwait 5\nshow\n"
+            + string.Concat(Enumerable.Repeat(Shake + "subUI/btn_default_shake\nwait 5\n", 9)) + Shake + "subUI/btn_default_shake\nshow\n" + Shake + "btn_back\n"
             + Bar + "btn_map\nframes 1\nclick UIManager/ui_map/btn_go\n" + CloseReward + "click UIManager/ui_map/btn_close\n"
-            + Bar + "btn_shake\n" + Shake + "btn_cat_shake\nwait 5\nshow\n");
+            + Bar + "btn_shake\n" + Shake + "subUI/btn_cat_shake\nwait 5\nshow\n");
         Assert.Contains("UIManager/ui_tips/lbl = 猫币不足", shows[0]);
-        Assert.Contains("UIManager/ui_shake/lbl_reward_txt = 120钻石\n", shows[1]);
+        Assert.Contains("UIManager/ui_shake/ui_reward/lbl_reward_txt = 120钻石\n", shows[1]);
         Assert.Contains("UIManager/ui_shake/lbl_last_count = 看视频继续抽奖\n", shows[1]);
         Assert.Contains("UIManager/ui_column/viewCoin/lbl_cat_coin = 50\n", shows[2]);
         Assert.Contains("UIManager/ui_shake/lbl_last_count = 今天摇奖次数已用完,明天再试\n", shows[2]);
@@ -131,6 +131,7 @@ public class TaskJobTests : PlayerSession
         const string Next = "click UIManager/ui_guide/click\nframes 1\nshow\n";
         string[] shows = Play(WeChat + "show\n" + Next + Next + Next);
         Assert.Contains("UIManager/ui_guide/click (click)", shows[0]);
+        Assert.Contains("UIManager/ui_guide/texture [t2d0]\n", shows[0]);
         Assert.Contains("UIManager/ui_guide/texture [t2d1]\n", shows[1]);
         Assert.Contains("UIManager/ui_guide/texture [t2d2]\n", shows[2]);
         Assert.DoesNotContain("ui_guide", shows[3]);

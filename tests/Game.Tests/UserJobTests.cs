@@ -20,7 +20,7 @@ public class UserJobTests : PlayerSession
 
     static string Invite(string code)
     {
-        return $"type UIManager/ui_user/subInputInviteUI_lbl_code {code}\nclick UIManager/ui_user/subInputInviteUI_btnOK\nwait 1\n";
+        return $"type UIManager/ui_user/subInputInviteUI/subInputInviteUI_lbl_code {code}\nclick UIManager/ui_user/subInputInviteUI/subInputInviteUI_btnOK\nwait 1\n";
     }
 
     // A first player (WeChat) reads its invite code; the save is wiped so a second one (phone) starts on this device.
@@ -35,19 +35,21 @@ public class UserJobTests : PlayerSession
     public void UserPanelShowsTheOwnCodeRefusesAWrongLengthAndTakesAFriendsCodeOnce()
     {
         string code = FirstPlayersCode();
-        string[] shows = Play(Phone + Head + "click UIManager/ui_user/btn_show_my_code\nclick UIManager/ui_user/btn_copy\nshow\n"
-            + "click UIManager/ui_user/btn_fenxiang\n" + Invite(code.Substring(1)) + "show\n" + Invite(code) + "show\n" + Invite(code) + "show\n");
-        string own = Line(shows[0], "UIManager/ui_user/lbl_friend_code = ").Split(" = ")[1];
+        string[] shows = Play(Phone + Head + "show\nclick UIManager/ui_user/btn_show_my_code\nclick UIManager/ui_user/btn_copy\nshow\n"
+            + "click UIManager/ui_user/btn_fenxiang\n" + Invite(code.Substring(1)) + "show\n" + Invite(code) + "show\nclick UIManager/ui_user/btn_fenxiang\n" + Invite(code) + "show\n");
+        Assert.DoesNotContain("subInviteUI", shows[0]);
+        Assert.DoesNotContain("subInputInviteUI", shows[0]);
+        string own = Line(shows[1], "UIManager/ui_user/lbl_friend_code = ").Split(" = ")[1];
         Assert.NotEqual(code, own);
-        Assert.Contains("UIManager/ui_user/subInviteUI_lbl_my_code = " + own + "\n", shows[0]);
-        Assert.Contains("UIManager/ui_user/lbl_cur_lv = 1\n", shows[0]);
-        Assert.Contains("UIManager/ui_tips/lbl = 复制成功", shows[0]);
-        Assert.Contains("UIManager/ui_tips/lbl = 请输入正确的邀请码", shows[1]);
-        Assert.Contains("UIManager/ui_tips/lbl = 获得1000小鱼干", shows[2]);
-        Assert.Contains("UIManager/ui_user/lbl_cur_cat_coin = 1000\n", shows[2]);
-        Assert.DoesNotContain("UIManager/ui_user/subInputInviteUI\n", shows[2]);
-        Assert.Contains("UIManager/ui_tips/lbl = 已经使用过邀请码", shows[3]);
+        Assert.Contains("UIManager/ui_user/subInviteUI/subInviteUI_lbl_my_code = " + own + "\n", shows[1]);
+        Assert.Contains("UIManager/ui_user/lbl_cur_lv = 1\n", shows[1]);
+        Assert.Contains("UIManager/ui_tips/lbl = 复制成功", shows[1]);
+        Assert.Contains("UIManager/ui_tips/lbl = 请输入正确的邀请码", shows[2]);
+        Assert.Contains("UIManager/ui_tips/lbl = 获得1000小鱼干", shows[3]);
         Assert.Contains("UIManager/ui_user/lbl_cur_cat_coin = 1000\n", shows[3]);
+        Assert.DoesNotContain("UIManager/ui_user/subInputInviteUI", shows[3]);
+        Assert.Contains("UIManager/ui_tips/lbl = 已经使用过邀请码", shows[4]);
+        Assert.Contains("UIManager/ui_user/lbl_cur_cat_coin = 1000\n", shows[4]);
         Assert.Equal(2, Regex.Matches(Requests(), "key=222&").Count);
     }
 
@@ -134,8 +136,8 @@ public class UserJobTests : PlayerSession
     [Fact]
     public void ProtocolTestSenderSendsTheTickedProtocol()
     {
-        Play(WeChat + "tick TestProtocolContent sendProtocol210\nwait 1\n");
-        Assert.Single(Regex.Matches(Requests(), "key=210&"));
+        Play(WeChat + "tick TestProtocolContent workId 1\ntick TestProtocolContent sendProtocol204\nwait 1\n");
+        Assert.Matches("key=204&.*workId%22:1%7D", Assert.Single(Regex.Matches(Requests(), "key=204&.*")).Value);
     }
 }
 
