@@ -35,31 +35,35 @@ public abstract class PlayerSession : IDisposable
         Directory.Delete(data, true);
     }
 
+    // The server stand-in, once it says it listens: a connection made while its HttpListener starts can crash it.
     protected void StartServer(string tables = "")
     {
-        server = LaunchServer($"{port} {tables}", line => { lock (log) log.AppendLine(line); });
+        server = Start("GameServer.dll", $"{port} {tables}");
+        ManualResetEventSlim ready = new ManualResetEventSlim();
+        server.OutputDataReceived += (s, e) =>
+        {
+            lock (log) log.AppendLine(e.Data);
+            if (e.Data != null && e.Data.StartsWith("game server stand-in on")) ready.Set();
+        };
+        server.BeginOutputReadLine();
+        if (!ready.Wait(30000)) throw new TimeoutException("the server stand-in did not start");
     }
 
     // The server again on its port, from a table copy changed by `edit` (file name, text).
     protected void RestartServer(Func<string, string, string> edit)
     {
-        string tables = CopyTables(Directory.CreateDirectory(Path.Combine(data, "tables")).FullName, edit);
+        string tables = Directory.CreateDirectory(Path.Combine(data, "tables")).FullName;
+        foreach (string f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources", "txt")))
+            File.WriteAllText(Path.Combine(tables, Path.GetFileName(f)), edit(Path.GetFileName(f), File.ReadAllText(f)));
         server.Kill();
         server.WaitForExit();
         StartServer($"\"{tables}\"");
     }
 
-    internal static string CopyTables(string dir, Func<string, string, string> edit)
-    {
-        foreach (string f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources", "txt")))
-            File.WriteAllText(Path.Combine(dir, Path.GetFileName(f)), edit(Path.GetFileName(f), File.ReadAllText(f)));
-        return dir;
-    }
-
     // Enough cat coin at sign-up for the first cash-out option.
-    internal static string Rich(string file, string text) { return file == "game_config.txt" ? text + "\n99\tDEFAULT_CAT_COIN\t5000\t-\n" : text; }
+    protected static string Rich(string file, string text) { return file == "game_config.txt" ? text + "\n99\tDEFAULT_CAT_COIN\t5000\t-\n" : text; }
 
-    internal static int FreePort()
+    static int FreePort()
     {
         TcpListener free = new TcpListener(IPAddress.Loopback, 0);
         free.Start();
@@ -68,19 +72,8 @@ public abstract class PlayerSession : IDisposable
         return port;
     }
 
-    // The server stand-in, once it says it listens: a connection made while its HttpListener starts can crash it.
-    internal static Process LaunchServer(string args, Action<string> line)
-    {
-        Process p = Start("GameServer.dll", args);
-        ManualResetEventSlim ready = new ManualResetEventSlim();
-        p.OutputDataReceived += (s, e) => { line(e.Data); if (e.Data != null && e.Data.StartsWith("game server stand-in on")) ready.Set(); };
-        p.BeginOutputReadLine();
-        if (!ready.Wait(30000)) throw new TimeoutException("the server stand-in did not start");
-        return p;
-    }
-
     // A dll of the build run by dotnet; what it writes to stderr is dropped.
-    internal static Process Start(string dll, string args)
+    protected static Process Start(string dll, string args)
     {
         Process p = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, dll)}\" {args}")
         { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, StandardOutputEncoding = Encoding.UTF8 });
