@@ -53,14 +53,14 @@ public abstract class ABS_SystemOfVector : ABS_SystemOfGroup
             return;
         }
 
-        // Orderable items go before the first item with a larger index, so equal indexes keep
-        // their insertion order.
+        // Orderable items go before the first orderable item with a larger index, so equal indexes
+        // keep their insertion order; plain items are passed over.
         if (data is ABS_OrderByItem)
         {
             bool isDataAdd = false;
             for (int i = 0; i < datas.Count; i++)
             {
-                if (((ABS_OrderByItem)datas[i]).getIndex() > ((ABS_OrderByItem)data).getIndex())
+                if (datas[i] is ABS_OrderByItem && ((ABS_OrderByItem)datas[i]).getIndex() > ((ABS_OrderByItem)data).getIndex())
                 {
                     datas.Insert(i, data);
                     isDataAdd = true;
@@ -135,11 +135,10 @@ public abstract class ABS_SystemOfVector : ABS_SystemOfGroup
     protected ABS_SystemItemData removeOfKeyLogic(String key)
     {
         ABS_SystemItemData data = getItemOfKey(key);
-        // Scans from the end, so with duplicate keys the last match is removed while the first
-        // match is returned.
-        for (int i = datas.Count - 1; i >= 0; i--)
+        // With duplicate keys the first match is both returned and removed.
+        for (int i = 0; i < datas.Count; i++)
         {
-            if (datas[i].getKey().Equals(key))
+            if (String.Equals(datas[i].getKey(), key))
             {
                 datas.RemoveAt(i);
                 break;
@@ -179,10 +178,11 @@ public abstract class ABS_SystemOfVector : ABS_SystemOfGroup
         {
             ABS_SystemItemData temp = datas[i];
             string _key = temp.getKey();
-            // A null key is logged, but the Equals call after it still throws.
+            // A null key is logged and the item passed over.
             if (_key == null)
             {
                 UnityEngine.Debug.LogError(temp.getMessage() + ":key = null");
+                continue;
             }
             if (_key.Equals(key))
             {

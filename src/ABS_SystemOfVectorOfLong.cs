@@ -53,9 +53,8 @@ public abstract class ABS_SystemOfVectorOfLong:ABS_SystemOfGroupOfLong
                 bool find = false;
                 for (int i = 0; i < datas.Count; i++)
                 {
-                    // This cast throws if a non-sortable item already sits in the list, so
-                    // sortable and plain items must not be mixed.
-                    if (((ABS_OrderByItem)datas[i]).getIndex() > ((ABS_OrderByItem)data).getIndex()) {
+                    // Plain items already in the list are passed over.
+                    if (datas[i] is ABS_OrderByItem && ((ABS_OrderByItem)datas[i]).getIndex() > ((ABS_OrderByItem)data).getIndex()) {
                         datas.Insert(i, data);
                         find = true;
                         break;
@@ -122,11 +121,9 @@ public abstract class ABS_SystemOfVectorOfLong:ABS_SystemOfGroupOfLong
 	/// <returns>The of key logic.</returns>
 	/// <param name="key">Key.</param>
     protected ABS_SystemItemDataOfLong removeOfKeyLogic(long key){
-        // With duplicate keys, the item returned is the first match, but the item removed is the
-        // last match, so the two can differ.
+        // With duplicate keys, the first match is both returned and removed.
         ABS_SystemItemDataOfLong item=getItemOfKey(key);
-		//采用倒序处理,怕正序有问题
-        for (int i = datas.Count-1; i >= 0; i--) {
+        for (int i = 0; i < datas.Count; i++) {
             if (datas[i].getKey() == key)
             {
 				datas.RemoveAt(i);

@@ -92,9 +92,9 @@ public abstract class ABS_SystemOfVectorOfLongT<T>:ABS_BaseSystemOfGroup
 	/// <returns>The of key logic.</returns>
 	/// <param name="key">Key.</param>
 	protected T removeOfKeyLogic(long key){
-		// With duplicate keys, the first match is returned but the last match is removed.
+		// With duplicate keys, the first match is both returned and removed.
 		T item=getItemOfKey(key);
-		for (int i = datas.Count-1; i >= 0; i--) {
+		for (int i = 0; i < datas.Count; i++) {
 			if (((ABS_SystemItemDataOfLong)datas[i]).getKey() == key)
 			{
 				datas.RemoveAt(i);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using UnityEngine;
 
@@ -68,19 +69,24 @@ public class CameraUtil : MonoBehaviour {
 
 
 	public void beKaDaLogic(){
-		// 0 takes a screenshot, 1 reads the screen pixels, 2 renders curCamera; any other value
-		// does nothing.
+		// 0 takes a screenshot, 1 reads the screen pixels once the frame is rendered, 2 renders
+		// curCamera; any other value does nothing.
 		switch (index){
 		case 0:
 			screenCapture();
 			break;
 		case 1:
-			ReadPixels();
+			StartCoroutine(readPixelsAtEndOfFrame());
 			break;
 		case 2:
 			readPixelsWithCamera(curCamera);
 			break;
 		}
+	}
+
+	IEnumerator readPixelsAtEndOfFrame(){
+		yield return new WaitForEndOfFrame();
+		ReadPixels();
 	}
 
 	/// <summary>
@@ -107,6 +113,7 @@ public class CameraUtil : MonoBehaviour {
 		
 		string _path = getSavePath() + "/ScreenShot_Readpixels.png";
 		File.WriteAllBytes(_path, screen.EncodeToPNG());
+		Destroy(screen);
 	}
 
 	/// <summary>
@@ -158,7 +165,7 @@ public class CameraUtil : MonoBehaviour {
 		}
 
 		File.WriteAllBytes(_path, screen.EncodeToPNG());
-
+		Destroy(screen);
 	}
 
 	/// <summary>
@@ -224,6 +231,7 @@ public class CameraUtil : MonoBehaviour {
 		RenderTexture temp = RenderTexture.GetTemporary(inputTex.width , inputTex.height, 0, RenderTextureFormat.ARGB32);
 		Material outputMat = new Material(outputShader);
 		Graphics.Blit(inputTex, temp, outputMat);
+		UnityEngine.Object.DestroyImmediate(outputMat);
 		bool ret = SaveRenderTextureToPNG(temp,contents, pngName);
 		RenderTexture.ReleaseTemporary(temp);
 		return ret;

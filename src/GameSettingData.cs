@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -159,10 +160,9 @@ public class GameSettingData : ABS_SystemItemDataOfLong
                 saveString += getDataOfBool().ToString();
                 break;
             case DT_FLOAT:
-                // float.ToString uses the current culture. With a comma decimal separator the text
-                // will not read back through float.Parse in another culture, and for Vector3 the
-                // commas clash with vector3_interval.
-                saveString += getDataOfFloat().ToString();
+                // Written in the invariant culture, so a comma decimal separator cannot clash with
+                // vector3_interval or fail to read back.
+                saveString += getDataOfFloat().ToString(CultureInfo.InvariantCulture);
                 break;
             case DT_INT:
                 saveString += getDataOfInt().ToString();
@@ -172,7 +172,7 @@ public class GameSettingData : ABS_SystemItemDataOfLong
                 break;
             case DT_V3:
                 Vector3 v3 = getDataOfVector3();
-                saveString += v3.x.ToString() + vector3_interval + v3.y.ToString() + vector3_interval + v3.z.ToString();
+                saveString += v3.x.ToString(CultureInfo.InvariantCulture) + vector3_interval + v3.y.ToString(CultureInfo.InvariantCulture) + vector3_interval + v3.z.ToString(CultureInfo.InvariantCulture);
                 break;
         }
         return saveString;
@@ -207,7 +207,7 @@ public class GameSettingData : ABS_SystemItemDataOfLong
                     gsd.setData((bool.Parse(curData)));
                     break;
                 case DT_FLOAT:
-                    gsd.setData((float.Parse(curData)));
+                    gsd.setData((float.Parse(curData, CultureInfo.InvariantCulture)));
                     break;
                 case DT_INT:
                     gsd.setData((int.Parse(curData)));
@@ -218,7 +218,7 @@ public class GameSettingData : ABS_SystemItemDataOfLong
                 case DT_V3:
                     //拆分数值
                     string[] v3_tmp = curData.Split(',');
-                    Vector3 curV3 = new Vector3(float.Parse(v3_tmp[0]), float.Parse(v3_tmp[1]), float.Parse(v3_tmp[2]));
+                    Vector3 curV3 = new Vector3(float.Parse(v3_tmp[0], CultureInfo.InvariantCulture), float.Parse(v3_tmp[1], CultureInfo.InvariantCulture), float.Parse(v3_tmp[2], CultureInfo.InvariantCulture));
                     gsd.setData(curV3);
                     break;
             }

@@ -24,12 +24,12 @@ public class GzEventSystem : ABS_SystemOfVectorOfLongT<GzEventItem> {
     /// </summary>
     public void onDestroy()
     {
-        // Removal from the manager is by key alone, so any other owner's entry under the same
-        // event code is removed too.
+        // Only this system's own items are removed from the manager, so other owners' entries
+        // under the same event code stay.
         for (int i = 0; i < size(); i++)
         {
             //管理器删除
-            GzEventManager.Instance().removeOfKey(getItemOfIndex(i).getKey());
+            GzEventManager.Instance().remove(getItemOfIndex(i));
         }
         //移除所有
         clear();

@@ -17,9 +17,9 @@ public class OrderByFunction
             ABS_OrderByItem item;
             ABS_OrderByItem left;
             bool find = false;
-            // Walking the input backwards and inserting before strictly larger indices puts equal
-            // indices in reverse input order: for A(1), B(1) the result is B, A.
-            for (int i = lst.Count - 1; i >= 0; i--)
+            // Walking the input in order and inserting before strictly larger indices keeps equal
+            // indices in input order: for A(1), B(1) the result is A, B.
+            for (int i = 0; i < lst.Count; i++)
             {
                 item = lst[i];
                 find = false;

@@ -20,8 +20,7 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 	{
 		get
 		{
-			// Once any instance has been destroyed, the flag stays set and every later call
-			// returns null.
+			// Once the application quits, the flag stays set and every later call returns null.
 			if (applicationIsQuitting) {
 				return null;
 			}
@@ -56,10 +55,10 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 	}
 	void Update(){
 	}
-	public void OnDestroy(){
-		// This is set on every destroy, not only when quitting, and it blocks Instance for the
-		// rest of the run.
+	void OnApplicationQuit(){
 		applicationIsQuitting = true;
+	}
+	public void OnDestroy(){
 		destroyLogic ();
 	}
 	protected virtual void destroyLogic(){

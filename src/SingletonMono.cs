@@ -49,8 +49,8 @@ public class SingletonMono<T> : MonoBehaviour where T : MonoBehaviour
 			}
 		}
 	}
-	public void OnDestroy(){
-		// After any destroy, Instance returns null for the rest of the run.
+	void OnApplicationQuit(){
+		// After the application quits, Instance returns null for the rest of the run.
 		applicationIsQuitting = true;
 	}
 }

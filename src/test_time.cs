@@ -9,8 +9,8 @@ public class test_time : MonoBehaviour {
 		Debug.LogError (dt.Ticks);
 		Debug.LogError (TimeTools.getFullDateTime(dt));
 		long ticksValue = dt.Ticks;
-		// Keeps only the remainder of the tick count modulo this constant.
-		long ticksValue1 = ticksValue % (24 * 60 * 60 * 1000 * 100000L);
+		// Keeps only the remainder of the tick count modulo one day, the time of day.
+		long ticksValue1 = ticksValue % (24 * 60 * 60 * 1000 * 10000L);
 		DateTime dt1 = new DateTime (ticksValue1);
 		Debug.LogError (TimeTools.getFullDateTime(dt1));
 

@@ -88,6 +88,9 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
+    // Nothing is rendered here: it resumes on the next frame, as any other yielded value does.
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
+
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
