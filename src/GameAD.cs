@@ -178,16 +178,13 @@ public class GameAD : Singleton<GameAD>, GzEventInterface
         AndroidGameManager.closeBanner();
     }
 
-    /// <summary>
-    /// 7002 is handled in gzEventListener but not registered here, so Load_RewardPlayError only
-    /// runs if another path delivers it.
-    /// </summary>
     public void initEvent()
     {
         eventSystem.addEvent(7000, this);
         eventSystem.addEvent(7010, this);
         eventSystem.addEvent(7001, this);
         eventSystem.addEvent(7011, this);
+        eventSystem.addEvent(7002, this);
     }
 
     public void gzEventListener(int key, GzEventParam eventParam = null)

@@ -328,8 +328,8 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
     }
 
     //不再双倍
-    public void GetRewardOfNoDouble(RewardItem ri, int getType) {
-        GetRewardLogic(ri,getType, false, false);
+    public void GetRewardOfNoDouble(RewardItem ri, int getType, GzEventParam param = null) {
+        GetRewardLogic(ri,getType, false, false, param);
     }
 
     

@@ -135,9 +135,8 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
 
     //reward 用的这个
     public void setActionValueOfSetp1(int action_type) {
-        // This overload ignores action_type and leaves actionType at 0, which matches no case in
-        // step 3.
         this.actionParam = new ActionToServerParam();
+        this.actionParam.actionType = action_type;
         this.actionParam.setp = 1;
     }
 

@@ -57,11 +57,10 @@ public class GameTaskVarItem : ABS_SystemItemDataOfLong
         if (getDictItem()==null)
         {
             Debug.LogError("第" + task_id + "个任务不存在");
+            return "第" + task_id + "个任务不存在";
         }
 
 
-        // Dereferences getDictItem() again after the error log, so a missing definition still
-        // throws here.
         return "任务ID" + task_id + "进度" + task_cur_progress + "/" + getDictItem().progressMaxValue + "状态" + task_sta +"任务名" +getDictItem().task_name+" : 任务子类型"+ getDictItem().task_sub_type;
     }
     

@@ -97,6 +97,7 @@ public class Https : SingletonMono<Https> {
 				handle.addHandle (param);
 			}
 		}
+		webRequest.Dispose();
 	}
 
 
@@ -116,12 +117,13 @@ public class Https : SingletonMono<Https> {
 		WWW www = new WWW(path);
 		yield return www;
 		Texture2D textureValue = null;
-		if (www.isDone) {
+		if (www.isDone && string.IsNullOrEmpty(www.error)) {
 			textureValue = www.texture;
 			// Event 14004 carries the downloaded texture to its listeners. No event fires if the
-			// download is not done.
+			// download failed.
 			GzEventManager.Instance().triggerEvent(14004,GzEventParam.GetParam(textureValue));
 		}
+		www.Dispose();
 	}
 	void SaveTexture(){
 		string path = Application.persistentDataPath + "/head.png";

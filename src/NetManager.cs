@@ -1115,9 +1115,9 @@ public class NetManager : Singleton<NetManager>, HttpHandle
     }
     /// <summary>
     /// Merges a gold animal purchase into a queued 220 request instead of queuing another. A
-    /// matching animal_id is overwritten in place with setCopy, and the request is rebuilt by
-    /// ReSetAnimalOfGold. Returns true only when an entry was replaced, so the caller queues a new
-    /// request only on false.
+    /// matching animal_id is overwritten in place with setCopy, a new one is added, and the request
+    /// is rebuilt by ReSetAnimalOfGold. Returns true when the purchase was merged, so the caller
+    /// queues a new request only on false.
     /// </summary>
     public bool checkProtocolOfBuyAnimalOfGold(AnimalVarItem newAniCopy)
     {
@@ -1155,9 +1155,10 @@ public class NetManager : Singleton<NetManager>, HttpHandle
             if (!isfindAnimal)
             {
                 sb.append("没有找到相同的 ,准备进行添加");
-                // This change goes into a request that is still queued, so it is sent along with
-                // that request.
+                // This change goes into a request that is still queued, so it is rebuilt and sent
+                // along with that request.
                 rootData.catBuyData.Add(newAniCopy);
+                isReplaceParam = true;
             }
             if (isReplaceParam)
             {

@@ -25,9 +25,12 @@ public class Protocol_Data_TakeCashItem
             // no decimals.
             message = "正在兑换" + getDict().RMB + ".00元红包券";
         }
+        else if(isFail())
+        {
+            message = "兑换失败" + getDict().RMB + ".00元红包券";
+        }
         else
         {
-            // Every state other than 1, including failure, reads as already exchanged.
             message = "已兑换" + getDict().RMB + ".00元红包券";
         }
         return message;

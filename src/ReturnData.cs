@@ -206,10 +206,11 @@ public class ReturnData : ReturnDataConstant
     public void setSuccess(ReturnData rd)
     {
         // This copies rd's flag as it stands, so a failed rd also marks this instance as failed;
-        // the code and the message are taken over too.
-        setSuccessValue(rd._isSuccess);
-        setValue(rd.getValue ());
-        append(rd);
+        // the code and the message are taken over too, unless this instance is locked.
+        if(setSuccessValue(rd._isSuccess)){
+            setValue(rd.getValue ());
+            append(rd);
+        }
     }
 
     /**

@@ -53,14 +53,12 @@ public class RewardItem
     }
 
 
-	/// <summary>
-	/// canDouble is not copied, so the copy has the default true.
-	/// </summary>
 	public RewardItem getCopy()
 	{
 		RewardItem ri = new RewardItem ();
 		ri.rewardType = rewardType;
 		ri.rewardValue = rewardValue;
+		ri.canDouble = canDouble;
 		return ri;
 	}
 

@@ -421,7 +421,7 @@ public class SendProtocol
     public static CreateHttpParam GetEmpty()
     {
         // Key 0 request with no content field.
-        CreateHttpParam param = GetDefaulAndTokenParam(0);
+        CreateHttpParam param = GetDefaulParam(0);
         param.append("userId", Singleton<GameServerData>.Instance.gsLoginData.userId);
         param.append("token", Singleton<GameServerData>.Instance.gsLoginData.token);
         return param;

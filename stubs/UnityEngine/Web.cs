@@ -77,6 +77,8 @@ namespace UnityEngine
             });
         }
 
+        public void Dispose() { }
+
         public static string EscapeURL(string s)
         {
             const string forbidden = " @&;:<>=?\"'/\\!#%+$,{}|^[]`";
@@ -117,6 +119,7 @@ namespace UnityEngine.Networking
         public string error { get; private set; }
 
         public static UnityWebRequest Get(string uri) { return new UnityWebRequest(uri); }
+        public void Dispose() { }
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {

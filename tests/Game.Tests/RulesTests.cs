@@ -90,6 +90,36 @@ public class RulesTests
     }
 
     [Fact]
+    public void AGoldPurchaseJoinsTheQueuedPurchaseRequest()
+    {
+        EngineHost.Reset();
+        AnimalVarItem one = new AnimalVarItem(), two = new AnimalVarItem();
+        one.animal_id = 1;
+        two.animal_id = 2;
+        SendProtocolLogic.SendProtocol_BuyAnimalOfGold(one);
+        SendProtocolLogic.SendProtocol_BuyAnimalOfGold(two);
+        CreateHttpParam queued = Assert.Single(Singleton<NetManager>.Instance.needSend);
+        Assert.Contains("\"animal_id\":2", queued.getFullPath());
+        EngineHost.Reset();
+    }
+
+    [Fact]
+    public void AFailedHeadDownloadRaisesNoTexture()
+    {
+        EngineHost.Reset();
+        Listener head = new Listener();
+        GzEventSystem sys = new GzEventSystem();
+        sys.addEvent(GzEventConstant.E_LOGIC_DOWNLOAD_HEAD_IMG, head);
+        SingletonMono<Https>.Instance.GetHandTexture("http://127.0.0.1:1/head.png");
+        Assert.True(EngineHost.WaitForRequests(10000));
+        EngineHost.Tick(0.05f);
+        EngineHost.Tick(0.05f);
+        sys.onDestroy();
+        Assert.Equal(0, head.calls);
+        EngineHost.Reset();
+    }
+
+    [Fact]
     public void RequestUrlJoinsServerPathAndParams()
     {
         string old = NetManager.http_front;
@@ -117,6 +147,7 @@ public class RulesTests
         Assert.Equal(1, rd.getError_Code());
 
         ReturnData.SUCCESS_ReturnData.setFAIL(5);
+        ReturnData.SUCCESS_ReturnData.setSuccess(rd);
         Assert.True(ReturnData.SUCCESS_ReturnData.isSuccess());
         Assert.Equal(0, ReturnData.SUCCESS_ReturnData.getError_Code());
         Assert.False(ReturnData.Fail_ReturnData.isSuccess());
