@@ -150,11 +150,9 @@ public class MaoData
 			widget.bottomAnchor.absolute = -ScreenData.Instance().DIFF_BOTTOM;
 			widget.bottomAnchor.relative = 0f;
 			widget.leftAnchor.absolute = -ScreenData.Instance().DIFF_LEFT;
-			// Relative 1 puts both horizontal edges at the right side of the screen, unlike LEFT
-			// and BOTTOM_LEFT, which use 0.
-			widget.leftAnchor.relative = 1f;
+			widget.leftAnchor.relative = 0f;
 			widget.rightAnchor.absolute = width - ScreenData.Instance().DIFF_LEFT;
-			widget.rightAnchor.relative = 1f;
+			widget.rightAnchor.relative = 0f;
 		}
 		else if (maotype == MaoType.RIGHT_FULL)
 		{

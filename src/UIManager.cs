@@ -130,7 +130,7 @@ public class UIManager : MonoBehaviour
         else
         {
             Debug.LogError("关闭UI时出错");
-            Tips.ShowTips("关闭UI时不正常 last " + lastUI.GetType() + ": close ui" + ui.GetType());
+            Tips.ShowTips("关闭UI时不正常 last " + lastUI?.GetType() + ": close ui" + ui.GetType());
             for (int i = 0; i < uiList.Count; i++)
             {
                 Debug.LogError("第" + i + "个UI是" + uiList[i].GetType());

@@ -25,11 +25,15 @@ public class UI_Confirm : MonoBehaviour , ABS_UI ,GzEventInterface {
 	}
 
 	/// <summary>
-	/// Only the third-party path is polled from Update; the web path retries through
-	/// defaultSigningLogic too, since both share reSendSigning.
+	/// Polls the web path or the third-party path, whichever showType chose; both share
+	/// reSendSigning.
 	/// </summary>
 	void Update(){
-		defaultSigningLogic ();
+		if (isWWWSignLogic) {
+			wwwSigningLogic ();
+		} else {
+			defaultSigningLogic ();
+		}
 	}
 
 	public void wwwSigningLogic(){

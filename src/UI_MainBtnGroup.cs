@@ -155,7 +155,10 @@ public class UI_MainBtnGroup : MonoBehaviour,GzEventInterface {
     //刷新购买按钮
     public void refreshMainBtn() {
 
-
+        // Sell mode keeps both buy variants hidden; leaving it runs this again.
+        if (is_sell) {
+            return;
+        }
 
         // Three cases: gold-buyable with enough gold shows buy, gold-buyable without enough shows
         // the ad button, otherwise the price is shown in cat coins.
@@ -173,6 +176,8 @@ public class UI_MainBtnGroup : MonoBehaviour,GzEventInterface {
         } else {
             spr_buy_coin_type.spriteName = "cat_coin";
             lbl_buy_coin_value.text = AnimalVarSystem.Instance().getCurSelectAnimalBuyGatCoin() + "";
+            btn_buy.gameObject.SetActive(true);
+            btn_ad_get_gold.gameObject.SetActive(false);
         }
         
         spr_buy_ani_icon.spriteName = AnimalVarSystem.Instance().getCurSelectAnimal().getDictItem().getSpriteName();

@@ -64,6 +64,7 @@ public class UI_MyBag : MonoBehaviour ,ABS_UI,GzEventInterface {
 				list.Add(item);
 			} else {
 				item = list[i];
+				item.gameObject.SetActive(true);
 			}
 			item.refresh(gccs.getItemOfIndex(i));
 			item.transform.localPosition = new Vector3(0,-i*100,0);

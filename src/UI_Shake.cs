@@ -124,9 +124,7 @@ public class UI_Shake : MonoBehaviour,ABS_UI,GzEventInterface{
                     sb.append("广告准备好了");
                     GameAD.ShowRewardAD(AD_Param.GetShakeParam(), true);
                 } else {
-                    // A failed availability check clears the failure state instead of recording
-                    // it, unlike the offline panel.
-                    adEvent.clearFail();
+                    adEvent.setIsFail(backData);
                 }
             }else{
                 sb.append("当前不要看广告");

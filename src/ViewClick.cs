@@ -104,7 +104,8 @@ public class ViewClick : MonoBehaviour {
     }
     /// <summary>
     /// State runs NULL -&gt; DOWN -&gt; MOVE while one finger is down, then UP -&gt; NULL over the
-    /// next frames after release. Two or more touches leave the state and position as they were.
+    /// next frames after release. Two or more touches leave the position as it was and end a DOWN
+    /// frame as one finger does.
     /// </summary>
     public void touchLogic() {
         // DOWN lasts exactly one frame, so the raycast pick in drawDownLogic runs once per press.
@@ -128,6 +129,8 @@ public class ViewClick : MonoBehaviour {
             } else if(drawType == DRAW_TYPE_UP) {
                 drawType = DRAW_TYPE_NULL;
             }
+        } else if(drawType == DRAW_TYPE_DOWN) {
+            drawType = DRAW_TYPE_MOVE;
         }
         drawLogic();
     }
@@ -207,8 +210,8 @@ public class ViewClick : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Only the first DragItem under the finger is used (break), and dragUp is called even when
-    /// nothing is hit. curDrawItem is always cleared, even with no item.
+    /// Only the first DragItem under the finger other than the dragged one is used (break), and
+    /// dragUp is called even when nothing is hit. curDrawItem is always cleared, even with no item.
     /// </summary>
     public void drawUpLogic() {
         if(curDrawItem != null) {
@@ -222,7 +225,7 @@ public class ViewClick : MonoBehaviour {
             RaycastHit[] hits = Physics.RaycastAll(ray);
             foreach(RaycastHit hit in hits) {
                 DragItem cur_item = hit.collider.GetComponent<DragItem>();
-                if(cur_item != null) {
+                if(cur_item != null && cur_item != curDrawItem) {
 
                     // A drop target with drag_type 1 is the sell area. Selling leaves the dragged
                     // item locked.
@@ -275,10 +278,11 @@ public class ViewClick : MonoBehaviour {
     }
     public void clearData() {
         drawType = DRAW_TYPE_NULL;
+        curDrawItem = null;
     }
     /// <summary>
-    /// Disabling also resets the drag state, so a drag cut off halfway does not resume when the
-    /// component is turned back on.
+    /// Disabling also resets the drag state and drops the dragged item, so a drag cut off halfway
+    /// does not resume when the component is turned back on.
     /// </summary>
     public void setEnable(bool yn) {
         this.enabled = yn;
