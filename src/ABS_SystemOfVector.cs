@@ -204,7 +204,7 @@ public abstract class ABS_SystemOfVector : ABS_SystemOfGroup
         {
             ABS_SystemItemData temp = datas[i];
             string _key = temp.getKey();
-            if (_key.Equals(key))
+            if (String.Equals(_key, key))
             {
                 lstResult.Add(datas[i]);
             }
@@ -221,7 +221,7 @@ public abstract class ABS_SystemOfVector : ABS_SystemOfGroup
         {
             ABS_SystemItemData temp = datas[i];
             string _key = temp.getKey();
-            if (_key.Equals(item.getKey()))
+            if (String.Equals(_key, item.getKey()))
             {
                 return true;
             }

@@ -86,7 +86,7 @@ public class UIManager : MonoBehaviour
         }
         else
         {
-            Debug.LogError("不是广告类型UI" + getLastUI().GetType());
+            Debug.LogError("不是广告类型UI" + getLastUI()?.GetType());
         }
     }
    /// <summary>
