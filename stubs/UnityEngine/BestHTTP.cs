@@ -1,4 +1,4 @@
-// Stand-in for the BestHTTP library: bare type names that src/LitJson/UI_temp_1.cs declares delegates and interfaces against.
+// Stand-in for the BestHTTP library: bare type names that src/BestHTTP/BestHTTPTypes.cs declares delegates and interfaces against.
 namespace BestHTTP
 {
 	public class HTTPRequest { }

@@ -100,6 +100,11 @@ public interface GzEventInterface
     void gzEventListener(int key, GzEventParam eventParam = null);
 }
 
+public interface HttpHandle
+{
+    void addHandle(CreateHttpParam param);
+}
+
 public interface Interface_encode
 {
     string encode();
