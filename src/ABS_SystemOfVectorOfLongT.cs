@@ -160,11 +160,11 @@ public abstract class ABS_SystemOfVectorOfLongT<T>:ABS_BaseSystemOfGroup
     /// list.
     /// </summary>
     public List<T> getAllDataOfDescOrderBy() {
-        List<T> lst1 = getAllDataOfOrderBy();
+        List<T> orderedList = getAllDataOfOrderBy();
         List<T> lst=new List<T>();
-        for (int i = lst1.Count-1; i >= 0; i--)
+        for (int i = orderedList.Count-1; i >= 0; i--)
         {
-            lst.Add(lst1[i]);
+            lst.Add(orderedList[i]);
         }
 		return lst;
 	}

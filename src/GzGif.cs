@@ -63,13 +63,13 @@ public class GzGif : MonoBehaviour
     /// <param name="index"></param>
     public void refreshOfIndex(int index)
     {
-        string str0 = index.ToString();
+        string frameNo = index.ToString();
         // Pads to four digits; index 7 becomes 0007, while indexes over 9999 stay longer.
-        for (int i = str0.Length; i < 4; i++)
+        for (int i = frameNo.Length; i < 4; i++)
         {
-            str0 = "0" + str0;
+            frameNo = "0" + frameNo;
         }
-        Texture tex = Resources.Load<Texture>("ui/shake_ani/" + name + str0);
+        Texture tex = Resources.Load<Texture>("ui/shake_ani/" + name + frameNo);
         if (tex == null)
         {
             // A missing frame only logs; the texture is still set to null, so the image goes

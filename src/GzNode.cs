@@ -103,8 +103,8 @@ public class GzNode : MonoBehaviour
     public void funPageFun(GameObject go){
         // Only the last character of the name is parsed, so every child name must end in one
         // digit. A name like "fun10" would read as 0.
-        int tempRef = int.Parse(go.name.Substring(go.name.Length-1,1));
-        switch(tempRef){
+        int slotNumber = int.Parse(go.name.Substring(go.name.Length-1,1));
+        switch(slotNumber){
             case 7:
                 curPageIndex--; 
                 if(curPageIndex <= 0){
@@ -129,7 +129,7 @@ public class GzNode : MonoBehaviour
                 // Maps a slot to a group index. For example, page 1, slot 3 gives 6*1+3-1 = 8. A
                 // blank slot on the last page gives an index past funTypeName, and refreshAllBtn
                 // then logs an error instead of setting the label.
-                int i = onePageCount*curPageIndex + tempRef-1;
+                int i = onePageCount*curPageIndex + slotNumber-1;
                 functionTypeIndex = i;
                 refreshFunButtonLogic();
                 break;

@@ -76,23 +76,23 @@ public class ScreenData
 		// Compares the screen aspect to 16:9. A wider screen fits by height: top margin from
 		// height, side margin from the width scaled up by 1080/height. Example: 1600x800 gives top
 		// 140 and left floor(1.35*1600-1600)/2 = 280.
-		float num3 = (float)width / (float)height;
-		float num4 = 1920f / 1080f;
-		float num5 = 0f;
+		float aspect = (float)width / height;
+		float designAspect = (float)DEFAULT_WIDTH / DEFAULT_HEIGHT;
+		float scale = 0f;
 		if (width < DEFAULT_WIDTH)
 		{
 			if (height < DEFAULT_HEIGHT)
 			{
-				if (num3 >= num4)
+				if (aspect >= designAspect)
 				{
 					DIFF_TOP = (DEFAULT_HEIGHT - height) / 2;
 					DIFF_BOTTOM = DIFF_TOP;
-					num5 = (float)DEFAULT_HEIGHT / (float)height;
-					// num5 is a positive ratio, so the else branch runs only if it turns out to be
+					scale = (float)DEFAULT_HEIGHT / height;
+					// scale is a positive ratio, so the else branch runs only if it turns out to be
 					// zero.
-					if (num5 != 0f)
+					if (scale != 0f)
 					{
-						DIFF_LEFT = Mathf.FloorToInt(num5 * (float)width - (float)width) / 2;
+						DIFF_LEFT = Mathf.FloorToInt(scale * width - width) / 2;
 						DIFF_RIGHT = DIFF_LEFT;
 					}
 					else
@@ -105,10 +105,10 @@ public class ScreenData
 				{
 					DIFF_LEFT = (DEFAULT_WIDTH - width) / 2;
 					DIFF_RIGHT = DIFF_LEFT;
-					num5 = (float)DEFAULT_WIDTH / (float)width;
-					if (num5 != 0f)
+					scale = (float)DEFAULT_WIDTH / width;
+					if (scale != 0f)
 					{
-						DIFF_TOP = Mathf.FloorToInt(num5 * (float)height - (float)height) / 2;
+						DIFF_TOP = Mathf.FloorToInt(scale * height - height) / 2;
 						DIFF_BOTTOM = DIFF_TOP;
 					}
 					else
@@ -123,14 +123,14 @@ public class ScreenData
 		{
 			if (width > DEFAULT_WIDTH)
 			{
-				if (num3 >= num4)
+				if (aspect >= designAspect)
 				{
 					DIFF_TOP = (DEFAULT_HEIGHT - height) / 2;
 					DIFF_BOTTOM = DIFF_TOP;
-					num5 = (float)DEFAULT_HEIGHT / (float)height;
-					if (num5 != 0f)
+					scale = (float)DEFAULT_HEIGHT / height;
+					if (scale != 0f)
 					{
-						DIFF_LEFT = Mathf.FloorToInt(num5 * (float)width - (float)width) / 2;
+						DIFF_LEFT = Mathf.FloorToInt(scale * width - width) / 2;
 						DIFF_RIGHT = DIFF_LEFT;
 					}
 					else
@@ -143,10 +143,10 @@ public class ScreenData
 				{
 					DIFF_LEFT = (DEFAULT_WIDTH - width) / 2;
 					DIFF_RIGHT = DIFF_LEFT;
-					num5 = (float)DEFAULT_WIDTH / (float)width;
-					if (num5 != 0f)
+					scale = (float)DEFAULT_WIDTH / width;
+					if (scale != 0f)
 					{
-						DIFF_TOP = Mathf.FloorToInt(num5 * (float)height - (float)height) / 2;
+						DIFF_TOP = Mathf.FloorToInt(scale * height - height) / 2;
 						DIFF_BOTTOM = DIFF_TOP;
 					}
 					else
@@ -274,13 +274,13 @@ public class ScreenData
 	/// </summary>
 	public static float GetCur2DUIScale()
 	{
-		float num3 = (float)Screen.width / (float)Screen.height;
-		float num4 = 1920f / 1080f;
-		if (num4 > num3)
+		float aspect = (float)Screen.width / Screen.height;
+		float designAspect = (float)DEFAULT_WIDTH / DEFAULT_HEIGHT;
+		if (designAspect > aspect)
 		{
-			float num5 = 1920f / (float)Screen.width * (float)Screen.height;
-			float num6 = 1f / (num5 / 2f);
-			return num6 / 0.0018518518f;
+			float scaledHeight = 1920f / Screen.width * Screen.height;
+			float halfScale = 1f / (scaledHeight / 2f);
+			return halfScale / 0.0018518518f;
 		}
 		return 1f;
 	}
@@ -290,13 +290,13 @@ public class ScreenData
 	/// </summary>
 	public static float GetCurUiRootScale()
 	{
-		float num3 = (float)Screen.width / (float)Screen.height;
-		float num4 = 1920f / 1080f;
-		if (num4 > num3)
+		float aspect = (float)Screen.width / Screen.height;
+		float designAspect = (float)DEFAULT_WIDTH / DEFAULT_HEIGHT;
+		if (designAspect > aspect)
 		{
-			float num5 = 7680f / (float)Screen.width * (float)Screen.height;
-			float num6 = 1f / (num5 / 2f);
-			return num6 / 0.00046296295f;
+			float scaledHeight = 7680f / Screen.width * Screen.height;
+			float halfScale = 1f / (scaledHeight / 2f);
+			return halfScale / 0.00046296295f;
 		}
 		return 1f;
 	}
@@ -312,7 +312,7 @@ public class ScreenData
 		stringBuffer.append(component.fitHeight);
 		stringBuffer.append(component.manualHeight);
 		stringBuffer.append(component.manualWidth);
-		stringBuffer.append("比例" + 1080f / (float)component.manualWidth);
+		stringBuffer.append("比例" + 1080f / component.manualWidth);
 		stringBuffer.append("高比例" + scaleValue + "值 是用" + width + " / " + component.manualWidth);
 		return stringBuffer.getMessage();
 	}
@@ -326,13 +326,13 @@ public class ScreenData
 		UIRoot component = GameObject.Find("UI Root").GetComponent<UIRoot>();
 		if (component.fitWidth)
 		{
-			scaleValue = (float)width * 1f / (float)component.manualWidth;
+			scaleValue = (float)width / component.manualWidth;
 			scaleWidth = 1f;
 			scaleHeight = scaleValue;
 		}
 		else
 		{
-			scaleValue = (float)height * 1f / (float)component.manualHeight;
+			scaleValue = (float)height / component.manualHeight;
 			scaleWidth = scaleValue;
 			scaleHeight = 1f;
 		}
@@ -343,12 +343,12 @@ public class ScreenData
 	/// </summary>
 	public float getMaxWidth()
 	{
-		return (float)width / scaleValue;
+		return width / scaleValue;
 	}
 
 	public float getMaxHeight()
 	{
-		return (float)height / scaleValue;
+		return height / scaleValue;
 	}
 
 	/// <summary>
@@ -357,8 +357,6 @@ public class ScreenData
 	/// </summary>
 	public float getHeightTrueScale()
 	{
-		float num = 1280f * scaleValue;
-		float num2 = (float)height / num;
-		return num2;
+		return height / (TRUE_DEFAULT_HEIGHT * scaleValue);
 	}
 }

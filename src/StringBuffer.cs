@@ -442,17 +442,17 @@ public class StringBuffer
 	public static List<string> getStringLst(string str)
 	{
 		List<string> list = new List<string>();
-		int num = 0;
-		int num2 = 40;
+		int start = 0;
+		int pieceLength = 40;
 		while (true)
 		{
-			if (str.Length > num + num2)
+			if (str.Length > start + pieceLength)
 			{
-				list.Add(str.Substring(num, num2));
-				num += num2;
+				list.Add(str.Substring(start, pieceLength));
+				start += pieceLength;
 				continue;
 			}
-			list.Add(str.Substring(num, str.Length - num));
+			list.Add(str.Substring(start, str.Length - start));
 			break;
 		}
 		return list;

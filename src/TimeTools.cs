@@ -142,8 +142,7 @@ public class TimeTools{
 		long nowClientTime = getTimeOfServerTime ();
 		// The result is in seconds (milliseconds times 0.001). It is positive when the given time
 		// is in the past.
-		double time = (nowClientTime - javaservertime) * 0.001f;
-		return (float)time;
+		return (nowClientTime - javaservertime) * 0.001f;
 	}
 	
 	/**
