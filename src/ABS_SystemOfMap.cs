@@ -174,8 +174,7 @@ public abstract class ABS_SystemOfMap : ABS_SystemOfGroup
     }
     public string getBaseMessage()
     {
-        string result = getBaseMessage(null);
-        return result;
+        return getBaseMessage(null);
     }
 
     public string getBaseMessage(String space)

@@ -121,8 +121,7 @@ public abstract class ABS_SystemOfMapOfLong:ABS_SystemOfGroupOfLong
 	}
 
 	public string getBaseMessage(){
-        String message=getBaseMessage(null);
-		return message;
+        return getBaseMessage(null);
 	}
 
 	public string getBaseMessage(string space){

@@ -295,8 +295,7 @@ public abstract class ABS_SystemOfVector : ABS_SystemOfGroup
     }
     public virtual string getBaseMessage()
     {
-        string result = getBaseMessage(null);
-        return result;
+        return getBaseMessage(null);
     }
 
     public virtual string getBaseMessage(String space)

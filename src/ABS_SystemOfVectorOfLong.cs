@@ -280,8 +280,7 @@ public abstract class ABS_SystemOfVectorOfLong:ABS_SystemOfGroupOfLong
 	/// </summary>
 	/// <returns>The base message.</returns>
     public virtual String getBaseMessage(){
-		string message=getBaseMessage(null);
-		return message;
+		return getBaseMessage(null);
 	}
 	/// <summary>
 	/// 获取基本的信息

@@ -12,12 +12,10 @@ public class GzUnityTools
 	public static Vector3 GetMidPosition(Vector3 src,Vector3 obj)
 	{
 		// Midpoint. For example, (0,0,0) and (4,2,0) give (2,1,0).
-		Vector3 off = src + obj;
-		off = off/2;
-		return off;
+		return (src + obj) / 2;
 	}
 	//设置透明度
-	public static void setAphlaOfFloat(UISprite item, bool yn = true,float value = 0.5f)
+	public static void setAlphaOfFloat(UISprite item, bool yn = true,float value = 0.5f)
 	{
 		Color c = item.color;
 		Debug.LogError(c.ToString());
@@ -110,17 +108,17 @@ public class GzUnityTools
 	/// </summary>
 	public static void GoTopPanel(UIScrollView view)
 	{
-		UIPanel gp = view.GetComponent<UIPanel>();
-		SpringPanel cur = gp.GetComponent<SpringPanel>();
+		UIPanel panel = view.GetComponent<UIPanel>();
+		SpringPanel spring = panel.GetComponent<SpringPanel>();
 		// Stops any running SpringPanel, which would otherwise keep moving the panel while it is
 		// reset to the top.
-		if (cur != null)
+		if (spring != null)
 		{
-			cur.enabled = false;
+			spring.enabled = false;
 		}
-		gp.clipOffset = new Vector2(0f, -gp.GetViewSize().y/2);
-		Debug.LogError("pane.getViewSize()" + gp.GetViewSize().y + ":" + gp.finalClipRegion.ToString());
-		gp.transform.localPosition = new Vector3();
+		panel.clipOffset = new Vector2(0f, -panel.GetViewSize().y/2);
+		Debug.LogError("pane.getViewSize()" + panel.GetViewSize().y + ":" + panel.finalClipRegion.ToString());
+		panel.transform.localPosition = new Vector3();
 	}
 
 	public static void setCopyBoard(string str)

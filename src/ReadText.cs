@@ -22,7 +22,7 @@ public class ReadText : Singleton<ReadText>
             readCash();
             readCatLogType();
             readTakeCashType();
-            readErrorCoe();
+            readErrorCode();
         }
         catch (Exception e)
         {
@@ -32,7 +32,7 @@ public class ReadText : Singleton<ReadText>
         }
     }
 
-    public void readErrorCoe()
+    public void readErrorCode()
     {
         ErrorCodeSystem.Instance().clear();
         TextAsset asset = Resources.Load<TextAsset>("txt/err");
