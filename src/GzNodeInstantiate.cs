@@ -30,8 +30,8 @@ public class GzNodeInstantiate : GzNodeInterface ,GzEventInterface
     public const int FT_TOUTIAO_INSERT_PAGE = FT_TOUTIAO_INFORMATION_FLOW + 1;
     public const int FT_TOUTIAO_BANNER = FT_TOUTIAO_INSERT_PAGE + 1;
     public const int FT_TOUTIAO_EXPRESS_BANNER = FT_TOUTIAO_BANNER + 1;
-    public const int FT_TOUTIAO_NATIVE_INTERSITITIAL = FT_TOUTIAO_EXPRESS_BANNER + 1;
-    public const int FT_TOUTIAO_FULL_SCREEN = FT_TOUTIAO_NATIVE_INTERSITITIAL + 1;
+    public const int FT_TOUTIAO_NATIVE_INTERSTITIAL = FT_TOUTIAO_EXPRESS_BANNER + 1;
+    public const int FT_TOUTIAO_FULL_SCREEN = FT_TOUTIAO_NATIVE_INTERSTITIAL + 1;
     public const int FT_TEST = FT_TOUTIAO_FULL_SCREEN + 1;
 
 
@@ -131,8 +131,8 @@ public class GzNodeInstantiate : GzNodeInterface ,GzEventInterface
             case FT_TOUTIAO_EXPRESS_BANNER:
                 initToutiaoExpressBanner(funIndex);
                 break;
-            case FT_TOUTIAO_NATIVE_INTERSITITIAL:
-                initToutiaoNativeIntresititial(funIndex);
+            case FT_TOUTIAO_NATIVE_INTERSTITIAL:
+                initToutiaoNativeInterstitial(funIndex);
                 break;
             case FT_TOUTIAO_FULL_SCREEN:
                 initToutiaoFullScreen(funIndex);
@@ -238,7 +238,7 @@ public class GzNodeInstantiate : GzNodeInterface ,GzEventInterface
         
     }
 
-    public void initToutiaoNativeIntresititial(int funIndex)
+    public void initToutiaoNativeInterstitial(int funIndex)
     {
         
     }
