@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// ÈîôËØØÁ†Å‰ª£Á†ÅÂ∏∏ÈáèË°®
+/// 错误码代码常量表
 /// </summary>
 public class GzErrorConstant
 {
 
 
     ///
-    /// ËÆæÁΩÆÊúçÂä°Âô®Êó∂Èó¥ÈîôËØØ
+    /// 设置服务器时间错误
     public const int ET_ACCELERATE_TIME_ERROR = 10;
 
 
