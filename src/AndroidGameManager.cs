@@ -41,8 +41,8 @@ public class AndroidGameManager : MonoBehaviour
         Debug.LogError("LoadVideoComplete====");
     }
 
-    public static void initAdLoigc(string userId, string metra_param) {
-        m_AndroidObject.CallStatic("InitVideoLoigc", userId, metra_param);
+    public static void initAdLoigc(string userId, string extra_param) {
+        m_AndroidObject.CallStatic("InitVideoLoigc", userId, extra_param);
     }
 
     public static bool canShowVideo() {
@@ -112,11 +112,11 @@ public class AndroidGameManager : MonoBehaviour
     {
         Debug.LogError("SetMessageSDKParam===optoken");
         string[] optoken_array = param.Split(',');
-        string msg = optoken_array[0];
+        string op_token = optoken_array[0];
         string access_token =optoken_array[1];
         string operator_type = optoken_array[2];
 
-        SYRODOR_SDK.PhoneMessageSuccess(msg, access_token, operator_type);
+        SYRODOR_SDK.PhoneMessageSuccess(op_token, access_token, operator_type);
     }
     //一键登录失败
     public void MessageFailed()

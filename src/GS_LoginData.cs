@@ -43,16 +43,16 @@ public class GS_LoginData {
 
     /** 是否拥有登录数据 */
     public bool isHasLoginData() {
-        bool flag = false;
+        bool hasData = false;
         try {
             // Login data is usable only when both a login type other than -1 and a non-empty token
             // are set.
-            flag = (loginType!= -1) && (this.token != null) && (this.token.Length > 0);
+            hasData = (loginType!= -1) && (this.token != null) && (this.token.Length > 0);
     } catch (Exception) {
-            flag = false;
+            hasData = false;
         }
     
-        return flag;
+        return hasData;
     }
 
     /* 获取可登录类型 */
@@ -76,19 +76,19 @@ public class GS_LoginData {
     }
     /** 生成一个注册手机号码并将其返回 */
     public string getRegisterNum() {
-        DateTime kotlinBigTime1 = DateTime.Now;
-        string tempSSS = kotlinBigTime1.ToString("yMMddHHmmss");
+        DateTime now = DateTime.Now;
+        string phoneNum = now.ToString("yMMddHHmmss");
         // For example, at 2020-01-02 11:27:07 the format gives "200102112707" and dropping the
         // first character leaves "00102112707", 11 digits.
-        tempSSS = tempSSS.Substring(1, tempSSS.Length - 1);
+        phoneNum = phoneNum.Substring(1, phoneNum.Length - 1);
 
-        this.phone_num = tempSSS;
+        this.phone_num = phoneNum;
 
-        return tempSSS;
+        return phoneNum;
     }
 
     /** 是否有头象 */
-    public bool hasHandIcon() {
+    public bool hasHeadIcon() {
         if (this.wxInfo != null) {
             if (this.wxInfo.headimgurl != null) {
                 return this.wxInfo.headimgurl.Length > 0;

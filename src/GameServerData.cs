@@ -197,7 +197,7 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
                 SendProtocolLogic.SendProtocol_GetFlyBox(this.actionParam);
                 break;
             case GameConstant.CGT_WORK:
-                SendProtocolLogic.SendProtocol_GetWordReward(this.actionParam);
+                SendProtocolLogic.SendProtocol_GetWorkReward(this.actionParam);
                 break;
             case GameConstant.CGT_UP_LV:
                 SendProtocolLogic.SendProtocol_GetComboReward(this.actionParam);
@@ -285,9 +285,9 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
     public AD_To_Server_Param getNewADExtraParam() {
         // This uses local time and not UTC, and only whole seconds, for the timestamp part of the
         // key.
-        var m = DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0);
+        var sinceEpoch = DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0);
         AD_To_Server_Param normalAD = new AD_To_Server_Param() {
-            key = Singleton<GameServerData>.Instance.gsLoginData.userId + "_" + Convert.ToInt64(m.TotalSeconds).ToString()
+            key = Singleton<GameServerData>.Instance.gsLoginData.userId + "_" + Convert.ToInt64(sinceEpoch.TotalSeconds).ToString()
         };
 
         return normalAD;
@@ -331,7 +331,7 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
 
             // On a cache miss, the downloaded image comes back through the DOWNLOAD_TEXTURE_OK
             // event and is saved in downloadTextureOver.
-            SingletonMono<Https>.Instance.GetHandTexture( Singleton<GameServerData>.Instance.gsLoginData.wxInfo.headimgurl );
+            SingletonMono<Https>.Instance.GetHeadTexture( Singleton<GameServerData>.Instance.gsLoginData.wxInfo.headimgurl );
         } else {
             sb.append("本地不为空,进行刷新事件");
             Singleton<GameTempData>.Instance.headTexture = loadLocal;
@@ -352,9 +352,9 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
             byte[] bytes = File.ReadAllBytes(getLocalHeadPath());
             // The width and height are the saved size of the last download; LoadImage then resizes
             // the texture to the image's real size.
-            Texture2D tt = new Texture2D(gsLoginData.imgW, gsLoginData.imgH);
-            tt.LoadImage(bytes);
-            return tt;
+            Texture2D texture = new Texture2D(gsLoginData.imgW, gsLoginData.imgH);
+            texture.LoadImage(bytes);
+            return texture;
         }
         return null;
     }

@@ -105,7 +105,7 @@ public class Https : SingletonMono<Https> {
 	 * 下载远程资产
 	 * 
 	 */
-	public void GetHandTexture(string path){		
+	public void GetHeadTexture(string path){		
 		StartCoroutine (DownloadPng (path));
 	}
 

@@ -1101,17 +1101,17 @@ public class NetManager : Singleton<NetManager>, HttpHandle
 
     //获得要发送出去的http v
 
-    public List<CreateHttpParam> getNeedSandOfProtocolKey(int key)
+    public List<CreateHttpParam> getNeedSendOfProtocolKey(int key)
     {
-        List<CreateHttpParam> starE = new List<CreateHttpParam>();
+        List<CreateHttpParam> matching = new List<CreateHttpParam>();
         for (int i = 0; i < needSend.Count; i++)
         {
             if (needSend[i].getKeyOfInt() == key)
             {
-                starE.Add(needSend[i]);
+                matching.Add(needSend[i]);
             }
         }
-        return starE;
+        return matching;
     }
     /// <summary>
     /// Merges a gold animal purchase into a queued 220 request instead of queuing another. A
@@ -1121,28 +1121,28 @@ public class NetManager : Singleton<NetManager>, HttpHandle
     /// </summary>
     public bool checkProtocolOfBuyAnimalOfGold(AnimalVarItem newAniCopy)
     {
-        List<CreateHttpParam> listE = getNeedSandOfProtocolKey(220);
+        List<CreateHttpParam> queuedList = getNeedSendOfProtocolKey(220);
         StringBuffer sb = new StringBuffer();
         sb.append("检测买动物更新数据" + newAniCopy.animal_id);
-        sb.append("共有" + listE.Count + "个相同的协议");
+        sb.append("共有" + queuedList.Count + "个相同的协议");
         CreateHttpParam rootP = null;
         bool isReplaceParam = false;
         bool isfindAnimal = false;
-        for (int i = 0; i < listE.Count; i++)
+        for (int i = 0; i < queuedList.Count; i++)
         {
-            rootP = listE[i];
+            rootP = queuedList[i];
             SendProtocol_BuyCatOfGold rootData = (SendProtocol_BuyCatOfGold)rootP.sendProtocolData;
             sb.append("第" + i + "个协议有" + rootData.catBuyData.Count + "个买的记录");
             //比较参数是否相同
             sb.append("替换前是" + rootP.getFullPath());
             for (int j = 0; j < rootData.catBuyData.Count; j++)
             {
-                AnimalVarItem temp = rootData.catBuyData[j];
-                sb.append("第" + j + "条动物ID是" + temp.animal_id);
-                if (temp.animal_id == newAniCopy.animal_id)
+                AnimalVarItem boughtItem = rootData.catBuyData[j];
+                sb.append("第" + j + "条动物ID是" + boughtItem.animal_id);
+                if (boughtItem.animal_id == newAniCopy.animal_id)
                 {
                     sb.append("与参数相同, 进行重新赋值");
-                    temp.setCopy(newAniCopy);
+                    boughtItem.setCopy(newAniCopy);
                     isReplaceParam = true;
                     isfindAnimal = true;
                     break;

@@ -101,7 +101,7 @@ public class SendProtocolLogic
     {
         // No protocol request is built here. This fetches the head image from wxInfo.headimgurl,
         // so wxInfo must already be set.
-        SingletonMono<Https>.Instance.GetHandTexture(Singleton<GameServerData>.Instance.gsLoginData.wxInfo.headimgurl);
+        SingletonMono<Https>.Instance.GetHeadTexture(Singleton<GameServerData>.Instance.gsLoginData.wxInfo.headimgurl);
     }
 
     public static void SendProtocol_GetFlyBox(ActionToServerParam action_param)
@@ -110,7 +110,7 @@ public class SendProtocolLogic
         SingletonMono<Https>.Instance.send(param);
     }
 
-    public static void SendProtocol_GetWordReward(ActionToServerParam action_param)
+    public static void SendProtocol_GetWorkReward(ActionToServerParam action_param)
     {
         CreateHttpParam param = SendProtocol.GetWorkReward(action_param.otherParam);
         SingletonMono<Https>.Instance.send(param);

@@ -189,7 +189,7 @@ public class TestProtocolContent:MonoBehaviour{
     }
 
     public void getHeadTextureLogic(){
-        SingletonMono<Https>.Instance.GetHandTexture(headpath);
+        SingletonMono<Https>.Instance.GetHeadTexture(headpath);
     }
 
     public void sendTestExtraLogic(){

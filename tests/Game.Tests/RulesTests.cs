@@ -110,7 +110,7 @@ public class RulesTests
         Listener head = new Listener();
         GzEventSystem sys = new GzEventSystem();
         sys.addEvent(GzEventConstant.E_LOGIC_DOWNLOAD_HEAD_IMG, head);
-        SingletonMono<Https>.Instance.GetHandTexture("http://127.0.0.1:1/head.png");
+        SingletonMono<Https>.Instance.GetHeadTexture("http://127.0.0.1:1/head.png");
         Assert.True(EngineHost.WaitForRequests(10000));
         EngineHost.Tick(0.05f);
         EngineHost.Tick(0.05f);
