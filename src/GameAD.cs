@@ -41,10 +41,10 @@ public class GameAD : Singleton<GameAD>, GzEventInterface
         ReturnData _returnData = new ReturnData();
         if (!CanShowRewardADOfCount()) {
             Debug.LogError("CanShowRewardADOfCount()===" + CanShowRewardADOfCount());
-            _returnData.setFAIL(1000);
+            _returnData.setFAIL(ReturnDataConstant.FT_AD_COUNT_OUT);
         } else if (!CanShowRewardADOfPrepare()) {
             Debug.LogError("CanShowRewardADOfPrepare()===" + CanShowRewardADOfPrepare());
-            _returnData.setFAIL(1001);
+            _returnData.setFAIL(ReturnDataConstant.FT_AD_NOT_PREPARE);
         } else {
             _returnData.setSuccess();
         }
@@ -104,7 +104,7 @@ public class GameAD : Singleton<GameAD>, GzEventInterface
                 Singleton<GameServerData>.Instance.setAddCoinValueOfSetp2OfAD(item.key);
                 break;
             case 0://金币
-                if (rewardParam.coin_get_type == 25) {
+                if (rewardParam.coin_get_type == GameConstant.CGT_BUY_ANIMAL) {
                     isRecordCount = true;
                 }
 
@@ -122,11 +122,11 @@ public class GameAD : Singleton<GameAD>, GzEventInterface
                 isRecordCount = true;
                 break;
             case 4: //摇一摇金币
-                GzEventManager.Instance().triggerEvent(8000, null);
+                GzEventManager.Instance().triggerEvent(GzEventConstant.E_AD_REWARD_PLAY_OVER_OF_SHAKE, null);
                 Singleton<GameServerData>.Instance.setShakeActionOfAD(item.key);
                 break;
             case 5: //离线奖励
-                GzEventManager.Instance().triggerEvent(8001, null);
+                GzEventManager.Instance().triggerEvent(GzEventConstant.E_AD_REWARD_PLAY_OVER_OF_ACCELERATE, null);
                 isRecordCount = true;
                 break;
         }
@@ -137,7 +137,7 @@ public class GameAD : Singleton<GameAD>, GzEventInterface
         //触发任务
         GzEventManager.Instance().triggerTaskEvent(GzEventParam.GetTaskParam(GameTaskConstant.TTS_REWARD_AD, 0));
         // Event 7001 reaches AD_RewardPlayOver, which loads the next rewarded video.
-        GzEventManager.Instance().triggerEvent(7001, null);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_AD_REWARD_PLAY_OVER, null);
         GzTK.EventOfAD_RewardOver(rewardParam.ad_show_type);
     }
     #endregion
@@ -180,29 +180,29 @@ public class GameAD : Singleton<GameAD>, GzEventInterface
 
     public void initEvent()
     {
-        eventSystem.addEvent(7000, this);
-        eventSystem.addEvent(7010, this);
-        eventSystem.addEvent(7001, this);
+        eventSystem.addEvent(GzEventConstant.E_AD_REWARD_LOAD_OVER, this);
+        eventSystem.addEvent(GzEventConstant.E_AD_BANNER_LOAD_OVER, this);
+        eventSystem.addEvent(GzEventConstant.E_AD_REWARD_PLAY_OVER, this);
         eventSystem.addEvent(7011, this);
-        eventSystem.addEvent(7002, this);
+        eventSystem.addEvent(GzEventConstant.E_AD_REWARD_LOAD_ERROR, this);
     }
 
     public void gzEventListener(int key, GzEventParam eventParam = null)
     {
         switch (key)
         {
-            case 7010://加载Banner完成事件
+            case GzEventConstant.E_AD_BANNER_LOAD_OVER://加载Banner完成事件
                 Logic_BannerLoadOver(eventParam);
                 break;
             case 7011://开始加载Banner失败事件
                 break;
-            case 7000://开始加载奖励完成事件
+            case GzEventConstant.E_AD_REWARD_LOAD_OVER://开始加载奖励完成事件
                 Load_RewardOver(eventParam);
                 break;
-            case 7001:
+            case GzEventConstant.E_AD_REWARD_PLAY_OVER:
                 AD_RewardPlayOver(eventParam);
                 break;
-            case 7002://开始加载奖励失败事件
+            case GzEventConstant.E_AD_REWARD_LOAD_ERROR://开始加载奖励失败事件
                 Load_RewardPlayError(eventParam);
                 break;
         }

@@ -121,7 +121,7 @@ public class Https : SingletonMono<Https> {
 			textureValue = www.texture;
 			// Event 14004 carries the downloaded texture to its listeners. No event fires if the
 			// download failed.
-			GzEventManager.Instance().triggerEvent(14004,GzEventParam.GetParam(textureValue));
+			GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_DOWNLOAD_HEAD_IMG,GzEventParam.GetParam(textureValue));
 		}
 		www.Dispose();
 	}

@@ -274,7 +274,7 @@ public class NetManager : Singleton<NetManager>, HttpHandle
         if (!param.errorCode.hasError() && handleItem.isSuccess())
         {
             sb.append("协议内容是" + handleItem.encode());
-            handleOfLogin(handleItem.data, 1);
+            handleOfLogin(handleItem.data, GameConstant.LT_PHONE);
         }
         else
         {
@@ -310,13 +310,13 @@ public class NetManager : Singleton<NetManager>, HttpHandle
 
         // Type 2 is token login. It leaves the stored loginType as it was, so a later token
         // failure can still fall back to the original phone or WeChat login.
-        if (loginType != 2)
+        if (loginType != GameConstant.LT_TOKEN)
         {
             Singleton<GameServerData>.Instance.gsLoginData.loginType = loginType;
         }
         Singleton<GameServerData>.Instance.gsLoginData.saveLocalData();
         logSb.append("保存用户基本信息到本地");
-        GzEventManager.Instance().triggerEvent(10010, null);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_SERVER_LOGIN_SUCCESS, null);
         logSb.append("产生登录成功事件");
         UI_Mark.HideMarkLogic();
         logSb.append("隐藏遮挡");
@@ -337,7 +337,7 @@ public class NetManager : Singleton<NetManager>, HttpHandle
         if (!param.errorCode.hasError() && handleItem.isSuccess() || Singleton<GzTest>.Instance.TEST_WX_LOGIN_SUCCESS)
         {
             sb.append("协议内容是" + handleItem.encode());
-            handleOfLogin(handleItem.data, 0);
+            handleOfLogin(handleItem.data, GameConstant.LT_WX);
         }
         else
         {
@@ -363,11 +363,11 @@ public class NetManager : Singleton<NetManager>, HttpHandle
             Singleton<GameServerData>.Instance.gsLoginData.saveLocalData();
             Singleton<GameServerData>.Instance.checkHeadTexture();
 
-            GzEventManager.Instance().triggerEvent(14000, GzEventParam.GetParam(handleItem.code, null));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_BINDING_WX, GzEventParam.GetParam(handleItem.code, null));
         }
         else
         {
-            GzEventManager.Instance().triggerEvent(14000, GzEventParam.GetParam(handleItem.code, null));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_BINDING_WX, GzEventParam.GetParam(handleItem.code, null));
         }
     }
 
@@ -386,16 +386,16 @@ public class NetManager : Singleton<NetManager>, HttpHandle
         if (handleItem.isSuccess())
         {
             sb.append("协议内容是" + handleItem.encode());
-            GzEventManager.Instance().triggerEvent(14001, GzEventParam.GetParam(true, null));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_AUTHENTICATION, GzEventParam.GetParam(true, null));
         }
         else if (Singleton<GzTest>.Instance.TEST_SUCCESS_ANTHENTICATION_ID)
         {
             Debug.LogError("假的身份证验证成功");
-            GzEventManager.Instance().triggerEvent(14001, GzEventParam.GetParam(true, null));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_AUTHENTICATION, GzEventParam.GetParam(true, null));
         }
         else
         {
-            GzEventManager.Instance().triggerEvent(14001, GzEventParam.GetParam(false, null));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_AUTHENTICATION, GzEventParam.GetParam(false, null));
         }
     }
     /// <summary>
@@ -410,7 +410,7 @@ public class NetManager : Singleton<NetManager>, HttpHandle
         if (!param.errorCode.hasError() && handleItem.isSuccess())
         {
             sb.append("协议内容是" + handleItem.encode());
-            handleOfLogin(handleItem.data, 2);
+            handleOfLogin(handleItem.data, GameConstant.LT_TOKEN);
         }
         else if (!param.errorCode.isNotNet())
         {
@@ -422,10 +422,10 @@ public class NetManager : Singleton<NetManager>, HttpHandle
                 sb.append("token失效,用旧的方式登录" + Singleton<GameServerData>.Instance.gsLoginData.loginType);
                 switch (Singleton<GameServerData>.Instance.gsLoginData.loginType)
                 {
-                    case 1:
+                    case GameConstant.LT_PHONE:
                         SYRODOR_SDK.RegisterPhone();
                         break;
-                    case 0:
+                    case GameConstant.LT_WX:
                         Singleton<GameTempData>.Instance.bindingWX(0);
                         break;
                 }
@@ -501,7 +501,7 @@ public class NetManager : Singleton<NetManager>, HttpHandle
             handleItem.data.cardFlag = 0;
             //三方登录失败 ,产生事件
         }
-        GzEventManager.Instance().triggerEvent(14002, GzEventParam.GetParam(handleItem.data.cardFlag, null));
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_SIGNING_BACK, GzEventParam.GetParam(handleItem.data.cardFlag, null));
     }
     public void handleOf9(CreateHttpParam param)
     {
@@ -515,7 +515,7 @@ public class NetManager : Singleton<NetManager>, HttpHandle
         if (!param.errorCode.hasError() && handleItem.isSuccess() || Singleton<GzTest>.Instance.TEST_WX_LOGIN_SUCCESS)
         {
             sb.append("协议内容是" + handleItem.encode());
-            handleOfLogin(handleItem.data, 1);
+            handleOfLogin(handleItem.data, GameConstant.LT_PHONE);
         }
         else
         {
@@ -536,11 +536,11 @@ public class NetManager : Singleton<NetManager>, HttpHandle
         Debug.LogError(sb.getMessage());
         if (handleItem.isSuccess())
         {
-            GzEventManager.Instance().triggerEvent(14011, GzEventParam.GetParam(handleItem.data.cardFlag, null));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_LOOP_GET_WWW_SIGNING_STA, GzEventParam.GetParam(handleItem.data.cardFlag, null));
         }
         else
         {
-            GzEventManager.Instance().triggerEvent(14011, GzEventParam.GetParam(-1, null));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_LOOP_GET_WWW_SIGNING_STA, GzEventParam.GetParam(-1, null));
 
         }
     }
@@ -559,11 +559,11 @@ public class NetManager : Singleton<NetManager>, HttpHandle
         if (handleItem.isSuccess())
         {
             Singleton<GameTempData>.Instance.www_signing_path = handleItem.data.signUrl;
-            GzEventManager.Instance().triggerEvent(14010, GzEventParam.GetParam(true, null));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_GET_WWW_SIGNING_PATH, GzEventParam.GetParam(true, null));
         }
         else
         {
-            GzEventManager.Instance().triggerEvent(14010, GzEventParam.GetParam(false, null));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_GET_WWW_SIGNING_PATH, GzEventParam.GetParam(false, null));
         }
     }
 
@@ -585,7 +585,7 @@ public class NetManager : Singleton<NetManager>, HttpHandle
         Debug.LogError(sb.getMessage());
         if (handleItem.isSuccess())
         {
-            GzEventManager.Instance().triggerEvent(14003, GzEventParam.GetParam(handleItem.code, null));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_TAKE_CASH, GzEventParam.GetParam(handleItem.code, null));
             int takeCashKey = ((SendProtocol_TakeCash)param.sendProtocolData).type;
             GameTakeCashType item = GameTakeCashSystem.Instance().getItemOfKey(takeCashKey);
             if (item != null)
@@ -606,9 +606,9 @@ public class NetManager : Singleton<NetManager>, HttpHandle
             if (Singleton<GzTest>.Instance.TEST_TAKE_CASH)
             {
                 CoinManager.Instance().changeCatCoin(1000);
-                GzEventManager.Instance().triggerEvent(14003, GzEventParam.GetParam(-10001, null));
+                GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_TAKE_CASH, GzEventParam.GetParam(-10001, null));
             }
-            GzEventManager.Instance().triggerEvent(14003, GzEventParam.GetParam(handleItem.code, null));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_TAKE_CASH, GzEventParam.GetParam(handleItem.code, null));
         }
 
     }
@@ -646,7 +646,7 @@ public class NetManager : Singleton<NetManager>, HttpHandle
             return;
         }
         Singleton<GameServerData>.Instance.takeCashLogList = handleItem.data;
-        GzEventManager.Instance().triggerEvent(3009, null);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_TAKE_CASH_LOG, null);
     }
 
     /// <summary>
@@ -749,7 +749,7 @@ public class NetManager : Singleton<NetManager>, HttpHandle
         sb.append("邀请码" + Singleton<GameTempData>.Instance.inviteCode + " 次数 " + Singleton<GameTempData>.Instance.inviteCount);
         // buyFirstFlag is true only when firstOrder equals 1.
         CashSystem.Instance().buyFirstFlag = userInfo.firstOrder == 1;
-        GzEventManager.Instance().triggerEvent(10020, null);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_SERVER_GET_USER_INFO_SUCCESS, null);
 
     }
 
@@ -965,7 +965,7 @@ public class NetManager : Singleton<NetManager>, HttpHandle
         }
         GetCatCoinSystem.Instance().setList(handleItem.data.rewardRecordList);
         Debug.LogError("触发事件" + 3008);
-        GzEventManager.Instance().triggerEvent(3008, null);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_GET_CAT_LOG, null);
     }
 
 
@@ -1121,7 +1121,7 @@ public class NetManager : Singleton<NetManager>, HttpHandle
     /// </summary>
     public bool checkProtocolOfBuyAnimalOfGold(AnimalVarItem newAniCopy)
     {
-        List<CreateHttpParam> queuedList = getNeedSendOfProtocolKey(220);
+        List<CreateHttpParam> queuedList = getNeedSendOfProtocolKey(ProtocolConstant.PID_BUY_ANIMAL_OF_GOLD);
         StringBuffer sb = new StringBuffer();
         sb.append("检测买动物更新数据" + newAniCopy.animal_id);
         sb.append("共有" + queuedList.Count + "个相同的协议");
