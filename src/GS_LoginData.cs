@@ -33,7 +33,7 @@ public class GS_LoginData {
     public int imgH = 100;
 
     /** 可登录类型 */
-    public int loginType = -1;
+    public int loginType = GameConstant.LT_NULL;
 
     /**登录数据数据类 变json字符串 */
     public string encode() {
@@ -47,7 +47,7 @@ public class GS_LoginData {
         try {
             // Login data is usable only when both a login type other than -1 and a non-empty token
             // are set.
-            hasData = (loginType!= -1) && (this.token != null) && (this.token.Length > 0);
+            hasData = (loginType!= GameConstant.LT_NULL) && (this.token != null) && (this.token.Length > 0);
     } catch (Exception) {
             hasData = false;
         }

@@ -203,18 +203,18 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
                 SendProtocolLogic.SendProtocol_GetComboReward(this.actionParam);
                 break;
             //签到
-            case 1:
-            case 2:
-            case 3:
-            case 4:
-            case 5:
-            case 6:
-            case 7:
+            case GameConstant.CGT_SIGN_1:
+            case GameConstant.CGT_SIGN_2:
+            case GameConstant.CGT_SIGN_3:
+            case GameConstant.CGT_SIGN_4:
+            case GameConstant.CGT_SIGN_5:
+            case GameConstant.CGT_SIGN_6:
+            case GameConstant.CGT_SIGN_7:
                 SendProtocolLogic.SendProtocol_Sign(this.actionParam);
                 break;
             //两个任务奖励
-            case 10:
-            case 11:
+            case GameConstant.CGT_DAY_TASK:
+            case GameConstant.CGT_GAME_TASK:
                 SendProtocolLogic.SendProtocol_GetTaskReward(this.actionParam);
                 break;
             case GameConstant.CGT_UNLOCK_MAP:

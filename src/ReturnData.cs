@@ -10,13 +10,13 @@ public class ReturnData : ReturnDataConstant
 {
     /** 成功字段 */
     /**---------------------------------------------------**/
-    public static readonly ReturnData SUCCESS_ReturnData = new ReturnData(1, true);
+    public static readonly ReturnData SUCCESS_ReturnData = new ReturnData(SUCCESS, true);
     /// <summary>
     /// Constructed with value 0, so isSuccess() reports false, and locked, so any setter call on it
     /// logs an error and leaves its state unchanged.
     /// </summary>
-    public static readonly ReturnData Fail_ReturnData = new ReturnData(0, true);
-    public static readonly ReturnData DEFAULT_RETURNDATA = new ReturnData(1, true);
+    public static readonly ReturnData Fail_ReturnData = new ReturnData(FAIL, true);
+    public static readonly ReturnData DEFAULT_RETURNDATA = new ReturnData(SUCCESS, true);
     // 锁定成功或者失败之后,每对数据进行成功或者失败标识更改,整个函数会return FALSE
 
     /// <summary>
@@ -26,7 +26,7 @@ public class ReturnData : ReturnDataConstant
     /// <summary>
     /// Starts at 1, so a new instance reports success until a failure is set.
     /// </summary>
-    private int _isSuccess = 1;
+    private int _isSuccess = SUCCESS;
     private int error_code;
     StringBuffer sb;
 
@@ -171,7 +171,7 @@ public class ReturnData : ReturnDataConstant
      * 设置判定成功
      */
     public void setSuccess() {
-        setSuccessValue (1);
+        setSuccessValue (SUCCESS);
     }
 
     /// <summary>
@@ -198,7 +198,7 @@ public class ReturnData : ReturnDataConstant
     {
         // The code is written only after the success flag was accepted, so a locked instance keeps
         // its own error code.
-        if(setSuccessValue(1)){
+        if(setSuccessValue(SUCCESS)){
             setValue(_value);
         }
     }
@@ -219,7 +219,7 @@ public class ReturnData : ReturnDataConstant
     public void setFAIL()
     {
         // With no code given, a failure carries error code 1.
-        if(setSuccessValue(0)){
+        if(setSuccessValue(FAIL)){
             error_code = 1;
         }
     }
@@ -241,7 +241,7 @@ public class ReturnData : ReturnDataConstant
      */
     public void setFAIL(int _error_code)
     {
-        if(setSuccessValue(0)){
+        if(setSuccessValue(FAIL)){
             error_code = _error_code;
         }
     }
@@ -260,7 +260,7 @@ public class ReturnData : ReturnDataConstant
     {
         // Only the exact value 1 counts as success; 0, or any other number such as 2 from
         // setSuccess(rd), reads as failure.
-        return _isSuccess == 1;
+        return _isSuccess == SUCCESS;
     }
 
     /**

@@ -139,10 +139,10 @@ public class SendProtocolLogic
         int task_id = action_param.task_id;
         int task_type;
         // actionType 11 maps to task type 1; every other action type maps to 0.
-        if (action_param.actionType == 11)
-            task_type = 1;
+        if (action_param.actionType == GameConstant.CGT_GAME_TASK)
+            task_type = GameTaskConstant.TT_GAME;
         else
-            task_type = 0;
+            task_type = GameTaskConstant.TT_DAY;
         CreateHttpParam param = SendProtocol.GetTaskReward(task_type, task_id, action_param.otherParam);
         SingletonMono<Https>.Instance.send(param);
     }
