@@ -59,7 +59,7 @@ public class SendProtocol
     
     public static CreateHttpParam PhoneLogin()
     {
-        CreateHttpParam param = GetDefaulParam(9);
+        CreateHttpParam param = GetDefaulParam(ProtocolConstant.PID_PHONE_REGISTER);
         SendProtocolData_Register sendData = new SendProtocolData_Register();
         sendData.phonenum = Singleton<GameServerData>.Instance.gsLoginData.getRegisterNum();
         sendData.code = "testCode";
@@ -71,7 +71,7 @@ public class SendProtocol
 
     public static CreateHttpParam GetRegister()
     {
-        CreateHttpParam param = GetDefaulParam(1);
+        CreateHttpParam param = GetDefaulParam(ProtocolConstant.PID_REGISTER);
         SendProtocolData_Register sendData = new SendProtocolData_Register();
         sendData.phonenum = Singleton<GameServerData>.Instance.gsLoginData.getRegisterNum();
         sendData.code = "testCode";
@@ -82,7 +82,7 @@ public class SendProtocol
 
     public static CreateHttpParam GetWXLogin()
     {
-        CreateHttpParam param = GetDefaulParam(2);
+        CreateHttpParam param = GetDefaulParam(ProtocolConstant.PID_WX_LOGIN);
         SendProtocolData_WXLogin sendData = new SendProtocolData_WXLogin();
         sendData.code = Singleton<GameServerData>.Instance.gsLoginData.wxLoginCode;
 
@@ -93,7 +93,7 @@ public class SendProtocol
 
     public static CreateHttpParam WXBinding()
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(4);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_WX_BINDING);
         SendProtocol_WXBinding sendData = new SendProtocol_WXBinding();
         sendData.code = Singleton<GameServerData>.Instance.gsLoginData.wxLoginCode;
 
@@ -120,7 +120,7 @@ public class SendProtocol
     /// </summary>
     public static CreateHttpParam GetTokenLogin()
     {
-        CreateHttpParam param = GetDefaulParam(7);
+        CreateHttpParam param = GetDefaulParam(ProtocolConstant.PID_TOKEN_LOGIN);
         param.append(KN_USERID, Singleton<GameServerData>.Instance.gsLoginData.userId);
         param.append(KN_TOKEN, Singleton<GameServerData>.Instance.gsLoginData.token);
 
@@ -129,13 +129,12 @@ public class SendProtocol
 
     public static CreateHttpParam SigningTheThirdParty()
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(8);
-        return param;
+        return GetDefaulAndTokenParam(ProtocolConstant.PID_SIGNING_THE_THIRD_PARTY);
     }
 
     public static CreateHttpParam PhoneRegister()
     {
-        CreateHttpParam param = GetDefaulParam(9);
+        CreateHttpParam param = GetDefaulParam(ProtocolConstant.PID_PHONE_REGISTER);
         SendProtocol_PhoneRegister sendData = new SendProtocol_PhoneRegister();
         sendData.operatorvalue = Singleton<GameTempData>.Instance.operatorvalue;
         sendData.opToken = Singleton<GameTempData>.Instance.opToken;
@@ -146,19 +145,17 @@ public class SendProtocol
 
     public static CreateHttpParam LoopGetSigningSta()
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(11);
-        return param;
+        return GetDefaulAndTokenParam(ProtocolConstant.PID_LOOP_GET_SIGNING_STA);
     }
 
     public static CreateHttpParam GetWWWSigningPath()
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(12);
-        return param;
+        return GetDefaulAndTokenParam(ProtocolConstant.PID_GET_WWW_SIGNING_PATH);
     }
     
     public static CreateHttpParam TakeCash(int type)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(100);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_TAKE_CASH);
         SendProtocol_TakeCash sendData = new SendProtocol_TakeCash();
         sendData.type = type;
         sendData.card_no = Singleton<GameServerData>.Instance.gsLoginData.phone_num;
@@ -171,14 +168,12 @@ public class SendProtocol
     
     public static CreateHttpParam GetTakeCashList()
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(102);
-        return param;
+        return GetDefaulAndTokenParam(ProtocolConstant.PID_GET_TAKE_CASH_LIST);
     }
 
     public static CreateHttpParam GetUserInfoData()
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(200);
-        return param;
+        return GetDefaulAndTokenParam(ProtocolConstant.PID_GET_USER_INFO);
     }
 
     //测试广告
@@ -199,7 +194,7 @@ public class SendProtocol
     /// </summary>
     public static CreateHttpParam GetFlyBox(string extra = null)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(201);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_OPEN_FLY_BOX);
         SendProtocol_GetFlyBox sendData = new SendProtocol_GetFlyBox();
         sendData.tansId = extra;
         param.append("content", sendData.encode());
@@ -208,7 +203,7 @@ public class SendProtocol
 
     public static CreateHttpParam GetWorkReward(string extra = null)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(203);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_GET_WORK);
         SendProtocol_GetWorkReward sendData = new SendProtocol_GetWorkReward();
         sendData.tansId = extra;
         param.append("content", sendData.encode());
@@ -217,7 +212,7 @@ public class SendProtocol
 
     public static CreateHttpParam GetBeginWork(int workID)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(204);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_BEGIN_WORK);
         SendProtocol_BeginWork sendData = new SendProtocol_BeginWork();
         sendData.workId = workID;
         param.append("content", sendData.encode());
@@ -226,7 +221,7 @@ public class SendProtocol
 
     public static CreateHttpParam GetShake(int shakeType,string extra = null)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(205);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_SHAKE);
         SendProtocol_Shake sendData = new SendProtocol_Shake();
         sendData.type = shakeType;
         sendData.tansId = extra;
@@ -236,7 +231,7 @@ public class SendProtocol
     
     public static CreateHttpParam GetSign(string extra = null)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(206);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_SIGN);
         SendProtocol_Sign sendData = new SendProtocol_Sign();
         sendData.tansId = extra;
         param.append("content", sendData.encode());
@@ -245,7 +240,7 @@ public class SendProtocol
 
     public static CreateHttpParam GetTaskReward(int taskType, int taskID, string extra = null)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(207);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_GET_TASK_REWARD);
         SendProtocol_GetTaskReward data = new SendProtocol_GetTaskReward();
         data.questType = taskType;
         data.questId = taskID;
@@ -256,7 +251,7 @@ public class SendProtocol
 
     public static CreateHttpParam GetUpdateTask(int taskType, int taskID)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(208);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_UPDATE_TASK);
         SendProtocol_UpdateTaskSta data = new SendProtocol_UpdateTaskSta();
         data.questType = taskType;
         data.questId = taskID;
@@ -271,7 +266,7 @@ public class SendProtocol
 
     public static CreateHttpParam GetUpdateCatColumn()
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(209);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_UPDATE_CAT_COLUMN);
         SendProtocol_UpdateCatColumn data = new SendProtocol_UpdateCatColumn();
         data.catStr = ColumnManager.Instance().getCurColumnSystem().encode();
         param.append("content", data.encode());
@@ -280,7 +275,7 @@ public class SendProtocol
 
     public static CreateHttpParam GetUpdateGoldCoin()
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(210);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_UPDATE_GOLD_COIN);
         SendProtocol_UpdateGoldData data = new SendProtocol_UpdateGoldData();
         data.coin = CoinManager.Instance().gold_coin;
         param.append("content", data.encode());
@@ -289,7 +284,7 @@ public class SendProtocol
 
     public static CreateHttpParam GetUpdateCatCoin(int type,int value)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(211);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_UPDATE_CAT_COIN);
         SendProtocol_UpdateCatData data = new SendProtocol_UpdateCatData();
         data.catCoinCost = value;
         data.type = type;
@@ -299,13 +294,12 @@ public class SendProtocol
     
     public static CreateHttpParam GetUpdateADCount()
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(212);
-        return param;
+        return GetDefaulAndTokenParam(ProtocolConstant.PID_UPDATE_AD_COUNT);
     }
 
     public static CreateHttpParam GetComboReward(int newLv,string extra = null)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(213);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_COMBO_NEW_LV);
         SendProtocol_GetComboReward sendData = new SendProtocol_GetComboReward();
         sendData.animalId = newLv;
         sendData.tansId = extra;
@@ -315,7 +309,7 @@ public class SendProtocol
 
     public static CreateHttpParam GetUnlockMap(int mapId,string extra = null)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(214);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_UNLOCK_MAP);
         SendProtocol_GetUnlockMapReward sendData = new SendProtocol_GetUnlockMapReward();
         sendData.mapId = mapId;
         // Here extra goes into the field named token, not tansId.
@@ -326,8 +320,7 @@ public class SendProtocol
     
     public static CreateHttpParam GetCatCoinLog()
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(215);
-        return param;
+        return GetDefaulAndTokenParam(ProtocolConstant.PID_GET_CAT_COIN_LOG);
     }
 
     /// <summary>
@@ -337,7 +330,7 @@ public class SendProtocol
     /// </summary>
     public static CreateHttpParam GetSaveData(List<KeyValue>list,bool isAll)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(216);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_SAVE_DATA);
         SendProtocol_SaveData sendData = new SendProtocol_SaveData();
         for (int i = 0; i < list.Count; i++)
             sendData.clientData.Add(list[i].key, list[i].value);
@@ -351,7 +344,7 @@ public class SendProtocol
     
     public static CreateHttpParam GetLoadData(List<string> keyList = null)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(217);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_LOAD_DATA);
         SendProtocol_LoadData sendData = new SendProtocol_LoadData();
         // A null keyList asks with type 1 and no keys. Any non-null list, even an empty one, asks
         // with type 2 and only those keys.
@@ -369,7 +362,7 @@ public class SendProtocol
 
     public static CreateHttpParam AdUpAnimalLv(string extra = null)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(218);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_AD_UP_ANIMAL_LV);
         SendProtocol_ADUpAnimalLv sendData = new SendProtocol_ADUpAnimalLv();
         sendData.tansId = extra;
         param.append("content", sendData.encode());
@@ -378,13 +371,12 @@ public class SendProtocol
 
     public static CreateHttpParam GetAnimalVarSystem()
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(219);
-        return param;
+        return GetDefaulAndTokenParam(ProtocolConstant.PID_GET_ANIMAL_VAR_DATA);
     }
 
     public static CreateHttpParam BuyAnimalOfGold(AnimalVarItem avi)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(220);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_BUY_ANIMAL_OF_GOLD);
         SendProtocol_BuyCatOfGold sendData = new SendProtocol_BuyCatOfGold();
         // The payload object is stored so ReSetAnimalOfGold can encode it again. catBuyData holds
         // the caller's avi reference, not a copy.
@@ -410,7 +402,7 @@ public class SendProtocol
 
     public static CreateHttpParam UseInviteCode(string code)
     {
-        CreateHttpParam param = GetDefaulAndTokenParam(222);
+        CreateHttpParam param = GetDefaulAndTokenParam(ProtocolConstant.PID_USE_INVITE_CODE);
         SendProtocol_UseInviteCode sendData = new SendProtocol_UseInviteCode();
         param.sendProtocolData = sendData;
         sendData.inviteCode = code;
@@ -421,7 +413,7 @@ public class SendProtocol
     public static CreateHttpParam GetEmpty()
     {
         // Key 0 request with no content field.
-        CreateHttpParam param = GetDefaulParam(0);
+        CreateHttpParam param = GetDefaulParam(ProtocolConstant.PID_NULL);
         param.append("userId", Singleton<GameServerData>.Instance.gsLoginData.userId);
         param.append("token", Singleton<GameServerData>.Instance.gsLoginData.token);
         return param;
