@@ -56,7 +56,7 @@ public class AD_Param : GzEventParam
     }
 
     /// <summary>
-    /// Maps a coin-get type to the ad show type; the seven offline types all map to the sign slot
+    /// Maps a coin-get type to the ad show type; the seven sign-in types all map to the sign slot
     /// and any unlisted value gives AD_NULL.
     /// </summary>
     private static AD_ShowType getAD_ShowTypeOfCGT(int cgt)

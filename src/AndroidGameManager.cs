@@ -65,8 +65,8 @@ public class AndroidGameManager : MonoBehaviour
 
     public static bool showInfoAd(int num)
     {
-        int height = (int)Screen.height;
-        int width = (int)Screen.width;
+        int height = Screen.height;
+        int width = Screen.width;
         return m_AndroidObject.CallStatic<bool>("OpenInfoAdOfCSJ", num, height, width);
     }
     public static void closeInfoAd()

@@ -286,11 +286,9 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
         // This uses local time and not UTC, and only whole seconds, for the timestamp part of the
         // key.
         var sinceEpoch = DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0);
-        AD_To_Server_Param normalAD = new AD_To_Server_Param() {
+        return new AD_To_Server_Param() {
             key = Singleton<GameServerData>.Instance.gsLoginData.userId + "_" + Convert.ToInt64(sinceEpoch.TotalSeconds).ToString()
         };
-
-        return normalAD;
     }
 
 
@@ -329,7 +327,7 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
         if (loadLocal == null) {
             sb.append("本地为空,从网络获取");
 
-            // On a cache miss, the downloaded image comes back through the DOWNLOAD_TEXTURE_OK
+            // On a cache miss, the downloaded image comes back through the E_LOGIC_DOWNLOAD_HEAD_IMG
             // event and is saved in downloadTextureOver.
             SingletonMono<Https>.Instance.GetHeadTexture( Singleton<GameServerData>.Instance.gsLoginData.wxInfo.headimgurl );
         } else {
