@@ -195,9 +195,9 @@ public class ABS_SYRODOR_TK
     /// <summary>
     /// Only the stack trace is sent, not the exception message.
     /// </summary>
-    public static void TKEventOfException(Exception errorMessage)
+    public static void TKEventOfException(Exception exception)
     {
-		TKEventOfValue(GzTkConstant.CLIENT_ERROR_EXCEPTION, errorMessage.StackTrace);
+		TKEventOfValue(GzTkConstant.CLIENT_ERROR_EXCEPTION, exception.StackTrace);
     }
 
 }

@@ -46,7 +46,7 @@ public class AD_CSJ {
         AndroidGameManager.closeBanner();
     }
 
-    public void ShowNativeNannerAd()
+    public void ShowNativeBannerAd()
     {
         AndroidGameManager.showInfoAd(1);
     }

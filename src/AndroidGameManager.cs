@@ -41,7 +41,7 @@ public class AndroidGameManager : MonoBehaviour
         Debug.LogError("LoadVideoComplete====");
     }
 
-    public static void initAdLoigc(string userId, string extra_param) {
+    public static void initAdLogic(string userId, string extra_param) {
         m_AndroidObject.CallStatic("InitVideoLoigc", userId, extra_param);
     }
 

@@ -273,7 +273,7 @@ public class GameAD : Singleton<GameAD>, GzEventInterface
     public static void ReLoadADReward() {
         AD_To_Server_Param _param = Singleton<GameServerData>.Instance.getNewADExtraParam();
         Singleton<AD_To_Server_Manager>.Instance.addInit(_param);
-        AndroidGameManager.initAdLoigc(Singleton<GameServerData>.Instance.gsLoginData.userId,_param.key);
+        AndroidGameManager.initAdLogic(Singleton<GameServerData>.Instance.gsLoginData.userId,_param.key);
     }
 
     #endregion

@@ -180,7 +180,7 @@ public class GzNodeInstantiate : GzNodeInterface ,GzEventInterface
             case 0:
                 break;
             case 1:
-                AD_CSJ.Instance().ShowNativeNannerAd();
+                AD_CSJ.Instance().ShowNativeBannerAd();
                 break;
             case 2:
                 break;
