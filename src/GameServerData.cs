@@ -197,24 +197,24 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
                 SendProtocolLogic.SendProtocol_GetFlyBox(this.actionParam);
                 break;
             case GameConstant.CGT_WORK:
-                SendProtocolLogic.SendProtocol_GetWordReward(this.actionParam);
+                SendProtocolLogic.SendProtocol_GetWorkReward(this.actionParam);
                 break;
             case GameConstant.CGT_UP_LV:
                 SendProtocolLogic.SendProtocol_GetComboReward(this.actionParam);
                 break;
             //签到
-            case 1:
-            case 2:
-            case 3:
-            case 4:
-            case 5:
-            case 6:
-            case 7:
+            case GameConstant.CGT_SIGN_1:
+            case GameConstant.CGT_SIGN_2:
+            case GameConstant.CGT_SIGN_3:
+            case GameConstant.CGT_SIGN_4:
+            case GameConstant.CGT_SIGN_5:
+            case GameConstant.CGT_SIGN_6:
+            case GameConstant.CGT_SIGN_7:
                 SendProtocolLogic.SendProtocol_Sign(this.actionParam);
                 break;
             //两个任务奖励
-            case 10:
-            case 11:
+            case GameConstant.CGT_DAY_TASK:
+            case GameConstant.CGT_GAME_TASK:
                 SendProtocolLogic.SendProtocol_GetTaskReward(this.actionParam);
                 break;
             case GameConstant.CGT_UNLOCK_MAP:
@@ -285,12 +285,10 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
     public AD_To_Server_Param getNewADExtraParam() {
         // This uses local time and not UTC, and only whole seconds, for the timestamp part of the
         // key.
-        var m = DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0);
-        AD_To_Server_Param normalAD = new AD_To_Server_Param() {
-            key = Singleton<GameServerData>.Instance.gsLoginData.userId + "_" + Convert.ToInt64(m.TotalSeconds).ToString()
+        var sinceEpoch = DateTime.Now - new DateTime(1970, 1, 1, 0, 0, 0, 0);
+        return new AD_To_Server_Param() {
+            key = Singleton<GameServerData>.Instance.gsLoginData.userId + "_" + Convert.ToInt64(sinceEpoch.TotalSeconds).ToString()
         };
-
-        return normalAD;
     }
 
 
@@ -329,9 +327,9 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
         if (loadLocal == null) {
             sb.append("本地为空,从网络获取");
 
-            // On a cache miss, the downloaded image comes back through the DOWNLOAD_TEXTURE_OK
+            // On a cache miss, the downloaded image comes back through the E_LOGIC_DOWNLOAD_HEAD_IMG
             // event and is saved in downloadTextureOver.
-            SingletonMono<Https>.Instance.GetHandTexture( Singleton<GameServerData>.Instance.gsLoginData.wxInfo.headimgurl );
+            SingletonMono<Https>.Instance.GetHeadTexture( Singleton<GameServerData>.Instance.gsLoginData.wxInfo.headimgurl );
         } else {
             sb.append("本地不为空,进行刷新事件");
             Singleton<GameTempData>.Instance.headTexture = loadLocal;
@@ -352,9 +350,9 @@ public class GameServerData : Singleton<GameServerData>,GzEventInterface{
             byte[] bytes = File.ReadAllBytes(getLocalHeadPath());
             // The width and height are the saved size of the last download; LoadImage then resizes
             // the texture to the image's real size.
-            Texture2D tt = new Texture2D(gsLoginData.imgW, gsLoginData.imgH);
-            tt.LoadImage(bytes);
-            return tt;
+            Texture2D texture = new Texture2D(gsLoginData.imgW, gsLoginData.imgH);
+            texture.LoadImage(bytes);
+            return texture;
         }
         return null;
     }

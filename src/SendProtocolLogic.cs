@@ -101,7 +101,7 @@ public class SendProtocolLogic
     {
         // No protocol request is built here. This fetches the head image from wxInfo.headimgurl,
         // so wxInfo must already be set.
-        SingletonMono<Https>.Instance.GetHandTexture(Singleton<GameServerData>.Instance.gsLoginData.wxInfo.headimgurl);
+        SingletonMono<Https>.Instance.GetHeadTexture(Singleton<GameServerData>.Instance.gsLoginData.wxInfo.headimgurl);
     }
 
     public static void SendProtocol_GetFlyBox(ActionToServerParam action_param)
@@ -110,7 +110,7 @@ public class SendProtocolLogic
         SingletonMono<Https>.Instance.send(param);
     }
 
-    public static void SendProtocol_GetWordReward(ActionToServerParam action_param)
+    public static void SendProtocol_GetWorkReward(ActionToServerParam action_param)
     {
         CreateHttpParam param = SendProtocol.GetWorkReward(action_param.otherParam);
         SingletonMono<Https>.Instance.send(param);
@@ -139,10 +139,10 @@ public class SendProtocolLogic
         int task_id = action_param.task_id;
         int task_type;
         // actionType 11 maps to task type 1; every other action type maps to 0.
-        if (action_param.actionType == 11)
-            task_type = 1;
+        if (action_param.actionType == GameConstant.CGT_GAME_TASK)
+            task_type = GameTaskConstant.TT_GAME;
         else
-            task_type = 0;
+            task_type = GameTaskConstant.TT_DAY;
         CreateHttpParam param = SendProtocol.GetTaskReward(task_type, task_id, action_param.otherParam);
         SingletonMono<Https>.Instance.send(param);
     }
