@@ -2,66 +2,66 @@ using UnityEngine;
 using LitJson;
 
 /// <summary>
-/// Á•ûÊúâÁâ©ÊüêÂá†‰∏™Êï∞ÂÄº
+/// 神有物某几个数值
 /// </summary>
 public class GameTempData : Singleton<GameTempData>
 {
 
 
     /// <summary>
-    /// -1 ÈªòËÆ§0ÈîÅ ‰ªé0ÂºÄÂßã
+    /// -1 默认0锁 从0开始
     /// </summary>
     public int cur_max_lv = -1;
 
     /// <summary>
-    /// ÂΩìÂâçÈÄâ‰∏≠Ë¥≠‰π∞ÁöÑÂä®Áâ©ID
+    /// 当前选中购买的动物ID
     /// </summary>
     public int curSelectBuyAnimalID = 1;
 
     /// <summary>
-    /// ÂèåÂÄç‰∏ÄÂÆö Âú®Âä®Áâ©Â§öÂÄçÊ®°ÂºèÈáåÈù¢ ÂèåÂÄçÁöÑÂä®Áâ©‰∏™Êï∞
-    /// ÊØîÂ¶ÇËØ¥ 20Á∫ßÂèåÂÄç 99Á∫ßÂèåÂÄç‰∏ÄÂÖ±ÊòØ2‰∏™ÂèåÂÄç
+    /// 双倍一定 在动物多倍模式里面 双倍的动物个数
+    /// 比如说 20级双倍 99级双倍一共是2个双倍
     /// </summary>
     public int comboAnimalDoubleLvCount = 0;
 
     /// <summary>
-    /// ÂæÆ‰ø°ÁªëÂÆöÂõûË∞É
+    /// 微信绑定回调
     /// </summary>
     public int bindingWXcallBackSta = 0;
     public const int ST_NULL = 0;
 
     /// <summary>
-    /// ÊòØÂê¶ÊòæÁ§∫ÂºïÂØº
+    /// 是否显示引导
     /// </summary>
     public bool isShowGuide = false;
 
     /// <summary>
-    /// ÊòØÂê¶ÊòæÁ§∫Á¶ªÁ∫ø
+    /// 是否显示离线
     /// </summary>
     public bool showOffLine = false;
 
     /// <summary>
-    /// Ëá™Â∑±ÁöÑÈÇÄËØ∑Á†Å
+    /// 自己的邀请码
     /// </summary>
     public string inviteCode;
 
     /// <summary>
-    /// ÈÇÄËØ∑‰∫∫Êï∞
+    /// 邀请人数
     /// </summary>
     public int inviteCount;
 
     /// <summary>
-    /// ÊòØÂê¶ÂèØ‰ª•‰ΩøÁî®ÈÇÄËØ∑Á†Å
+    /// 是否可以使用邀请码
     /// </summary>
     public bool canUseInvite;
 
     /// <summary>
-    /// Â§¥ÂÉè
+    /// 头像
     /// </summary>
     public Texture2D headTexture;
 
     /// <summary>
-    /// ËøêËê•ÂïÜÊ†áËÆ∞
+    /// 运营商标记
     /// </summary>
     public string operatorvalue;
 
@@ -71,7 +71,7 @@ public class GameTempData : Singleton<GameTempData>
 
 
     /// <summary>
-    /// Á≠æÂêçÊ∞∏‰πÖÂú∞ÂùÄÂÖ®Â±ÄÂèòÈáè
+    /// 签名永久地址全局变量
     /// </summary>
     public string www_signing_path = string.Empty;
 

@@ -4,19 +4,19 @@ using System;
 
 
 /// <summary>
-/// Ê∏∏ÊàèÊï∞ÊçÆÊ†∏ÂøÉÔºåÂ≠òÊúâÁé©ÂÆ∂Ë¥¶Âè∑‰ø°ÊÅØÔºåÂä®Áâ©ÊääÊâãÂèòÈáè‰ø°ÊÅØÔºåÊú¨Âú∞Â≠òÊ°£‰ø°ÊÅØ
+/// 游戏数据核心，存有玩家账号信息，动物把手变量信息，本地存档信息
 /// </summary>
 public class GameVarData : Singleton<GameVarData>
 {
    
 
     /// <summary>
-    /// ÊúçÂä°Âô®Êó∂Èó¥
+    /// 服务器时间
     /// </summary>
     public DateTime serverDateTime = DateTime.Now;
 
     /// <summary>
-    /// Âï§Âï§Êú∫Âä®Áîª Ê≠£Âú®Êí≠ÊîæÁöÑÁ¥ØËÆ°Êï∞ÂÄº
+    /// 啤啤机动画 正在播放的累计数值
     /// </summary>
     public int shakeRandomIndex = 1;
 
@@ -84,7 +84,7 @@ public class GameVarData : Singleton<GameVarData>
         }
 
         animalVarSystem = AnimalVarSystem.Instance();
-        //ÂêëÂá∫Á¨ºÂè∑Ê®°ÂºèÊï∞ÊçÆËøÅÁßª
+        //向出笼号模式数据迁移
         AnimalVarItem tempItem;
         AnimalVarItem tempItem2;
         // Loop over the current system's size, so saved entries beyond that count are dropped.
@@ -107,7 +107,7 @@ public class GameVarData : Singleton<GameVarData>
 
 
     /// <summary>
-    /// Âä†ËΩΩÊú¨Âú∞Êï∞ÊçÆ
+    /// 加载本地数据
     /// </summary>
     public void loadLocalData()
     {
@@ -126,17 +126,17 @@ public class GameVarData : Singleton<GameVarData>
     }
 
     /// <summary>
-    /// Ê∏ÖÈô§ÊâÄÊúâÂ≠òÊ°£
+    /// 清除所有存档
     /// </summary>
     public void clearAll()
     {
-        //ÈÄÄÂá∫Êó∂ÊòØÂê¶‰øùÂ≠òÊ£ÄÊü•
+        //退出时是否保存检查
         AppSta.APP_QUIT_CLEAR = true;
         // The flag is set before the keys are deleted so a later quit save cannot write the
         // cleared state back.
         Debug.LogError("删除所有 同时设置成退出不保存");
 
-        //Âà†Èô§‰∏ñÁïåÂ≠òÊ°£
+        //删除世界存档
         GzSave.DeleteKey("account_var");
         GzSave.DeleteKey("animal_var");
         GzSave.DeleteKey("column_var");

@@ -2,13 +2,13 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Ê∏∏Êàè‰∏ªÁ±ª
+/// 游戏主类
 /// </summary>
 public class MainGame : SingletonMono<MainGame>
 {
     /// <summary>
-    /// Ê†áËÆ∞ÔºåÊ∏∏ÊàèÊòØÂê¶ÂºÄÂßãÂàùÂßãÂåñÂä®‰ΩúÔºåÂç≥Âú®createÂä®‰ΩúÊâßË°åÂÆåÂêéÂºÄÂßãÊâßË°åË¶ÜÁõñÊñπÊ≥ï
-    /// ËøôÊ†∑ÂèØ‰ª•ÂÅöÂà∞ÊëÑÂÉèÊú∫Âú∫ÊôØÈáåÈù¢‰ΩøÁî®
+    /// 标记，游戏是否开始初始化动作，即在create动作执行完后开始执行覆盖方法
+    /// 这样可以做到摄像机场景里面使用
     /// </summary>
     public bool beginInit = false;
     public DefaultSystemOfVector waitProtocolList = new DefaultSystemOfVector();
@@ -30,7 +30,7 @@ public class MainGame : SingletonMono<MainGame>
         GzTK.Init();
     }
 
-    // Êõ¥Êñ∞
+    // 更新
     public void Update()
     {
         if (beginInit) {
@@ -102,7 +102,7 @@ public class MainGame : SingletonMono<MainGame>
     }
 
     /// <summary>
-    /// Âä†ËΩΩÊ∏∏ÊàèÊï∞ÊçÆÊìç‰Ωú
+    /// 加载游戏数据操作
     /// </summary>
     public void gameStaLoad()
     {

@@ -1,20 +1,20 @@
 using UnityEngine;
 
 /// <summary>
-/// Â•ñÂä±Á±ª
+/// 奖励类
 /// </summary>
 public class RewardItem
 {
     /// <summary>
-    /// Â•ñÂä±Á±ªÂûã
+    /// 奖励类型
     /// </summary>
 	public int rewardType = 0;
     /// <summary>
-    /// Â•ñÂä±Êï∞ÂÄº
+    /// 奖励数值
     /// </summary>
 	public string rewardValue;
     /// <summary>
-    /// ÊòØÂê¶ÂèØ‰ª•ÁøªÂÄç ÈªòËÆ§ÂèØ‰ª•
+    /// 是否可以翻倍 默认可以
     /// </summary>
     public bool canDouble = true;
 
@@ -27,7 +27,7 @@ public class RewardItem
     }
 
     /// <summary>
-    /// Ëß£ÊûêÊñπÊ≥ï2:1 Â∞±ÊòØÂ•ñÂä±‰∏Ä‰∏™ÂÆáÂÆôÂ∏Å
+    /// 解析方法2:1 就是奖励一个宇宙币
     /// </summary>
     /// <param name="str"></param>
     public void parse(string str)
@@ -64,7 +64,7 @@ public class RewardItem
 
 
     /// <summary>
-    /// Ê±ÇÁÆóÂ∞ÅÈ°∂ÂÄº
+    /// 求算封顶值
     /// </summary>
     /// <param name="ri"></param>
     /// <returns></returns>

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// ÁÆ°ÁêÜÂïÜÂ∫óÁ±ª
+/// 管理商店类
 /// </summary>
 public class ShopManager : Singleton<ShopManager>
 {
@@ -11,7 +11,7 @@ public class ShopManager : Singleton<ShopManager>
     }
 
     /// <summary>
-    /// Ëé∑Âèñ‰∏Ä‰∏™ÈªòËÆ§ÁöÑÂä®Áâ©Ë¥≠‰π∞
+    /// 获取一个默认的动物购买
     /// </summary>
     /// <returns></returns>
     public ReturnData getDefaultAnimal()
@@ -27,7 +27,7 @@ public class ShopManager : Singleton<ShopManager>
     {
         ReturnData rd = new ReturnData();
         bool ret = false;
-        //Ëé∑ÂæóÁ©∫‰ΩçÁΩÆ
+        //获得空位置
         int posIndex = getEmptyColumnPosition();
 
 		int buy_type = -1;
@@ -38,9 +38,9 @@ public class ShopManager : Singleton<ShopManager>
 			// The slot is fetched before buying so the success events get the same slot that
 			// receives the animal.
 			cpi = ColumnManager.Instance().getCurColumnSystem().getColumnItemOfIndex(posIndex);
-            //Ëé∑ÂæóÁâ©ÂìÅ
+            //获得物品
             AnimalVarItem animal_item = AnimalVarSystem.Instance().getAnimalOfID(animal_id);
-            //ÈáëÂ∏Å‰π∞
+            //金币买
             if (animal_item != null)
             {
                 if (animal_item.canBuyOfGoldCoin())
@@ -48,9 +48,9 @@ public class ShopManager : Singleton<ShopManager>
                     if (CoinManager.Instance().hasGoldCoin(animal_item.getCurBuyGameCoin()))
                     {
                         CoinManager.Instance().subGoldCoin(animal_item.getCurBuyGameCoin());
-                        //Êõ¥Êñ∞Âä®Áâ©‰ø°ÊÅØ
+                        //更新动物信息
                         animal_item.buy();
-                        //Â°´ÂÖÖÊï∞ÊçÆ
+                        //填充数据
                         ColumnManager.Instance().getCurColumnSystem().getColumnItemOfIndex(posIndex).setAnimalID(animal_id);
 						//设置最近购买的动物
 						ColumnManager.Instance().setCurSelectAnimalID(animal_id);
@@ -70,9 +70,9 @@ public class ShopManager : Singleton<ShopManager>
                     {
                         Debug.Log("够钱买");
                         CoinManager.Instance().subCatCoin(11, animal_item.getCurBuyCatCoin(), true);
-                        //Êõ¥Êñ∞Âä®Áâ©‰ø°ÊÅØ
+                        //更新动物信息
                         animal_item.buyOfCat();
-                        //Â°´ÂÖÖÊï∞ÊçÆ
+                        //填充数据
                         ColumnManager.Instance().getCurColumnSystem().getColumnItemOfIndex(posIndex).setAnimalID(animal_id);
                         ret = true;
 						Debug.LogError("设置位置");
@@ -125,8 +125,8 @@ public class ShopManager : Singleton<ShopManager>
     }
 
     /// <summary>
-    /// Ëé∑ÂèñÁ¨¨‰∏Ä‰∏™Á©∫‰ΩçÁΩÆÁöÑIndexÂÄºÔºåÈªòËÆ§0ÂºÄÂßãÔºå
-    /// Ëã•ËøîÂõûÔºç1ÂàôÊòØÊ≤°ÊúâÁ©∫‰ΩçÁΩÆ
+    /// 获取第一个空位置的Index值，默认0开始，
+    /// 若返回－1则是没有空位置
     /// </summary>
     /// <returns></returns>
     public int getEmptyColumnPosition()
@@ -149,13 +149,13 @@ public class ShopManager : Singleton<ShopManager>
 	public void triggerEventOfBuySuccess(ColumnPositionItem item,int buy_type)
 	{
 		GzEventManager.Instance().triggerEvent(2002, GzEventParam.GetParam(item.animal_id));
-		//Ëß¶ÂèëÊ∏∏ÊàèÈáëÂ∏Å‰∫ã‰ª∂‰ø°ÊÅØÊï∞Â≠ó‰∫ã‰ª∂
+		//触发游戏金币事件信息数字事件
 		GzEventManager.Instance().triggerEvent(1000, null);
-		//Ëß¶ÂèëÁè≠Êû™Á£®Â∑•
+		//触发班枪磨工
 		GzEventManager.Instance().triggerEvent(1001, GzEventParam.GetParam(buy_type));
-		//Ëß¶ÂèëÂä®ÁîªÈáçÁΩÆ
+		//触发动画重置
 		GzEventManager.Instance().triggerEvent(3000, null);
-		//Ëß¶Âèë‰π¶‰ø°ÊÅØ
+		//触发书信息
 
         GzEventManager.Instance().triggerTaskEvent(4);
 		Singleton<GameLogic>.Instance.getNewAnimal(item);
@@ -180,7 +180,7 @@ public class ShopManager : Singleton<ShopManager>
             if (rd.getError_Code() == 2003 || rd.getError_Code() == 2004)
             {
                 string value = GameLogic.GetADGetGoldValue();
-                //Ê≤°Èí±‰π∞ÊîπÊàê‰ªéÂπøÂëäÈáåÈù¢Ëé∑ÂæóÊ∏∏ÊàèÈáëÂ∏Å
+                //没钱买改成从广告里面获得游戏金币
                 RewardItem ri = new RewardItem();
                 ri.rewardType = 2;
                 ri.rewardValue = value;
