@@ -13,7 +13,7 @@ public class ColumnSystem : ABS_SystemOfVectorOfLongT<ColumnPositionItem>, ABS_S
 	public void init(){
 		// Clearing first keeps the pen at exactly twelve slots when init runs again.
 		clear ();
-		for (int i = 0; i < 12; i++){
+		for (int i = 0; i < GameConstant.MAX_POSITION; i++){
 			ColumnPositionItem item = new ColumnPositionItem ();
 			item.setColumnID (i);
 			item.p_index = i;
@@ -44,7 +44,7 @@ public class ColumnSystem : ABS_SystemOfVectorOfLongT<ColumnPositionItem>, ABS_S
 	}
 
 
-	public bool hasEmptyPositioin(){
+	public bool hasEmptyPosition(){
 
 		for (int i = 0; i < size (); i++) {
 			if (!getColumnItemOfIndex (i).hasAnimal ())
@@ -56,7 +56,7 @@ public class ColumnSystem : ABS_SystemOfVectorOfLongT<ColumnPositionItem>, ABS_S
 	}
 
 
-	public int getEmptyPositioinIndex(){
+	public int getEmptyPositionIndex(){
 		for (int i = 0; i < size (); i++) {
 			if (!getColumnItemOfIndex (i).hasAnimal ())
 				return i;

@@ -24,9 +24,9 @@ public class MainGame : SingletonMono<MainGame>
     /// </summary>
     public void startInit() {
         beginInit = true;
-        GzEventManager.Instance().triggerEvent(100, null);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_STA_INIT, null);
         ReadText.Instance.readAll();
-        GameSta.Instance.setGameSta(0);
+        GameSta.Instance.setGameSta(GameSta.GS_INIT);
         GzTK.Init();
     }
 
@@ -48,16 +48,16 @@ public class MainGame : SingletonMono<MainGame>
     {
         switch (GameSta.Instance.cur_Game_Sta)
         {
-            case 0:
+            case GameSta.GS_INIT:
                 gameStaInit();
                 break;
-            case 1:
+            case GameSta.GS_LOGIN:
                 gameStaLogin();
                 break;
-            case 2:
+            case GameSta.GS_LOAD:
                 gameStaLoad();
                 break;
-            case 3:
+            case GameSta.GS_GAME:
                 gameStaGame();
                 break;
         }
@@ -74,10 +74,10 @@ public class MainGame : SingletonMono<MainGame>
 
         UIManager.Instance().initFirstUI();
         GameLogic.Instance.initEvent();
-        GzEventManager.Instance().triggerEvent(200, null);
-        GameSta.Instance.setGameSta(1);
-        GameSta.Instance.setSubLoginSta(0);
-        GzEventManager.Instance().triggerEvent(201, null);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_STA_LOADING, null);
+        GameSta.Instance.setGameSta(GameSta.GS_LOGIN);
+        GameSta.Instance.setSubLoginSta(GameSta.LS_NULL);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_STA_LOADING_DICT, null);
     }
 
     public void gameStaLogin()
@@ -86,17 +86,17 @@ public class MainGame : SingletonMono<MainGame>
         {
             // The sub-state moves to 3 before initLogic so the login starts only once. State 3
             // waits until other code sets it to 4.
-            case 0:
+            case GameSta.LS_NULL:
 
-                GameSta.Instance.setSubLoginSta(3);
+                GameSta.Instance.setSubLoginSta(GameSta.LS_LOGIN);
                 GameServerData.Instance.initLogic();
                 break;
-            case 3:
+            case GameSta.LS_LOGIN:
                 break;
-            case 4:
+            case GameSta.LS_LOGIN_COMPLETE:
                 Debug.LogError("登录完成 开始加载");
-                GameSta.Instance.setSubLoadingSta(0);
-                GameSta.Instance.setGameSta(2);
+                GameSta.Instance.setSubLoadingSta(GameSta.SS_LOAD_DICT);
+                GameSta.Instance.setGameSta(GameSta.GS_LOAD);
                 break;
         }
     }
@@ -111,17 +111,17 @@ public class MainGame : SingletonMono<MainGame>
         // Each loading sub-step runs on its own frame, in order 0 to 5.
         switch (GameSta.Instance.cur_Sub_Sta)
         {
-            case 0:
-                GameSta.Instance.setSubLoadingSta(1);
+            case GameSta.SS_LOAD_DICT:
+                GameSta.Instance.setSubLoadingSta(GameSta.SS_LOAD_VAR);
 
-                GzEventManager.Instance().triggerEvent(202, null);
+                GzEventManager.Instance().triggerEvent(GzEventConstant.E_STA_LOADING_VAR, null);
                 break;
-            case 1:
+            case GameSta.SS_LOAD_VAR:
                 loadVarData();
-                GameSta.Instance.setSubLoadingSta(2);
-                GzEventManager.Instance().triggerEvent(203, null);
+                GameSta.Instance.setSubLoadingSta(GameSta.SS_SYNCH);
+                GzEventManager.Instance().triggerEvent(GzEventConstant.E_STA_LOADING_SYNCH_SERVER, null);
                 break;
-            case 2:
+            case GameSta.SS_SYNCH:
 
 
 
@@ -133,33 +133,33 @@ public class MainGame : SingletonMono<MainGame>
                 waitProtocolList.putData(new KeyValue(int.Parse(chp.key), 0));
 
 
-                GameSta.Instance.setSubLoadingSta(3);
+                GameSta.Instance.setSubLoadingSta(GameSta.SS_SYNCH_WAIT);
                 break;
-            case 3:
+            case GameSta.SS_SYNCH_WAIT:
 
                 // The server date is set from the local clock once every pending protocol has
                 // answered.
                 if (waitSynchOver())
                 {
                     GameVarData.Instance.serverDateTime = System.DateTime.Now;
-                    GameSta.Instance.setSubLoadingSta(4);
-                    GzEventManager.Instance().triggerEvent(204, null);
+                    GameSta.Instance.setSubLoadingSta(GameSta.SS_SET_VIEW_DATA);
+                    GzEventManager.Instance().triggerEvent(GzEventConstant.E_STA_LOADING_VIEW, null);
 
                     GameLogic.CheckAllData();
                 }
                 break;
-            case 4:
+            case GameSta.SS_SET_VIEW_DATA:
 
                 // The view is built only after the data has been checked in the step before.
                 initViewLogic();
 
-                GzEventManager.Instance().triggerEvent(300, null);
-                GameSta.Instance.setSubLoadingSta(5);
+                GzEventManager.Instance().triggerEvent(GzEventConstant.E_STA_START_GAME, null);
+                GameSta.Instance.setSubLoadingSta(GameSta.SS_HIDE_LOADING);
 
                 break;
-            case 5:
+            case GameSta.SS_HIDE_LOADING:
 
-                GzEventManager.Instance().triggerEvent(301, null);
+                GzEventManager.Instance().triggerEvent(GzEventConstant.E_STA_HIDE_LOADING, null);
 
                 
 
@@ -172,7 +172,7 @@ public class MainGame : SingletonMono<MainGame>
                 }
 
                 UIManager.Instance().ui_loading.hide();
-                GameSta.Instance.setGameSta(3);
+                GameSta.Instance.setGameSta(GameSta.GS_GAME);
 
                 GameTime.Instance.startTime();
 
@@ -180,13 +180,13 @@ public class MainGame : SingletonMono<MainGame>
 
 
 
-                GzEventManager.Instance().triggerTaskEvent(GzEventParam.GetTaskParam(10, 0));
+                GzEventManager.Instance().triggerTaskEvent(GzEventParam.GetTaskParam(GameTaskConstant.TTS_LOGIN, 0));
                 GameVarOtherData.Instance().checkOffLineCoin();
 
 
                 loadAD();
 
-                GzEventManager.Instance().triggerEvent(13000, null);
+                GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_BEGIN_TIMER, null);
 
 
                 break;

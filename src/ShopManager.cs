@@ -33,7 +33,7 @@ public class ShopManager : Singleton<ShopManager>
 		int buy_type = -1;
 		ColumnPositionItem cpi = null;
 
-        if (posIndex != -1)
+        if (posIndex != GameConstant.NOT_COLUMN_POSITION)
         {
 			// The slot is fetched before buying so the success events get the same slot that
 			// receives the animal.
@@ -55,12 +55,12 @@ public class ShopManager : Singleton<ShopManager>
 						//设置最近购买的动物
 						ColumnManager.Instance().setCurSelectAnimalID(animal_id);
                         ret = true;
-						buy_type = 2;
+						buy_type = GameConstant.BUY_TYPE_GOLD_COIN;
                     }
                     else
                     {
                         Debug.LogError("钱不够");
-                        rd.setFAIL(2004);
+                        rd.setFAIL(ReturnDataConstant.ERROR_CODE_BUY_ANI_NOT_ENOUGH_GOLD);
                     }
                 }
                 else if (animal_item.canBuyOfCatCoin())
@@ -69,39 +69,39 @@ public class ShopManager : Singleton<ShopManager>
                     if ( CoinManager.Instance().hasCatCoin(animal_item.getCurBuyCatCoin()))
                     {
                         Debug.Log("够钱买");
-                        CoinManager.Instance().subCatCoin(11, animal_item.getCurBuyCatCoin(), true);
+                        CoinManager.Instance().subCatCoin(GameConstant.CONSUME_CAT_TYPE_BUY_ANI, animal_item.getCurBuyCatCoin(), true);
                         //更新动物信息
                         animal_item.buyOfCat();
                         //填充数据
                         ColumnManager.Instance().getCurColumnSystem().getColumnItemOfIndex(posIndex).setAnimalID(animal_id);
                         ret = true;
 						Debug.LogError("设置位置");
-						buy_type = 1;
+						buy_type = GameConstant.BUY_TYPE_CAT_COIN;
                     }
                     else
                     {
                         Debug.LogError("钱不够");
-                        rd.setFAIL(2003);
+                        rd.setFAIL(ReturnDataConstant.ERROR_CODE_BUY_ANI_NOT_ENOUGH_CAT);
                     }
                 }
                 else
 				{
                     Debug.LogError("根据就不可以买");
-                    rd.setFAIL(2002);
+                    rd.setFAIL(ReturnDataConstant.ERROR_CODE_BUY_ANI_CAN_NOT_BUY);
                     Tips.ShowTips("未达到购买条件");
                 }
             }
             else
             {
                 Debug.LogError("动物不存在" +animal_id);
-                rd.setFAIL(2001);
+                rd.setFAIL(ReturnDataConstant.ERROR_CODE_BUY_ANI_NO_ANIMAL);
                 Tips.ShowTips("错误的动物");
 			}
         }
         else
         {
 
-            rd.setFAIL(2000);
+            rd.setFAIL(ReturnDataConstant.ERROR_CODE_BUY_ANI_NO_POSITION);
             Tips.ShowTips("没有空位");
         }
 
@@ -121,7 +121,7 @@ public class ShopManager : Singleton<ShopManager>
 
     public bool hasEmptyColumnPosition()
     {
-        return ColumnManager.Instance().getCurColumnSystem().hasEmptyPositioin();
+        return ColumnManager.Instance().getCurColumnSystem().hasEmptyPosition();
     }
 
     /// <summary>
@@ -131,7 +131,7 @@ public class ShopManager : Singleton<ShopManager>
     /// <returns></returns>
     public int getEmptyColumnPosition()
     {
-        return ColumnManager.Instance().getCurColumnSystem().getEmptyPositioinIndex();
+        return ColumnManager.Instance().getCurColumnSystem().getEmptyPositionIndex();
     }
 
   
@@ -148,20 +148,20 @@ public class ShopManager : Singleton<ShopManager>
 
 	public void triggerEventOfBuySuccess(ColumnPositionItem item,int buy_type)
 	{
-		GzEventManager.Instance().triggerEvent(2002, GzEventParam.GetParam(item.animal_id));
+		GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_BUY, GzEventParam.GetParam(item.animal_id));
 		//触发游戏金币事件信息数字事件
-		GzEventManager.Instance().triggerEvent(1000, null);
+		GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_COLUMN, null);
 		//触发班枪磨工
-		GzEventManager.Instance().triggerEvent(1001, GzEventParam.GetParam(buy_type));
+		GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_COIN, GzEventParam.GetParam(buy_type));
 		//触发动画重置
-		GzEventManager.Instance().triggerEvent(3000, null);
+		GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_MAIN_BUY_BTN, null);
 		//触发书信息
 
-        GzEventManager.Instance().triggerTaskEvent(4);
+        GzEventManager.Instance().triggerTaskEvent(GameTaskConstant.TTS_BUY_ANIMAL);
 		Singleton<GameLogic>.Instance.getNewAnimal(item);
         // Only gold buys are reported to the server. The copy is taken after buy(), so it carries
         // the updated count and price.
-        if (buy_type == 2)
+        if (buy_type == GameConstant.BUY_TYPE_GOLD_COIN)
         {
             AnimalVarItem node = AnimalVarSystem.Instance().getAnimalOfID(item.animal_id).getCopy();
             SendProtocolLogic.SendProtocol_BuyAnimalOfGold(node);
@@ -177,14 +177,14 @@ public class ShopManager : Singleton<ShopManager>
 	{
 		if (!rd.isSuccess ()) {
 			Debug.LogError ("不可以买 错误ID" + rd.getError_Code());
-            if (rd.getError_Code() == 2003 || rd.getError_Code() == 2004)
+            if (rd.getError_Code() == ReturnDataConstant.ERROR_CODE_BUY_ANI_NOT_ENOUGH_CAT || rd.getError_Code() == ReturnDataConstant.ERROR_CODE_BUY_ANI_NOT_ENOUGH_GOLD)
             {
                 string value = GameLogic.GetADGetGoldValue();
                 //没钱买改成从广告里面获得游戏金币
                 RewardItem ri = new RewardItem();
-                ri.rewardType = 2;
+                ri.rewardType = GameConstant.BUY_TYPE_GOLD_COIN;
                 ri.rewardValue = value;
-                Singleton<GameLogic>.Instance.GetReward(ri, 25, true);
+                Singleton<GameLogic>.Instance.GetReward(ri, GameConstant.CGT_BUY_ANIMAL, true);
 
             }
 		}
