@@ -57,7 +57,7 @@ public class AnimalVarSystem : ABS_SystemOfVectorOfLongT<AnimalVarItem>
         return getCurSelectAnimal().getCurBuyGameCoin();
     }
 
-    public int getCurSelectAnimalBuyGatCoin()
+    public int getCurSelectAnimalBuyCatCoin()
     {
         return getCurSelectAnimal().getCurBuyCatCoin();
     }

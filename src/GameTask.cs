@@ -78,7 +78,7 @@ public class GameTaskVarItem : ABS_SystemItemDataOfLong
     {
         // Daily tasks count up one step per event until progressMaxValue; every other type jumps
         // straight to the maximum on its first event and never changes again.
-        if (task_type==0)//日常任务
+        if (task_type==GameTaskConstant.TT_DAY)//日常任务
         {
             if (task_cur_progress < getDictItem().progressMaxValue)
             {
@@ -131,19 +131,19 @@ public class GameTaskVarItem : ABS_SystemItemDataOfLong
             }
             if (triggerRefresh)
             {
-                GzEventManager.Instance().triggerEvent(3004, null);//触发领取事件
+                GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_TASK_HAS_COMPLETE, null);//触发领取事件
             }
-            GzEventManager.Instance().triggerEvent(5000, null);//检查任务小红点是否显示
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_RED, null);//检查任务小红点是否显示
         } 
         if (triggerRefresh)
         {
-            GzEventManager.Instance().triggerEvent(3005, null);//每次改变进度之类 触发数据改变
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_TASK, null);//每次改变进度之类 触发数据改变
         }
     }
 
     public bool isSignTask()//是否是签到任务
     {
-        return task_type == 2;
+        return task_type == GameTaskConstant.TT_SIGN;
     }
 
     /// <summary>
@@ -152,12 +152,12 @@ public class GameTaskVarItem : ABS_SystemItemDataOfLong
     /// </summary>
     public void setGetOverOfTask(bool getReward =false)
     {
-        task_sta = 2;
+        task_sta = GameTaskConstant.TS_GET_OVER;
         if (getReward)
         {
             getTaskReward();
         }
-        GzEventManager.Instance().triggerEvent(3005, null);//每次改变进度之类 触发数据改变
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_TASK, null);//每次改变进度之类 触发数据改变
     }
 
     public void getTaskReward()//领取奖励 某个编号的任务领取奖励
@@ -170,13 +170,13 @@ public class GameTaskVarItem : ABS_SystemItemDataOfLong
         // Switches on the definition's task_type, not this item's, so the two must agree.
         switch (getDictItem().task_type)
         {
-            case 0://日常任务 挑战 某个系统
+            case GameTaskConstant.TT_DAY://日常任务 挑战 某个系统
                 getRewardType = GameConstant.CGT_DAY_TASK;
                 break;
-            case 1://游戏成就
+            case GameTaskConstant.TT_GAME://游戏成就
                 getRewardType = GameConstant.CGT_GAME_TASK;
                 break;
-            case 2://签到
+            case GameTaskConstant.TT_SIGN://签到
                 // Sign-in reward kind is CGT_SIGN_1 plus the day index, e.g. index 2 gives 3
                 // (CGT_SIGN_3); index must stay within 0..6 to land in the CGT_SIGN range.
                 getRewardType = getDictItem().index+ GameConstant.CGT_SIGN_1;
@@ -193,19 +193,19 @@ public class GameTaskVarItem : ABS_SystemItemDataOfLong
     public void setGetOverOfSign()
     {
         Debug.LogError("设置已签到" + task_id );
-        task_sta = 1;
+        task_sta = GameTaskConstant.SS_SIGN;
         getTaskReward();
     }
 
     public void setCanGet()
     {
-        task_sta = 1;
+        task_sta = GameTaskConstant.TS_COMPLETE;
     }
 
     public void setGetOverAndADOverOfSign(bool triggerEvent = false)
     {
         Debug.LogError("设置已签到,并看过广告" );
-        task_sta = 2;
+        task_sta = GameTaskConstant.SS_SIGN_OVER;
         if (triggerEvent)
         {
 
@@ -216,33 +216,33 @@ public class GameTaskVarItem : ABS_SystemItemDataOfLong
 
     public bool canSign()//当前可签到
     {
-        return task_sta == 0;
+        return task_sta == GameTaskConstant.SS_NO_SIGN;
     }
 
-    public bool isCompele()
+    public bool isComplete()
     {
-        if (task_type == 2)//是否是签到任务
+        if (task_type == GameTaskConstant.TT_SIGN)//是否是签到任务
         {
             // A sign-in task counts as ready only if unsigned and it is the day the sign-in system
             // currently points at.
-            return task_sta == 0 && GameTaskVarManager.Instance().getTaskVarOfSignSystem().getCurDaySignIndex() == getDictItem().index;
+            return task_sta == GameTaskConstant.SS_NO_SIGN && GameTaskVarManager.Instance().getTaskVarOfSignSystem().getCurDaySignIndex() == getDictItem().index;
             //当前签到任务时
         }
         else
         {
-            return task_sta == 1;
+            return task_sta == GameTaskConstant.TS_COMPLETE;
         }
 
     }
 
     public bool isDayTask()//日常任务
     {
-        return task_type == 0;
+        return task_type == GameTaskConstant.TT_DAY;
     }
 
     public bool isGameTask()//成就任务
     {
-        return task_type == 1;
+        return task_type == GameTaskConstant.TT_GAME;
     }
 }
 
@@ -270,7 +270,7 @@ public  class GameTaskVarSystem : ABS_SystemOfVectorOfLongT<GameTaskVarItem>,ABS
     public void addProgressOfDayTask(int taskType)
     {
         bool hasDone = false;
-        GameTaskVarItem oc;
+        GameTaskVarItem varItem;
 
         // Builds a trace message but never outputs it.
         StringBuffer sb = new StringBuffer();
@@ -279,25 +279,25 @@ public  class GameTaskVarSystem : ABS_SystemOfVectorOfLongT<GameTaskVarItem>,ABS
         // Every task whose sub-type matches is advanced, not just the first.
         for (int i = 0; i < size(); i++)
         {
-            oc =getItemOfIndex(i);
+            varItem =getItemOfIndex(i);
 
-            if (oc.getDictItem().task_sub_type== taskType)
+            if (varItem.getDictItem().task_sub_type== taskType)
             {
-                sb.append("找到第" + i + "个变量任务 "+oc.task_id);
-                sb.append("常量信息是" + oc.getDictItem().getMessage());
-                sb.append("当前进度是" + oc.task_cur_progress);
+                sb.append("找到第" + i + "个变量任务 "+varItem.task_id);
+                sb.append("常量信息是" + varItem.getDictItem().getMessage());
+                sb.append("当前进度是" + varItem.task_cur_progress);
 
-                canChange = oc.addProgress();
+                canChange = varItem.addProgress();
                 sb.append("是否改变" + canChange);
 
-                sb.append("触发了 现在进度为" + oc.task_cur_progress + " : " + oc.getDictItem().progressMaxValue);
+                sb.append("触发了 现在进度为" + varItem.task_cur_progress + " : " + varItem.getDictItem().progressMaxValue);
            
                 hasDone = true;
 
                 if (canChange)
                 {
                     // Only tasks whose progress changed are passed to game logic.
-                    Singleton<GameLogic>.Instance.gameLogicOfChangeTask(oc);//object指的是 OGameTaskItem
+                    Singleton<GameLogic>.Instance.gameLogicOfChangeTask(varItem);//object指的是 OGameTaskItem
                 }
             }
         }
@@ -338,7 +338,7 @@ public  class GameTaskVarSystem : ABS_SystemOfVectorOfLongT<GameTaskVarItem>,ABS
     {
         for (int i=0;i<size();i++)
         {
-            getItemOfIndex(i).task_sta = 0;
+            getItemOfIndex(i).task_sta = GameTaskConstant.SS_NO_SIGN;
             getItemOfIndex(i).sign_data =Singleton<GameVarData>.Instance.serverDateTime.Ticks.ToString();
         }
 
@@ -362,7 +362,7 @@ public  class GameTaskVarSystem : ABS_SystemOfVectorOfLongT<GameTaskVarItem>,ABS
         }
         for (int i = 0; i <dayCount; i++)
         {
-            getItemOfIndex(i).task_sta = 1;
+            getItemOfIndex(i).task_sta = GameTaskConstant.SS_SIGN;
             getItemOfIndex(i).sign_data = Singleton<GameVarData>.Instance.serverDateTime.Ticks.ToString();
 
         }
@@ -376,9 +376,9 @@ public  class GameTaskVarSystem : ABS_SystemOfVectorOfLongT<GameTaskVarItem>,ABS
 
 
 
-    public bool hasCompeleTask()//有任务可以完成
+    public bool hasCompleteTask()//有任务可以完成
     {
-        if (task_type == 2)//是否是签到任务
+        if (task_type == GameTaskConstant.TT_SIGN)//是否是签到任务
         {
             // For sign-in only the current day matters; earlier unclaimed days are ignored.
             return getCurSignItem().canSign();
@@ -387,7 +387,7 @@ public  class GameTaskVarSystem : ABS_SystemOfVectorOfLongT<GameTaskVarItem>,ABS
         {
             for (int i = 0; i < size(); i++)
             {
-                if (getItemOfIndex(i).isCompele())
+                if (getItemOfIndex(i).isComplete())
                 {
                     return true;
                 }
@@ -420,14 +420,14 @@ public  class GameTaskVarSystem : ABS_SystemOfVectorOfLongT<GameTaskVarItem>,ABS
         List<GameTaskVarItem> result = new List<GameTaskVarItem>();//返回 true的任务是已完成的
         for (int i = 0; i < size(); i++)
         {
-            if (getItemOfIndex(i).isCompele())
+            if (getItemOfIndex(i).isComplete())
             {
                 result.Add(getItemOfIndex(i));
             }
         }
         for (int i = 0; i < size(); i++)
         {
-            if (!getItemOfIndex(i).isCompele())
+            if (!getItemOfIndex(i).isComplete())
             {
                 result.Add(getItemOfIndex(i));
             }

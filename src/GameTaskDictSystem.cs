@@ -73,7 +73,7 @@ public class GameTaskDictItem : ABS_SystemItemDataOfLong
     }
 
     public string getCoinSpriteName() {
-        if(reward_coin_type == 1) {
+        if(reward_coin_type == GameConstant.BUY_TYPE_CAT_COIN) {
             return "cat_coin";
         }
         return "gold_coin";
@@ -83,7 +83,7 @@ public class GameTaskDictItem : ABS_SystemItemDataOfLong
     /// StringMath formatting.
     /// </summary>
     public string getShowRewardValue() {
-        if(reward_coin_type == 1) {
+        if(reward_coin_type == GameConstant.BUY_TYPE_CAT_COIN) {
             return reward_value.ToString();
         }
         return StringMath.getShowString( getRewardItem().rewardValue);
@@ -91,7 +91,7 @@ public class GameTaskDictItem : ABS_SystemItemDataOfLong
     public RewardItem getRewardItem() {
         // Only gold rewards are scaled through getRewardOfGameLogic. Cat-coin rewards keep the
         // table value.
-        if(reward_coin_type == 1) {
+        if(reward_coin_type == GameConstant.BUY_TYPE_CAT_COIN) {
             return RewardItem.GetRewardItem(reward_coin_type, reward_value);
         } else {
             RewardItem _item = RewardItem.GetRewardItem(reward_coin_type, reward_value);

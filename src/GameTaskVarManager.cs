@@ -53,11 +53,11 @@ public class GameTaskVarManager : ABS_SystemOfVectorOfLongT<GameTaskVarSystem>
         return getItemOfKey(GameTaskConstant.TT_SIGN);
     }
 
-    public bool hasCompeleTask()
+    public bool hasCompleteTask()
     {
         for (int i = 0; i < size(); i++)
         {
-            if (getItemOfIndex(i).hasCompeleTask())
+            if (getItemOfIndex(i).hasCompleteTask())
             {
                 return true;
             }
@@ -74,7 +74,7 @@ public class GameTaskVarManager : ABS_SystemOfVectorOfLongT<GameTaskVarSystem>
     /// Copies the server's progress and status onto the daily and achievement tasks with the same
     /// id; nothing is granted here.
     /// </summary>
-    public void cheskTask(List<Protocol_Data_Task> questList)
+    public void checkTask(List<Protocol_Data_Task> questList)
     {
         GameTaskVarSystem[] systems = new GameTaskVarSystem[] { getTaskDaySystem(), getTaskGameSystem() };
         for (int i = 0; i < questList.Count; i++)

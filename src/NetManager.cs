@@ -732,7 +732,7 @@ public class NetManager : Singleton<NetManager>, HttpHandle
         Singleton<GameServerData>.Instance.gsLoginData.cardStatus = userInfo.cardFlag;
         ColumnManager.Instance().checkColumnSystemOfServerData(userInfo.catStr);
         sb.append("设置 栏位信息" + ColumnManager.Instance().getCurColumnSystem().getMessage());
-        GameTaskVarManager.Instance().cheskTask(userInfo.questList);
+        GameTaskVarManager.Instance().checkTask(userInfo.questList);
         sb.append("任务相关" + GameTaskVarManager.Instance().getMessage());
         GameTaskVarManager.Instance().checkSign(userInfo.loginDate, userInfo.loginCount);
         GetCatCoinSystem.Instance().setList(userInfo.rewardRecordList);

@@ -175,7 +175,7 @@ public class UI_MainBtnGroup : MonoBehaviour,GzEventInterface {
             }
         } else {
             spr_buy_coin_type.spriteName = "cat_coin";
-            lbl_buy_coin_value.text = AnimalVarSystem.Instance().getCurSelectAnimalBuyGatCoin() + "";
+            lbl_buy_coin_value.text = AnimalVarSystem.Instance().getCurSelectAnimalBuyCatCoin() + "";
             btn_buy.gameObject.SetActive(true);
             btn_ad_get_gold.gameObject.SetActive(false);
         }
@@ -221,7 +221,7 @@ public class UI_MainBtnGroup : MonoBehaviour,GzEventInterface {
     }
     public void refreshRedPoint(GzEventParam param) {
 
-        if (GameTaskVarManager.Instance().hasCompeleTask()) {
+        if (GameTaskVarManager.Instance().hasCompleteTask()) {
             task_red.gameObject.SetActive(true);
         } else {
             task_red.gameObject.SetActive(false);
