@@ -76,12 +76,12 @@ public class CashSystem : ABS_SystemOfVectorOfLongT<CashItem>
         clear();
         // Builds one entry per amount, with ids starting at 1: 5 gives id 1 "5元" and 50 gives id 2
         // "50元". catValue and RMB stay 0 here.
-        int[] array = new int[] { 5,50};
-        for (int i = 0; i < array.Length; i++)
+        int[] amounts = new int[] { 5,50};
+        for (int i = 0; i < amounts.Length; i++)
         {
             CashItem _item = new CashItem();
             _item.id = i + 1;
-            _item.name = array[i] + "元";
+            _item.name = amounts[i] + "元";
             putData(_item);
 
 

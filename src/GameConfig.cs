@@ -82,13 +82,13 @@ public class GameConfig : Singleton<GameConfig>
     /// </summary>
     public  static string GetValueOfString(string key, string defaultValue = null)
     {
-        var obj = GetGameConfigOfKey (key);
-        if (obj != null)
+        var item = GetGameConfigOfKey (key);
+        if (item != null)
         {
             // Logged on every hit, and the null check printed is always false here.
-            UnityEngine.Debug.LogError("gci == null" + (obj == null) + " key is " + key); 
+            UnityEngine.Debug.LogError("gci == null" + (item == null) + " key is " + key); 
 
-            return obj.getValue();
+            return item.getValue();
            
         }
 
@@ -106,10 +106,10 @@ public class GameConfig : Singleton<GameConfig>
 
     public static int GetValueOfInt(string key, int defaultValue = 0)
     {
-        var obj = GetGameConfigOfKey(key);
-        if (obj != null)
+        var item = GetGameConfigOfKey(key);
+        if (item != null)
         {
-            return obj.getValueOfInt(); 
+            return item.getValueOfInt(); 
         }
 
         return defaultValue;
@@ -117,10 +117,10 @@ public class GameConfig : Singleton<GameConfig>
 
     public static float GetValueOfFloat(string key, float defaultValue = 0)
     {
-        var obj = GetGameConfigOfKey(key);
-        if (obj != null)
+        var item = GetGameConfigOfKey(key);
+        if (item != null)
         {
-            return obj.getValueOfFloat();
+            return item.getValueOfFloat();
         }
 
         return defaultValue;
@@ -240,7 +240,7 @@ public class GameConfig : Singleton<GameConfig>
     
 
 
-    public static int GetDayCatCoinMavValue()
+    public static int GetDayCatCoinMaxValue()
 	{
 		return GetValueOfInt (DAY_CAT_COIN_MAX, 10000);
     }

@@ -138,7 +138,7 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
     public void gameLogicOfChangeCoin(GzEventParam param) {
         // Only type 2 updates the server, and only when the caller asked for it; every other type
         // changes nothing here.
-        if (param.objParam != null && param.getParamOfInt() == 2) {
+        if (param.objParam != null && param.getParamOfInt() == GameConstant.BUY_TYPE_GOLD_COIN) {
             //此处有点懵逼. 按我的思路不应该进行选择, 可能广告位置进行了选择. 一般情况下,此处添加游戏币都进行了发送
             if (param.updateGoldToProtocol) {
                 SendProtocolLogic.UpdateOfGold();
@@ -265,14 +265,14 @@ public class GameLogic : Singleton<GameLogic>,GzEventInterface
 
     /** 产生一个游戏任务的逻辑 */
     public void gameTaskLogic(GzEventParam param){
-        int gameLvFormEvent = param.getParamOfInt();
+        int gameLvFromEvent = param.getParamOfInt();
         
         for (int i = 0; i < GameTaskVarManager.Instance().getTaskGameSystem().size(); i++) {
             GameTaskVarItem varItem = GameTaskVarManager.Instance().getTaskGameSystem().getItemOfIndex(i);
             
 
             //对 数值进行达成
-            if (varItem.getDictItem().progressMaxValue == gameLvFormEvent) {
+            if (varItem.getDictItem().progressMaxValue == gameLvFromEvent) {
                 //添加游戏任务的进度. 并返回是否进度完成
                 
                 if (varItem.addProgress()) {

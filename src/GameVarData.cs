@@ -54,11 +54,11 @@ public class GameVarData : Singleton<GameVarData>
 
         // With no stored record, the current accountData stays, which is the default new
         // AccountData.
-        string obj = GzSave.LoadDataOfJson("account_var");
+        string json = GzSave.LoadDataOfJson("account_var");
 
-        if (obj != null)
+        if (json != null)
         {
-            accountData = JsonMapper.ToObject<AccountData>(obj);
+            accountData = JsonMapper.ToObject<AccountData>(json);
         }
     }
 
@@ -70,32 +70,32 @@ public class GameVarData : Singleton<GameVarData>
     /// </summary>
     public void loadAnimalData()
     {
-        string obj = GzSave.LoadDataOfJson("animal_var");
+        string json = GzSave.LoadDataOfJson("animal_var");
 
-        AnimalVarSystem scoreDataSystem;
+        AnimalVarSystem savedSystem;
 
-        if (obj != null && obj.Length > 0)
+        if (json != null && json.Length > 0)
         {
-            scoreDataSystem = JsonMapper.ToObject<AnimalVarSystem>(obj);
+            savedSystem = JsonMapper.ToObject<AnimalVarSystem>(json);
         }
         else
         {
-            scoreDataSystem = new AnimalVarSystem();
+            savedSystem = new AnimalVarSystem();
         }
 
         animalVarSystem = AnimalVarSystem.Instance();
         //向出笼号模式数据迁移
-        AnimalVarItem tempItem;
-        AnimalVarItem tempItem2;
+        AnimalVarItem curItem;
+        AnimalVarItem savedItem;
         // Loop over the current system's size, so saved entries beyond that count are dropped.
         for (int i = 0; i < animalVarSystem.size(); i++)
         {
-            tempItem = animalVarSystem.getItemOfIndex(i);
-            tempItem2 = scoreDataSystem.getItemOfIndex(i);
-            if (tempItem2 != null)
+            curItem = animalVarSystem.getItemOfIndex(i);
+            savedItem = savedSystem.getItemOfIndex(i);
+            if (savedItem != null)
             {
-                tempItem.buyCount = tempItem2.buyCount;
-                tempItem.curBuyGameCoin = tempItem2.curBuyGameCoin;
+                curItem.buyCount = savedItem.buyCount;
+                curItem.curBuyGameCoin = savedItem.curBuyGameCoin;
             }
         }
 
@@ -162,9 +162,9 @@ public class GameVarData : Singleton<GameVarData>
             rd.setSuccess();
             rd.append("是新等级");
 
-            GzEventManager.Instance().triggerEvent(2000, GzEventParam.GetParam(newLv));
-            GzEventManager.Instance().triggerEvent(3001, null);
-            GzEventManager.Instance().triggerTaskEvent(1);
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_NEW_LV, GzEventParam.GetParam(newLv));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_NEW_LV, null);
+            GzEventManager.Instance().triggerTaskEvent(GameTaskConstant.TTS_NEW_LV);
         }
         else
         {

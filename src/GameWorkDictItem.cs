@@ -6,7 +6,7 @@ public class GameWorkDictItem : ABS_SystemItemDataOfLong
     public string name;
     public int workTime;
     public string coin_value;
-    public int coin_type = 2;
+    public int coin_type = GameConstant.BUY_TYPE_GOLD_COIN;
     public string desc =string.Empty;
     public RewardItem ri = new RewardItem();
     //表格关联数据---结束---
@@ -27,9 +27,9 @@ public class GameWorkDictItem : ABS_SystemItemDataOfLong
     /// </summary>
     public void checkReward(string str)
     {
-        string[] arrs = str.Split(':');
-        coin_type = int.Parse(arrs[0]);
-        coin_value = arrs[1];
+        string[] parts = str.Split(':');
+        coin_type = int.Parse(parts[0]);
+        coin_value = parts[1];
         
         ri.rewardType = coin_type;
         ri.rewardValue = coin_value.Trim();
@@ -50,7 +50,7 @@ public class GameWorkDictItem : ABS_SystemItemDataOfLong
     {
         // Reward type 1 shows the table text; any other type shows the computed amount with the
         // game coin name.
-        if (ri.rewardType ==1)
+        if (ri.rewardType ==GameConstant.BUY_TYPE_CAT_COIN)
         {
             return desc;
         }

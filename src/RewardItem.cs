@@ -70,19 +70,19 @@ public class RewardItem
     /// <returns></returns>
     public static RewardItem getRewardOfGameLogic(RewardItem ri)
     {
-        RewardItem tempRi = ri.getCopy();
-        if (ri.rewardType == 2) {
-            string temp = ColumnManager.Instance().getCurColumnSystem().getCurProduceOfSecOfMinOne();
-            tempRi.rewardValue = StringMath.Multiply(ri.rewardValue,temp);
+        RewardItem copy = ri.getCopy();
+        if (ri.rewardType == GameConstant.BUY_TYPE_GOLD_COIN) {
+            string produce = ColumnManager.Instance().getCurColumnSystem().getCurProduceOfSecOfMinOne();
+            copy.rewardValue = StringMath.Multiply(ri.rewardValue,produce);
         }
 
-        return tempRi;
+        return copy;
     }
 
     public string getRewardIcon()
     {
         // Only type 1 is cat coin; every other type shows gold.
-        if (rewardType == 1)
+        if (rewardType == GameConstant.BUY_TYPE_CAT_COIN)
         {
             return "icon_big_cat";
         }
@@ -95,7 +95,7 @@ public class RewardItem
   
     public string getRewardOfShow()
     {
-        if (rewardType == 1)
+        if (rewardType == GameConstant.BUY_TYPE_CAT_COIN)
         {
             return rewardValue;
         }
@@ -107,7 +107,7 @@ public class RewardItem
 
     public string getRewardOfShowAndCoinName()
     {
-        if (rewardType == 1)
+        if (rewardType == GameConstant.BUY_TYPE_CAT_COIN)
         {
             return rewardValue + GameConstant.STR_CAT_COIN_NAME;
         }
