@@ -4,19 +4,19 @@ using System;
 
 
 /// <summary>
-/// Ê∏∏ÊàèÊï∞ÊçÆÊ†∏ÂøÉÔºåÂ≠òÊúâÁé©ÂÆ∂Ë¥¶Âè∑‰ø°ÊÅØÔºåÂä®Áâ©ÊääÊâãÂèòÈáè‰ø°ÊÅØÔºåÊú¨Âú∞Â≠òÊ°£‰ø°ÊÅØ
+/// 游戏数据核心，存有玩家账号信息，动物把手变量信息，本地存档信息
 /// </summary>
 public class GameVarData : Singleton<GameVarData>
 {
    
 
     /// <summary>
-    /// ÊúçÂä°Âô®Êó∂Èó¥
+    /// 服务器时间
     /// </summary>
     public DateTime serverDateTime = DateTime.Now;
 
     /// <summary>
-    /// Âï§Âï§Êú∫Âä®Áîª Ê≠£Âú®Êí≠ÊîæÁöÑÁ¥ØËÆ°Êï∞ÂÄº
+    /// 啤啤机动画 正在播放的累计数值
     /// </summary>
     public int shakeRandomIndex = 1;
 
@@ -54,11 +54,11 @@ public class GameVarData : Singleton<GameVarData>
 
         // With no stored record, the current accountData stays, which is the default new
         // AccountData.
-        string obj = GzSave.LoadDataOfJson("account_var");
+        string json = GzSave.LoadDataOfJson("account_var");
 
-        if (obj != null)
+        if (json != null)
         {
-            accountData = JsonMapper.ToObject<AccountData>(obj);
+            accountData = JsonMapper.ToObject<AccountData>(json);
         }
     }
 
@@ -70,32 +70,32 @@ public class GameVarData : Singleton<GameVarData>
     /// </summary>
     public void loadAnimalData()
     {
-        string obj = GzSave.LoadDataOfJson("animal_var");
+        string json = GzSave.LoadDataOfJson("animal_var");
 
-        AnimalVarSystem scoreDataSystem;
+        AnimalVarSystem savedSystem;
 
-        if (obj != null && obj.Length > 0)
+        if (json != null && json.Length > 0)
         {
-            scoreDataSystem = JsonMapper.ToObject<AnimalVarSystem>(obj);
+            savedSystem = JsonMapper.ToObject<AnimalVarSystem>(json);
         }
         else
         {
-            scoreDataSystem = new AnimalVarSystem();
+            savedSystem = new AnimalVarSystem();
         }
 
         animalVarSystem = AnimalVarSystem.Instance();
-        //ÂêëÂá∫Á¨ºÂè∑Ê®°ÂºèÊï∞ÊçÆËøÅÁßª
-        AnimalVarItem tempItem;
-        AnimalVarItem tempItem2;
+        //向出笼号模式数据迁移
+        AnimalVarItem curItem;
+        AnimalVarItem savedItem;
         // Loop over the current system's size, so saved entries beyond that count are dropped.
         for (int i = 0; i < animalVarSystem.size(); i++)
         {
-            tempItem = animalVarSystem.getItemOfIndex(i);
-            tempItem2 = scoreDataSystem.getItemOfIndex(i);
-            if (tempItem2 != null)
+            curItem = animalVarSystem.getItemOfIndex(i);
+            savedItem = savedSystem.getItemOfIndex(i);
+            if (savedItem != null)
             {
-                tempItem.buyCount = tempItem2.buyCount;
-                tempItem.curBuyGameCoin = tempItem2.curBuyGameCoin;
+                curItem.buyCount = savedItem.buyCount;
+                curItem.curBuyGameCoin = savedItem.curBuyGameCoin;
             }
         }
 
@@ -107,7 +107,7 @@ public class GameVarData : Singleton<GameVarData>
 
 
     /// <summary>
-    /// Âä†ËΩΩÊú¨Âú∞Êï∞ÊçÆ
+    /// 加载本地数据
     /// </summary>
     public void loadLocalData()
     {
@@ -126,17 +126,17 @@ public class GameVarData : Singleton<GameVarData>
     }
 
     /// <summary>
-    /// Ê∏ÖÈô§ÊâÄÊúâÂ≠òÊ°£
+    /// 清除所有存档
     /// </summary>
     public void clearAll()
     {
-        //ÈÄÄÂá∫Êó∂ÊòØÂê¶‰øùÂ≠òÊ£ÄÊü•
+        //退出时是否保存检查
         AppSta.APP_QUIT_CLEAR = true;
         // The flag is set before the keys are deleted so a later quit save cannot write the
         // cleared state back.
         Debug.LogError("删除所有 同时设置成退出不保存");
 
-        //Âà†Èô§‰∏ñÁïåÂ≠òÊ°£
+        //删除世界存档
         GzSave.DeleteKey("account_var");
         GzSave.DeleteKey("animal_var");
         GzSave.DeleteKey("column_var");
@@ -162,9 +162,9 @@ public class GameVarData : Singleton<GameVarData>
             rd.setSuccess();
             rd.append("是新等级");
 
-            GzEventManager.Instance().triggerEvent(2000, GzEventParam.GetParam(newLv));
-            GzEventManager.Instance().triggerEvent(3001, null);
-            GzEventManager.Instance().triggerTaskEvent(1);
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_NEW_LV, GzEventParam.GetParam(newLv));
+            GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_NEW_LV, null);
+            GzEventManager.Instance().triggerTaskEvent(GameTaskConstant.TTS_NEW_LV);
         }
         else
         {

@@ -1,20 +1,20 @@
 using UnityEngine;
 
 /// <summary>
-/// Â•ñÂä±Á±ª
+/// 奖励类
 /// </summary>
 public class RewardItem
 {
     /// <summary>
-    /// Â•ñÂä±Á±ªÂûã
+    /// 奖励类型
     /// </summary>
 	public int rewardType = 0;
     /// <summary>
-    /// Â•ñÂä±Êï∞ÂÄº
+    /// 奖励数值
     /// </summary>
 	public string rewardValue;
     /// <summary>
-    /// ÊòØÂê¶ÂèØ‰ª•ÁøªÂÄç ÈªòËÆ§ÂèØ‰ª•
+    /// 是否可以翻倍 默认可以
     /// </summary>
     public bool canDouble = true;
 
@@ -27,7 +27,7 @@ public class RewardItem
     }
 
     /// <summary>
-    /// Ëß£ÊûêÊñπÊ≥ï2:1 Â∞±ÊòØÂ•ñÂä±‰∏Ä‰∏™ÂÆáÂÆôÂ∏Å
+    /// 解析方法2:1 就是奖励一个宇宙币
     /// </summary>
     /// <param name="str"></param>
     public void parse(string str)
@@ -64,25 +64,25 @@ public class RewardItem
 
 
     /// <summary>
-    /// Ê±ÇÁÆóÂ∞ÅÈ°∂ÂÄº
+    /// 求算封顶值
     /// </summary>
     /// <param name="ri"></param>
     /// <returns></returns>
     public static RewardItem getRewardOfGameLogic(RewardItem ri)
     {
-        RewardItem tempRi = ri.getCopy();
-        if (ri.rewardType == 2) {
-            string temp = ColumnManager.Instance().getCurColumnSystem().getCurProduceOfSecOfMinOne();
-            tempRi.rewardValue = StringMath.Multiply(ri.rewardValue,temp);
+        RewardItem copy = ri.getCopy();
+        if (ri.rewardType == GameConstant.BUY_TYPE_GOLD_COIN) {
+            string produce = ColumnManager.Instance().getCurColumnSystem().getCurProduceOfSecOfMinOne();
+            copy.rewardValue = StringMath.Multiply(ri.rewardValue,produce);
         }
 
-        return tempRi;
+        return copy;
     }
 
     public string getRewardIcon()
     {
         // Only type 1 is cat coin; every other type shows gold.
-        if (rewardType == 1)
+        if (rewardType == GameConstant.BUY_TYPE_CAT_COIN)
         {
             return "icon_big_cat";
         }
@@ -95,7 +95,7 @@ public class RewardItem
   
     public string getRewardOfShow()
     {
-        if (rewardType == 1)
+        if (rewardType == GameConstant.BUY_TYPE_CAT_COIN)
         {
             return rewardValue;
         }
@@ -107,7 +107,7 @@ public class RewardItem
 
     public string getRewardOfShowAndCoinName()
     {
-        if (rewardType == 1)
+        if (rewardType == GameConstant.BUY_TYPE_CAT_COIN)
         {
             return rewardValue + GameConstant.STR_CAT_COIN_NAME;
         }
