@@ -19,11 +19,11 @@ public class Tips : MonoBehaviour ,GzEventInterface {
 	/// </summary>
 	public static void ShowTips(string msg,int time = 0){
 		Debug.LogError ("tips"+msg);
-		GzEventManager.Instance().triggerEvent(5100,GzEventParam.GetParam(msg,time));
+		GzEventManager.Instance().triggerEvent(GzEventConstant.E_LOGIC_SHOW_TIPS,GzEventParam.GetParam(msg,time));
 	}
 
 	public void init(){
-		eventSystem.addEvent(5100,this);
+		eventSystem.addEvent(GzEventConstant.E_LOGIC_SHOW_TIPS,this);
 	}
 
 	public void Update(){
@@ -36,7 +36,7 @@ public class Tips : MonoBehaviour ,GzEventInterface {
 	}
 	public void gzEventListener(int key,GzEventParam eventParam = null){
 		switch(key){
-		case 5100:
+		case GzEventConstant.E_LOGIC_SHOW_TIPS:
 			showTipsLogic(eventParam);
 			break;
 		}
@@ -64,10 +64,10 @@ public class Tips : MonoBehaviour ,GzEventInterface {
 		// Codes 1000 and 1001 get specific messages; any other code is shown with its number
 		// appended.
 		switch(rd.getError_Code()){
-		case 1000:
+		case ReturnDataConstant.FT_AD_COUNT_OUT:
 			str = "今日广告次数已看完,已看次数" + GameVarOtherData.Instance().curShowADCount + ":" + GameConfig.GetOneDayMaxShowRewardCount();
 			break;
-		case 1001:
+		case ReturnDataConstant.FT_AD_NOT_PREPARE:
 			str = "广告还没准备好";
 			break;
 		default:

@@ -47,7 +47,7 @@ public class UI_ComboDoubleLv : MonoBehaviour,ABS_UI ,ABS_AD_UI,GzEventInterface
 	}
 
 	public void init(){
-		eventSystem.addEvent (2300, this);
+		eventSystem.addEvent (GzEventConstant.E_LOGIC_SHOW_DOUBLE_UP_LV, this);
 		UIEventListener.Get (btn_close).onClick = btnLogic_close;
 		UIEventListener.Get (btn_ok).onClick = btnLogic_ok;
 		// Overrides the inspector default of 3 with the configured ad wait time.
@@ -71,7 +71,7 @@ public class UI_ComboDoubleLv : MonoBehaviour,ABS_UI ,ABS_AD_UI,GzEventInterface
 	}
 
 	public void gzEventListener(int key,GzEventParam eventParam = null){
-		if (key == 2300) {
+		if (key == GzEventConstant.E_LOGIC_SHOW_DOUBLE_UP_LV) {
 			showDoubleUpLv (eventParam);
 		}
 	}

@@ -56,10 +56,10 @@ public class UI_Confirm : MonoBehaviour , ABS_UI ,GzEventInterface {
 
 	public void init () {
 		UIEventListener.Get (btn_ok).onClick = btnLogic_OK;
-		eventSystem.addEvent (14001, this);
-		eventSystem.addEvent (14002, this);
-		eventSystem.addEvent(14010,this);
-		eventSystem.addEvent(14011,this);
+		eventSystem.addEvent (GzEventConstant.E_LOGIC_AUTHENTICATION, this);
+		eventSystem.addEvent (GzEventConstant.E_LOGIC_SIGNING_BACK, this);
+		eventSystem.addEvent(GzEventConstant.E_LOGIC_GET_WWW_SIGNING_PATH,this);
+		eventSystem.addEvent(GzEventConstant.E_LOGIC_LOOP_GET_WWW_SIGNING_STA,this);
 		UIEventListener.Get (btn_close).onClick = btnLogic_Close;
 	}
 
@@ -115,16 +115,16 @@ public class UI_Confirm : MonoBehaviour , ABS_UI ,GzEventInterface {
 			return;
 		}
 		switch(key){
-		case 14001:
+		case GzEventConstant.E_LOGIC_AUTHENTICATION:
 			ID_authenticationBack(eventParam);
 			break;
-		case 14002:
+		case GzEventConstant.E_LOGIC_SIGNING_BACK:
 			signing_backLogic(eventParam);
 			break;
-		case 14010:
+		case GzEventConstant.E_LOGIC_GET_WWW_SIGNING_PATH:
 			getWWWSigningPathCallbackLogic(eventParam);
 			break;
-		case 14011:
+		case GzEventConstant.E_LOGIC_LOOP_GET_WWW_SIGNING_STA:
 			loopGetWWWSigningStaLogic(eventParam);
 			break;
 		}

@@ -45,7 +45,7 @@ public class UI_DoubleReward : MonoBehaviour ,GzEventInterface,ABS_UI ,ABS_AD_UI
 	}
 
 	public void init(){
-		eventSystem.addEvent(6000,this);
+		eventSystem.addEvent(GzEventConstant.E_SHOW_DOUBLE_REWARD,this);
 		UIEventListener.Get (btn_close.gameObject).onClick = btn_closeLogic;
 		UIEventListener.Get (btn_get.gameObject).onClick = btn_getLogic;
 		UIEventListener.Get (lookBtn).onClick = btn_lookLogic;
@@ -55,7 +55,7 @@ public class UI_DoubleReward : MonoBehaviour ,GzEventInterface,ABS_UI ,ABS_AD_UI
 
 	public void gzEventListener(int key,GzEventParam eventParam = null){
 		switch(key){
-		case 6000:
+		case GzEventConstant.E_SHOW_DOUBLE_REWARD:
 			getDoubleLogic((AD_Param)eventParam);
 			break;
 		}

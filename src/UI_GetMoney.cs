@@ -62,11 +62,11 @@ public class UI_GetMoney : MonoBehaviour , ABS_UI,ButtonInterface ,GzEventInterf
 
 		// Handles bind result, SDK bind error, withdrawal result, coin change and head image
 		// change.
-		eventSystem.addEvent(14000,this);
-		eventSystem.addEvent(14005,this);
-		eventSystem.addEvent(14003,this);
-		eventSystem.addEvent(1001,this);
-		eventSystem.addEvent(1002,this);
+		eventSystem.addEvent(GzEventConstant.E_LOGIC_BINDING_WX,this);
+		eventSystem.addEvent(GzEventConstant.E_LOGIC_BINDING_WX_OF_SDK,this);
+		eventSystem.addEvent(GzEventConstant.E_LOGIC_TAKE_CASH,this);
+		eventSystem.addEvent(GzEventConstant.E_REFRESH_COIN,this);
+		eventSystem.addEvent(GzEventConstant.E_REFRESH_HEAD,this);
 	}
 
 	public void btnLogic_bindingWX(GameObject go) {
@@ -174,20 +174,20 @@ public class UI_GetMoney : MonoBehaviour , ABS_UI,ButtonInterface ,GzEventInterf
      }
 	public void gzEventListener(int key,GzEventParam eventParam = null) {
 		switch(key) {
-			case 14000 : 
+			case GzEventConstant.E_LOGIC_BINDING_WX : 
 				Debug.LogError("协议4 (绑定微信)返回 ");
 				bingdingWXLogic(eventParam);
 				break;
-			case 14005:
+			case GzEventConstant.E_LOGIC_BINDING_WX_OF_SDK:
 				bingdingWXErrorOfSDK(eventParam); 
 				break;
-			case 14003:
+			case GzEventConstant.E_LOGIC_TAKE_CASH:
 				takeCashLogic(eventParam); 
 				break;
-			case 1001 :
+			case GzEventConstant.E_REFRESH_COIN :
 				refresh();
 				break;
-			case 1002:
+			case GzEventConstant.E_REFRESH_HEAD:
 				refreshHead();
 				break;
 		}

@@ -20,14 +20,14 @@ public class UI_Loading : MonoBehaviour ,GzEventInterface{
 	}
 
 	public void init(){
-		eventSystem.addEvent (100, this);
-		eventSystem.addEvent (200, this);
-		eventSystem.addEvent (201, this);
-		eventSystem.addEvent (202, this);
-		eventSystem.addEvent (203, this);
-		eventSystem.addEvent (204, this);
-		eventSystem.addEvent(300, this);
-		eventSystem.addEvent(301, this);
+		eventSystem.addEvent (GzEventConstant.E_STA_INIT, this);
+		eventSystem.addEvent (GzEventConstant.E_STA_LOADING, this);
+		eventSystem.addEvent (GzEventConstant.E_STA_LOADING_DICT, this);
+		eventSystem.addEvent (GzEventConstant.E_STA_LOADING_VAR, this);
+		eventSystem.addEvent (GzEventConstant.E_STA_LOADING_SYNCH_SERVER, this);
+		eventSystem.addEvent (GzEventConstant.E_STA_LOADING_VIEW, this);
+		eventSystem.addEvent(GzEventConstant.E_STA_START_GAME, this);
+		eventSystem.addEvent(GzEventConstant.E_STA_HIDE_LOADING, this);
 
 	}
 
@@ -85,36 +85,36 @@ public class UI_Loading : MonoBehaviour ,GzEventInterface{
 	
 	public void gzEventListener(int key,GzEventParam eventParam = null){
 		switch(key){
-		case 100:
+		case GzEventConstant.E_STA_INIT:
 			show();
 			break;
 
-		case 200:
+		case GzEventConstant.E_STA_LOADING:
 			setShowLoadingTxt("开始读取");
 			break;
 
-		case 201:
+		case GzEventConstant.E_STA_LOADING_DICT:
 			setShowLoadingTxt("加载常量");
 			break;
 
-		case 202:
+		case GzEventConstant.E_STA_LOADING_VAR:
 			setShowLoadingTxt("加载变量");
 			break;
 
-		case 203:
+		case GzEventConstant.E_STA_LOADING_SYNCH_SERVER:
 			setShowLoadingTxt("加载服务器数据");
 			break;
 
-		case 204:
+		case GzEventConstant.E_STA_LOADING_VIEW:
 			setShowLoadingTxt("读取视图");
 			break;
 
 		// Event 301 only changes the text; the screen is hidden by calling hide directly.
-		case 300:
+		case GzEventConstant.E_STA_START_GAME:
 			setShowLoadingTxt("开始始游戏");
 			break;
 
-		case 301:
+		case GzEventConstant.E_STA_HIDE_LOADING:
 			setShowLoadingTxt("隐藏loading");
 			break;
 		}

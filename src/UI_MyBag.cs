@@ -16,7 +16,7 @@ public class UI_MyBag : MonoBehaviour ,ABS_UI,GzEventInterface {
 	public void init() {
 		UIEventListener.Get(btn_back).onClick = btnLogic_back;
 		UIEventListener.Get(btn_getMoney).onClick = btnLogic_getMoney;
-		eventSystem.addEvent(3008,this);
+		eventSystem.addEvent(GzEventConstant.E_REFRESH_GET_CAT_LOG,this);
 	}
 	public void btnLogic_back(GameObject obj) {
 		UIManager.Instance().closeUI(this,false,true);
@@ -85,7 +85,7 @@ public class UI_MyBag : MonoBehaviour ,ABS_UI,GzEventInterface {
 			return ;
 		}
 		switch(key) {
-			case 3008:
+			case GzEventConstant.E_REFRESH_GET_CAT_LOG:
 				Debug.LogError("刷新猫币记录");
 				refresh();
 				break;

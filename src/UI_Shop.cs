@@ -48,8 +48,8 @@ public class UI_Shop : MonoBehaviour,GzEventInterface ,ABS_UI{
 		}
 		curSic.setFirstEmptyLock(); 
 
-		eventSystem.addEvent(1001,this);
-		eventSystem.addEvent(2002,this);
+		eventSystem.addEvent(GzEventConstant.E_REFRESH_COIN,this);
+		eventSystem.addEvent(GzEventConstant.E_LOGIC_BUY,this);
 	}
 	private UIShopItemCombo createNewShopItemCombo() {
 		UIShopItemCombo curSic = NGUITools.AddChild(scrollView.gameObject,src_ui_sic.gameObject).GetComponent<UIShopItemCombo>();
@@ -81,10 +81,10 @@ public class UI_Shop : MonoBehaviour,GzEventInterface ,ABS_UI{
 
 	public void gzEventListener(int key,GzEventParam eventParam = null) {
 		switch(key) {
-			case 1001 :
+			case GzEventConstant.E_REFRESH_COIN :
 				refreshGameCoin();
 				break;
-			case 2002 :
+			case GzEventConstant.E_LOGIC_BUY :
 				refreshItem(eventParam);
 				break;
 
@@ -108,7 +108,7 @@ public class UI_Shop : MonoBehaviour,GzEventInterface ,ABS_UI{
         int inCol = index % 3;
         int inRow = ( index - inCol)/3;
     	shopComboList[inRow].refreshPrice(); 
-		GzEventManager.Instance().triggerEvent(3000,null);
+		GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_MAIN_BUY_BTN,null);
     }
     public void reShow() {
      }

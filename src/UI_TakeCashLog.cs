@@ -30,7 +30,7 @@ public class UI_TakeCashLog : MonoBehaviour,ABS_UI ,GzEventInterface {
 	
 	}
 	public void init() {
-		eventSystem.addEvent(3009,this);
+		eventSystem.addEvent(GzEventConstant.E_REFRESH_TAKE_CASH_LOG,this);
 		UIEventListener.Get(btn_exchange).onClick = btnLogic_exchange;
 		UIEventListener.Get(btn_exchangeing).onClick = btnLogic_exchangeing; 
 		UIEventListener.Get(btn_back).onClick = btnLogic_Back;
@@ -94,7 +94,7 @@ public class UI_TakeCashLog : MonoBehaviour,ABS_UI ,GzEventInterface {
 	
 	public void gzEventListener(int key,GzEventParam eventParam = null) {
 		switch(key){
-			case 3009: 
+			case GzEventConstant.E_REFRESH_TAKE_CASH_LOG: 
 				// Replaces the local list with the server's order list, then redraws the current
 				// tab.
 				allLog = Singleton<GameServerData>.Instance.takeCashLogList.orderList;

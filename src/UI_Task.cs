@@ -38,7 +38,7 @@ public class UI_Task : MonoBehaviour,GzEventInterface,ABS_UI {
 		UIEventListener.Get( btn_game_task.gameObject).onClick = btn_gameTaskLogic;
 		
 
-		eventSystem.addEvent(3005,this);
+		eventSystem.addEvent(GzEventConstant.E_REFRESH_TASK,this);
 	}
 	public void btn_closeLogic(GameObject go) {
 		UIManager.Instance().closeUI(this,true,true);
@@ -139,7 +139,7 @@ public class UI_Task : MonoBehaviour,GzEventInterface,ABS_UI {
 
 	public void gzEventListener(int key,GzEventParam eventParam = null) {
 		switch(key) {
-			case 3005 :
+			case GzEventConstant.E_REFRESH_TASK :
 				refreshTask();
 			break;
 		}
@@ -150,7 +150,7 @@ public class UI_Task : MonoBehaviour,GzEventInterface,ABS_UI {
     public void closeUI() {
 		gameObject.SetActive(false);
 		// Closing raises event 5000 so listeners can react after the screen is hidden.
-		GzEventManager.Instance().triggerEvent(5000,null);
+		GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_RED,null);
     }
     public void reShow() {
     }

@@ -308,7 +308,7 @@ public class ViewClick : MonoBehaviour {
         // Adds the sell price of the removed animal to gold, then fires event 1000.
         CoinManager.Instance().addGoldCoin(_item.sell, false, true);
 
-        GzEventManager.Instance().triggerEvent(1000, null);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_COLUMN, null);
 
         Debug.LogError(_sb.getMessage());
     }

@@ -60,10 +60,10 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
             // These keys match the switch in gzEventListener: 1000 refreshes all slots, 2003
             // resets one slot's timer, 1002 refreshes the avatar and 2004 re-checks one slot's
             // production.
-            eventSystem.addEvent(1000,this);
-            eventSystem.addEvent(2003,this);
-            eventSystem.addEvent(1002,this);
-            eventSystem.addEvent(2004,this);
+            eventSystem.addEvent(GzEventConstant.E_REFRESH_COLUMN,this);
+            eventSystem.addEvent(GzEventConstant.E_LOGIC_COLUMN_REFRESH_TIME,this);
+            eventSystem.addEvent(GzEventConstant.E_REFRESH_HEAD,this);
+            eventSystem.addEvent(GzEventConstant.E_LOGIC_COLUMN_RESET_PRODUCE,this);
             boxEffect.init();
             boxEffect.play();
         }
@@ -136,7 +136,7 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
         int val = clickvcp.cpi.animal_id;
         clickvcp.cpi.setAnimalID(targetvcp.cpi.animal_id);
         targetvcp.cpi.setAnimalID(val);
-        GzEventManager.Instance().triggerEvent(1000, null);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_COLUMN, null);
     }
     
 
@@ -183,16 +183,16 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
     {
         switch (key)
         {
-            case 1000:
+            case GzEventConstant.E_REFRESH_COLUMN:
                 refreshAllColumn(eventParam);
                 break;
-            case 2003:
+            case GzEventConstant.E_LOGIC_COLUMN_REFRESH_TIME:
                 setColumnIndexOfTime(eventParam);
                 break;
-            case 2004:
+            case GzEventConstant.E_LOGIC_COLUMN_RESET_PRODUCE:
                 reSetColumnProduce(eventParam);
                 break;
-            case 1002:
+            case GzEventConstant.E_REFRESH_HEAD:
                 refreshHead();
                 break;
         }
