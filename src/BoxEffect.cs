@@ -110,10 +110,10 @@ public class BoxEffect : MonoBehaviour {
 		sb.append (GameVarOtherData.Instance ().curOpenFlyBox + " : " + GameFlyBoxDictSystem.Instance ().size ());
 		sb.append ("item == null " + (item == null));
 		Debug.LogError (sb.getMessage());
-		Singleton<GameLogic>.Instance.GetReward (item.getReward (), 21, true, null);
+		Singleton<GameLogic>.Instance.GetReward (item.getReward (), GameConstant.CGT_BOX, true, null);
 
 		GameVarOtherData.Instance ().addShowFlyBoxCount ();
-		GzEventManager.Instance ().triggerTaskEvent (3);
+		GzEventManager.Instance ().triggerTaskEvent (GameTaskConstant.TTS_OPEN_BOX);
 
 		reSet ();
 		showGetResUI ();

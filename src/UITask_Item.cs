@@ -51,13 +51,13 @@ public class UITask_Item : MonoBehaviour
 		spr_btn_not_complete.SetActive( false );
 		int temp_state = item.getTaskSta (); // 任务状态 0: 未完成;1: 可领取; 2: 已领取
 		switch( temp_state ){
-		case 0:
+		case GameTaskConstant.TS_NO_COMPLETE:
 			spr_btn_not_complete.SetActive( true );
 			break;
-		case 1:
+		case GameTaskConstant.TS_COMPLETE:
 			spr_btn_get.SetActive( true );
 			break;
-		case 2:
+		case GameTaskConstant.TS_GET_OVER:
 			spr_btn_get_over.SetActive( true );
 			break;
 		default:

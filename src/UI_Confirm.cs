@@ -221,7 +221,7 @@ public class UI_Confirm : MonoBehaviour , ABS_UI ,GzEventInterface {
 
 	public void wwwSigningSuccess(){
 		Debug.LogError ("签约成功");
-		Singleton<GameServerData>.Instance.gsLoginData.cardStatus = 2;
+		Singleton<GameServerData>.Instance.gsLoginData.cardStatus = GameConstant.ID_SIGNING;
 		UI_Mark.HideMarkLogic();
 		UIManager.Instance().closeUI(null,setViewClickEnable:true,runReShow:true);
 		Tips.ShowTips("签约成功");

@@ -66,10 +66,10 @@ public class UI_DoubleReward : MonoBehaviour ,GzEventInterface,ABS_UI ,ABS_AD_UI
 		curReward = param;
 		spr_mainCoinTypeIcon.gameObject.SetActive (false);
 		spr_mainAniIcon.gameObject.SetActive (false);
-		if(param.ad_type == 0){
+		if(param.ad_type == GameConstant.AD_T_GOLD){
 			// Type 25 is a watch-for-coins offer rather than a doubling, so the label and wording
 			// differ.
-			if(param.coin_get_type == 25){
+			if(param.coin_get_type == GameConstant.CGT_BUY_ANIMAL){
 				spr_mainCoinTypeIcon.spriteName = "icon_big_gold";
 				lbl_btn_double.text = "看视频领取"+GameConstant.STR_GAME_COIN_NAME;
 				spr_mainCoinTypeIcon.gameObject.SetActive (true);
@@ -81,10 +81,10 @@ public class UI_DoubleReward : MonoBehaviour ,GzEventInterface,ABS_UI ,ABS_AD_UI
 				lbl_main_content.text = "恭喜获得" + StringMath.getShowString (param.getParamOfString()) + GameConstant.STR_GAME_COIN_NAME;
 			}
 
-		}else if(param.ad_type == 1){
+		}else if(param.ad_type == GameConstant.AD_T_CAT){
 			// Type 23 shows the icon of the highest-level owned cat instead of the generic cat
 			// icon.
-			if(param.coin_get_type == 23){
+			if(param.coin_get_type == GameConstant.CGT_UP_LV){
 				spr_mainAniIcon.spriteName = AnimalVarSystem.Instance().getMaxLvAnimalVarItem().getDictItem().getSpriteName();
 				spr_mainAniIcon.gameObject.SetActive (true);
 			}else{

@@ -93,7 +93,7 @@ public class UI_Shake : MonoBehaviour,ABS_UI,GzEventInterface{
 
     public void btn_catLogic(GameObject obj) {
         // Reports the cat action before the coin check, so it is sent even when coins are short.
-        Singleton<GameServerData>.Instance.setShakeAction(2);
+        Singleton<GameServerData>.Instance.setShakeAction(SHAKE_TYPE_CAT);
         // Coins are only checked here; they are deducted after the animation finishes.
         if (CoinManager.Instance().hasCatCoin(getCatCoinValue())) {
 
@@ -106,7 +106,7 @@ public class UI_Shake : MonoBehaviour,ABS_UI,GzEventInterface{
     }
 
     public void btn_defaultLogic(GameObject obj) {
-        Singleton<GameServerData>.Instance.setShakeAction(1);
+        Singleton<GameServerData>.Instance.setShakeAction(SHAKE_TYPE_DEFAULT);
 
         StringBuffer sb = new StringBuffer();
         sb.append("点击普通摇一摇");
@@ -169,7 +169,7 @@ public class UI_Shake : MonoBehaviour,ABS_UI,GzEventInterface{
         } else {
             // Cat coins are deducted only here, after the animation, so leaving mid-animation
             // skips the charge.
-            CoinManager.Instance().subCatCoin(10, getCatCoinValue(), false);
+            CoinManager.Instance().subCatCoin(GameConstant.CONSUME_SHAKE, getCatCoinValue(), false);
             RewardItem ri = GameShakeDictSystem.Instance().getRandomReward();
             Singleton<GameLogic>.Instance.GetRewardOfNoDouble(ri, GameConstant.CGT_SHAKE);
             Singleton<GameServerData>.Instance.setShakeOver(ri);

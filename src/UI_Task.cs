@@ -56,7 +56,7 @@ public class UI_Task : MonoBehaviour,GzEventInterface,ABS_UI {
 	/// apart. With debug set, items are created or reused but neither filled nor shown.
 	/// </summary>
 	public void refreshTask(bool goTop = false,bool debug = false) {
-		if(curTaskType == 0) {
+		if(curTaskType == GameTaskConstant.TT_DAY) {
 			mainBG.spriteName = "task_top";
 		} else {
 			mainBG.spriteName = "task_top2";
@@ -125,14 +125,14 @@ public class UI_Task : MonoBehaviour,GzEventInterface,ABS_UI {
 
 	public void btn_dayTaskLogic(GameObject go) {
 		// Only an actual switch of type rebuilds the list and scrolls it back to the top.
-		if(curTaskType != 0) {
-			curTaskType = 0;
+		if(curTaskType != GameTaskConstant.TT_DAY) {
+			curTaskType = GameTaskConstant.TT_DAY;
 			refreshTask(true);
 		}
 	}
 	public void btn_gameTaskLogic(GameObject go) {
-		if(curTaskType != 1) {
-			curTaskType = 1;
+		if(curTaskType != GameTaskConstant.TT_GAME) {
+			curTaskType = GameTaskConstant.TT_GAME;
 			refreshTask(true);
 		}
 	}

@@ -155,7 +155,7 @@ public class UI_WorkItem : MonoBehaviour
             if (GameWorkVarData.Instance().isWorkComplete())
             {
                 sb.append("当前工作是完成状态" + GameWorkVarData.Instance().getCurWorkItem().getReward().getMessage());
-                Singleton<GameLogic>.Instance.GetReward(GameWorkVarData.Instance().getCurWorkItem().getReward(), 20, true, null);
+                Singleton<GameLogic>.Instance.GetReward(GameWorkVarData.Instance().getCurWorkItem().getReward(), GameConstant.CGT_WORK, true, null);
                 GameWorkVarData.Instance().setNotWork();
                 GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_WORK);
 

@@ -229,7 +229,7 @@ public class ViewClick : MonoBehaviour {
 
                     // A drop target with drag_type 1 is the sell area. Selling leaves the dragged
                     // item locked.
-                    if(cur_item.drag_type == 1) {
+                    if(cur_item.drag_type == DragItem.DT_SELL) {
                         //出售将不会解除封锁
                         sellLogic(curDrawItem);
                     } else if(cur_item.getKey() == curDrawItem.getKey()) {

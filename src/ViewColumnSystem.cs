@@ -49,7 +49,7 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
             }
             // Needs children columnItems/viewitem0 to viewitem11; a missing child throws here.
             // position_index is set before init, and viewList grows only on this first pass.
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < GameConstant.MAX_POSITION; i++)
             {
                 ViewColumnPosition vcp = this.transform.Find("columnItems/viewitem" + i).GetComponent<ViewColumnPosition>();
                 vcp.position_index = i;
