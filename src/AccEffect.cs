@@ -67,20 +67,20 @@ public class AccEffect : MonoBehaviour {
 		sb.append ("开始加速特效");
 		TweenPosition tp;
 		float starty = 0;
-		float w;
+		float x;
 		for (int i = 0; i < allEffect.Count; i ++) {
 			tp = allEffect [i];
 			tp.gameObject.transform.localPosition = new Vector3 (0, -100);
 			sb.append ("第" + i + "个坐标是" + tp.gameObject.transform.localPosition.ToString ());
 			starty = 0;
 			// The first streak starts 30 units right of the left edge.
-			w = oneWidth * i + 30 - ScreenData.Instance ().getMaxWidth () / 2f;
-			tp.from = new Vector3 (w, starty, 0);
+			x = oneWidth * i + 30 - ScreenData.Instance ().getMaxWidth () / 2f;
+			tp.from = new Vector3 (x, starty, 0);
 
 			// Falls one screen height plus 50 below the start.
 			starty = -(ScreenData.Instance ().getMaxHeight () + 50f);
-			w = oneWidth * i + 30 - ScreenData.Instance ().getMaxWidth () / 2f;
-			tp.to = new Vector3 (w , starty, 0);
+			x = oneWidth * i + 30 - ScreenData.Instance ().getMaxWidth () / 2f;
+			tp.to = new Vector3 (x , starty, 0);
 			sb.append ("初始位置是" + tp.to.ToString ());
 
 			// Delay is 0.0 to 4.9 seconds in tenths.

@@ -5,13 +5,13 @@ public class DragItem : MonoBehaviour {
 	public const int DT_SELL = 1;
 
 	public long key;
-	ViewColumnPosition vai;
+	ViewColumnPosition columnPosition;
 	public int drag_type;
 
 	// Use this for initialization
 	void Start () {
 		
-		vai = GetComponent<ViewColumnPosition> ();
+		columnPosition = GetComponent<ViewColumnPosition> ();
 	}
 	
 	// Update is called once per frame
@@ -29,15 +29,15 @@ public class DragItem : MonoBehaviour {
 	}
 
 	public long getKey(){
-		// Throws if called before Start has set vai.
-		return vai.getKey ();
+		// Throws if called before Start has set columnPosition.
+		return columnPosition.getKey ();
 	}
 
 	public bool canDrag(){
 
-		// vai is only set in Start, so before Start runs nothing can be dragged.
-		if (vai != null) {
-			return vai.canDrag ();
+		// columnPosition is only set in Start, so before Start runs nothing can be dragged.
+		if (columnPosition != null) {
+			return columnPosition.canDrag ();
 		}
 
 		return false;

@@ -25,24 +25,24 @@ public class LockPanel : MonoBehaviour
 	/// </summary>
 	public bool check ()
 	{
-		bool be = false;
+		bool clamped = false;
 
 		Vector3 v3 = transform.localPosition;
 		if (v3.y > maxValue) {
 			v3.y = maxValue;
-			be = true;
+			clamped = true;
 		} else if (v3.y <= minValue) {
 			v3.y = minValue;
-			be = true;
+			clamped = true;
 		}
 
-		if (be) {
+		if (clamped) {
 			transform.localPosition = v3;
 			// The clip offset is the negated y, so the visible region follows the clamped panel.
 			Vector2 v2 = new Vector2 (0f, -v3.y);
 			panel.clipOffset = v2;
 		}
-		return be;
+		return clamped;
 	}
 
 	public string getMessage ()

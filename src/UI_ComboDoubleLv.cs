@@ -84,20 +84,20 @@ public class UI_ComboDoubleLv : MonoBehaviour,ABS_UI ,ABS_AD_UI,GzEventInterface
 		// give no next item here.
 		ColumnPositionItem col_item = ColumnManager.Instance().getCurColumnSystem().getColumnItemOfKey(column_id);
 		AnimalDictItem cur_ani_item = col_item.getAnimalItem ();
-		AnimalDictItem next_anti_item = AnimalDictSystem.Instance().getAnimalItemOfLv (cur_ani_item.lv + 1);
+		AnimalDictItem next_ani_item = AnimalDictSystem.Instance().getAnimalItemOfLv (cur_ani_item.lv + 1);
 		
 		lbl_cur_ani_name.text = cur_ani_item.lv + "级猫";
-		lbl_next_ani_name.text = next_anti_item.lv + "级猫";
+		lbl_next_ani_name.text = next_ani_item.lv + "级猫";
 		spr_cur_ani_icon.spriteName = cur_ani_item.getSpriteName ();
-		spr_next_ani_icon.spriteName = next_anti_item.getSpriteName ();
+		spr_next_ani_icon.spriteName = next_ani_item.getSpriteName ();
 		curTime = 0;
 		
 		
-		ActionToServerParam array_action_param = new ActionToServerParam ();
-		array_action_param.column_id = column_id;
+		ActionToServerParam action_param = new ActionToServerParam ();
+		action_param.column_id = column_id;
 		// Step 1 records the column on the server data before opening; closing without an ad must
 		// then send step 2 so the pending action is finished.
-		Singleton<GameServerData>.Instance.setAddDoubleLvOfSetp1(array_action_param);
+		Singleton<GameServerData>.Instance.setAddDoubleLvOfSetp1(action_param);
 		
 		UIManager.Instance ().openUI (this);
 	}

@@ -176,10 +176,10 @@ public class UI_GetMoney : MonoBehaviour , ABS_UI,ButtonInterface ,GzEventInterf
 		switch(key) {
 			case GzEventConstant.E_LOGIC_BINDING_WX : 
 				Debug.LogError("协议4 (绑定微信)返回 ");
-				bingdingWXLogic(eventParam);
+				bindingWXLogic(eventParam);
 				break;
 			case GzEventConstant.E_LOGIC_BINDING_WX_OF_SDK:
-				bingdingWXErrorOfSDK(eventParam); 
+				bindingWXErrorOfSDK(eventParam); 
 				break;
 			case GzEventConstant.E_LOGIC_TAKE_CASH:
 				takeCashLogic(eventParam); 
@@ -227,7 +227,7 @@ public class UI_GetMoney : MonoBehaviour , ABS_UI,ButtonInterface ,GzEventInterf
 	/// The mask shown while binding is hidden first. The code -402 means the chat account is
 	/// already bound elsewhere, and all other nonzero codes give a generic failure.
 	/// </summary>
-	public void bingdingWXLogic(GzEventParam param) {
+	public void bindingWXLogic(GzEventParam param) {
 		UI_Mark.HideMarkLogic();
 		if(param.getParamOfInt() == 0) {
 			refresh();
@@ -242,7 +242,7 @@ public class UI_GetMoney : MonoBehaviour , ABS_UI,ButtonInterface ,GzEventInterf
             } 
 		}
 	}
-	public void bingdingWXErrorOfSDK(GzEventParam param) {
+	public void bindingWXErrorOfSDK(GzEventParam param) {
 		UI_Mark.HideMarkLogic();
 		Tips.ShowTips("绑定失败");
 		

@@ -47,7 +47,7 @@ public class UI_NihongLight : MonoBehaviour {
     /// 显示面板逻辑
     /// </summary>
     /// <param name="isShow"></param>
-    public static void ShowPanelLoigc(bool isShow)
+    public static void ShowPanelLogic(bool isShow)
     {
         // panelGo is only set by init, so init must run on some instance before this is called.
         panelGo.SetActive(isShow);

@@ -71,7 +71,7 @@ public class UI_User : MonoBehaviour ,ABS_UI ,GzEventInterface, UI_EffectInterfa
         UIEventListener.Get(btn_get_money).onClick = this.btnLogic_getmoney;
         UIEventListener.Get(btn_my_money).onClick = this.btnLogic_mymoney;
         UIEventListener.Get(btn_show_my_code).onClick = this.btnLogic_showMyCode;
-        UIEventListener.Get(subInviteUI_btnClose).onClick = this.btnLoigc_sub_ui_close;
+        UIEventListener.Get(subInviteUI_btnClose).onClick = this.btnLogic_sub_ui_close;
         UIEventListener.Get(subInviteUI_btnCopy).onClick = this.btnLogic_copy;
         UIEventListener.Get(btn_fenxiang).onClick = this.btnLogic_fenxiang;
         UIEventListener.Get(subInputInviteUI_btnClose).onClick = this.btnLogic_sub_input_close;
@@ -149,7 +149,7 @@ public class UI_User : MonoBehaviour ,ABS_UI ,GzEventInterface, UI_EffectInterfa
         subInviteUI.gameObject.SetActive(true);
 
     }
-    public void btnLoigc_sub_ui_close(GameObject go)
+    public void btnLogic_sub_ui_close(GameObject go)
     {
         subInviteUI.gameObject.SetActive(false);
     }

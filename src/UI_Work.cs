@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Job list. Builds one row per job in the job table and refreshes all rows on LOGIC_ANI_WORK.
+/// Job list. Builds one row per job in the job table and refreshes all rows on E_REFRESH_WORK.
 /// </summary>
 public class UI_Work : MonoBehaviour, ABS_UI ,GzEventInterface
 {
@@ -189,14 +189,14 @@ public class UI_WorkItem : MonoBehaviour
     /// </summary>
     public void refresh()
     {
-        GameWorkDictItem world = this.getWorkItem();
-        lbl_workName.text = world.name;
-        lbl_desc.text = world.getDesc();
-        lbl_time.text = world.workTime + "分钟";
+        GameWorkDictItem workItem = this.getWorkItem();
+        lbl_workName.text = workItem.name;
+        lbl_desc.text = workItem.getDesc();
+        lbl_time.text = workItem.workTime + "分钟";
         this.btn_get_reward.gameObject.SetActive(false);
         this.btn_work.gameObject.SetActive(false);
         this.btn_working.gameObject.SetActive(false);
-        this.icon.spriteName = world.getSpriteName();
+        this.icon.spriteName = workItem.getSpriteName();
         StringBuffer sb = new global::StringBuffer();
         sb.append("刷 新第" + itemIndex + "工作");
         if (GameWorkVarData.Instance().curWorkID == this.getWorkDictItem().id)

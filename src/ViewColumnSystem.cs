@@ -109,20 +109,20 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
     /// </summary>
     public void dragUpHasSame(DragItem click,DragItem target)
     {
-        ViewColumnPosition tempvcp = target.GetComponent<ViewColumnPosition>();
-        ViewColumnPosition initvcp = clickDragItem.GetComponent<ViewColumnPosition>();
-        if (tempvcp.cpi.isMaxLv())
+        ViewColumnPosition targetvcp = target.GetComponent<ViewColumnPosition>();
+        ViewColumnPosition clickvcp = clickDragItem.GetComponent<ViewColumnPosition>();
+        if (targetvcp.cpi.isMaxLv())
         {
             Debug.LogError("已经是最大等级");
             return;
         }
-        if (tempvcp.position_index == initvcp.position_index)
+        if (targetvcp.position_index == clickvcp.position_index)
         {
             //如果是原来位置，没有变化
             return;
         }
-        initvcp.clearData();
-        tempvcp.cpi.upLvLogic(true);
+        clickvcp.clearData();
+        targetvcp.cpi.upLvLogic(true);
     }
 
     /// <summary>
@@ -133,9 +133,9 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
         Debug.LogError("产生不相同");
         ViewColumnPosition clickvcp = clickDragItem.GetComponent<ViewColumnPosition>();
         ViewColumnPosition targetvcp = target.GetComponent<ViewColumnPosition>();
-        int val = clickvcp.cpi.animal_id;
+        int clickAnimalId = clickvcp.cpi.animal_id;
         clickvcp.cpi.setAnimalID(targetvcp.cpi.animal_id);
-        targetvcp.cpi.setAnimalID(val);
+        targetvcp.cpi.setAnimalID(clickAnimalId);
         GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_COLUMN, null);
     }
     
