@@ -54,8 +54,8 @@ public class ViewClick : MonoBehaviour {
         screen_height = Screen.height;
         // Ratio of the real screen to the 720x1280 reference, e.g. a 1080-wide screen gives 1.5,
         // so a 150 px finger move becomes 100 local units.
-        screen_scale_w = (float)(screen_width) / 720f;
-        screen_scale_h = (float)(screen_height) / 1280f;
+        screen_scale_w = screen_width / 720f;
+        screen_scale_h = screen_height / 1280f;
     }
 	
 	// Update is called once per frame

@@ -170,12 +170,12 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
     /// </summary>
     public void setColumnIndexOfTime(GzEventParam param)
     {
-        viewList[(int)param.getParamOfInt()].resetTime();
+        viewList[param.getParamOfInt()].resetTime();
     }
 
     public void reSetColumnProduce(GzEventParam param)
     {
-        viewList[(int)param.getParamOfInt()].checkProduce();
+        viewList[param.getParamOfInt()].checkProduce();
     }
     
 
