@@ -38,7 +38,7 @@ public class UI_Task : MonoBehaviour,GzEventInterface,ABS_UI {
 		UIEventListener.Get( btn_game_task.gameObject).onClick = btn_gameTaskLogic;
 		
 
-		eventSystem.addEvent(3005,this);
+		eventSystem.addEvent(GzEventConstant.E_REFRESH_TASK,this);
 	}
 	public void btn_closeLogic(GameObject go) {
 		UIManager.Instance().closeUI(this,true,true);
@@ -56,7 +56,7 @@ public class UI_Task : MonoBehaviour,GzEventInterface,ABS_UI {
 	/// apart. With debug set, items are created or reused but neither filled nor shown.
 	/// </summary>
 	public void refreshTask(bool goTop = false,bool debug = false) {
-		if(curTaskType == 0) {
+		if(curTaskType == GameTaskConstant.TT_DAY) {
 			mainBG.spriteName = "task_top";
 		} else {
 			mainBG.spriteName = "task_top2";
@@ -125,21 +125,21 @@ public class UI_Task : MonoBehaviour,GzEventInterface,ABS_UI {
 
 	public void btn_dayTaskLogic(GameObject go) {
 		// Only an actual switch of type rebuilds the list and scrolls it back to the top.
-		if(curTaskType != 0) {
-			curTaskType = 0;
+		if(curTaskType != GameTaskConstant.TT_DAY) {
+			curTaskType = GameTaskConstant.TT_DAY;
 			refreshTask(true);
 		}
 	}
 	public void btn_gameTaskLogic(GameObject go) {
-		if(curTaskType != 1) {
-			curTaskType = 1;
+		if(curTaskType != GameTaskConstant.TT_GAME) {
+			curTaskType = GameTaskConstant.TT_GAME;
 			refreshTask(true);
 		}
 	}
 
 	public void gzEventListener(int key,GzEventParam eventParam = null) {
 		switch(key) {
-			case 3005 :
+			case GzEventConstant.E_REFRESH_TASK :
 				refreshTask();
 			break;
 		}
@@ -150,7 +150,7 @@ public class UI_Task : MonoBehaviour,GzEventInterface,ABS_UI {
     public void closeUI() {
 		gameObject.SetActive(false);
 		// Closing raises event 5000 so listeners can react after the screen is hidden.
-		GzEventManager.Instance().triggerEvent(5000,null);
+		GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_RED,null);
     }
     public void reShow() {
     }

@@ -54,8 +54,8 @@ public class ViewClick : MonoBehaviour {
         screen_height = Screen.height;
         // Ratio of the real screen to the 720x1280 reference, e.g. a 1080-wide screen gives 1.5,
         // so a 150 px finger move becomes 100 local units.
-        screen_scale_w = (float)(screen_width) / 720f;
-        screen_scale_h = (float)(screen_height) / 1280f;
+        screen_scale_w = screen_width / 720f;
+        screen_scale_h = screen_height / 1280f;
     }
 	
 	// Update is called once per frame
@@ -229,7 +229,7 @@ public class ViewClick : MonoBehaviour {
 
                     // A drop target with drag_type 1 is the sell area. Selling leaves the dragged
                     // item locked.
-                    if(cur_item.drag_type == 1) {
+                    if(cur_item.drag_type == DragItem.DT_SELL) {
                         //出售将不会解除封锁
                         sellLogic(curDrawItem);
                     } else if(cur_item.getKey() == curDrawItem.getKey()) {
@@ -308,7 +308,7 @@ public class ViewClick : MonoBehaviour {
         // Adds the sell price of the removed animal to gold, then fires event 1000.
         CoinManager.Instance().addGoldCoin(_item.sell, false, true);
 
-        GzEventManager.Instance().triggerEvent(1000, null);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_COLUMN, null);
 
         Debug.LogError(_sb.getMessage());
     }

@@ -49,7 +49,7 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
             }
             // Needs children columnItems/viewitem0 to viewitem11; a missing child throws here.
             // position_index is set before init, and viewList grows only on this first pass.
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < GameConstant.MAX_POSITION; i++)
             {
                 ViewColumnPosition vcp = this.transform.Find("columnItems/viewitem" + i).GetComponent<ViewColumnPosition>();
                 vcp.position_index = i;
@@ -60,10 +60,10 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
             // These keys match the switch in gzEventListener: 1000 refreshes all slots, 2003
             // resets one slot's timer, 1002 refreshes the avatar and 2004 re-checks one slot's
             // production.
-            eventSystem.addEvent(1000,this);
-            eventSystem.addEvent(2003,this);
-            eventSystem.addEvent(1002,this);
-            eventSystem.addEvent(2004,this);
+            eventSystem.addEvent(GzEventConstant.E_REFRESH_COLUMN,this);
+            eventSystem.addEvent(GzEventConstant.E_LOGIC_COLUMN_REFRESH_TIME,this);
+            eventSystem.addEvent(GzEventConstant.E_REFRESH_HEAD,this);
+            eventSystem.addEvent(GzEventConstant.E_LOGIC_COLUMN_RESET_PRODUCE,this);
             boxEffect.init();
             boxEffect.play();
         }
@@ -109,20 +109,20 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
     /// </summary>
     public void dragUpHasSame(DragItem click,DragItem target)
     {
-        ViewColumnPosition tempvcp = target.GetComponent<ViewColumnPosition>();
-        ViewColumnPosition initvcp = clickDragItem.GetComponent<ViewColumnPosition>();
-        if (tempvcp.cpi.isMaxLv())
+        ViewColumnPosition targetvcp = target.GetComponent<ViewColumnPosition>();
+        ViewColumnPosition clickvcp = clickDragItem.GetComponent<ViewColumnPosition>();
+        if (targetvcp.cpi.isMaxLv())
         {
             Debug.LogError("已经是最大等级");
             return;
         }
-        if (tempvcp.position_index == initvcp.position_index)
+        if (targetvcp.position_index == clickvcp.position_index)
         {
             //如果是原来位置，没有变化
             return;
         }
-        initvcp.clearData();
-        tempvcp.cpi.upLvLogic(true);
+        clickvcp.clearData();
+        targetvcp.cpi.upLvLogic(true);
     }
 
     /// <summary>
@@ -133,10 +133,10 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
         Debug.LogError("产生不相同");
         ViewColumnPosition clickvcp = clickDragItem.GetComponent<ViewColumnPosition>();
         ViewColumnPosition targetvcp = target.GetComponent<ViewColumnPosition>();
-        int val = clickvcp.cpi.animal_id;
+        int clickAnimalId = clickvcp.cpi.animal_id;
         clickvcp.cpi.setAnimalID(targetvcp.cpi.animal_id);
-        targetvcp.cpi.setAnimalID(val);
-        GzEventManager.Instance().triggerEvent(1000, null);
+        targetvcp.cpi.setAnimalID(clickAnimalId);
+        GzEventManager.Instance().triggerEvent(GzEventConstant.E_REFRESH_COLUMN, null);
     }
     
 
@@ -170,12 +170,12 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
     /// </summary>
     public void setColumnIndexOfTime(GzEventParam param)
     {
-        viewList[(int)param.getParamOfInt()].resetTime();
+        viewList[param.getParamOfInt()].resetTime();
     }
 
     public void reSetColumnProduce(GzEventParam param)
     {
-        viewList[(int)param.getParamOfInt()].checkProduce();
+        viewList[param.getParamOfInt()].checkProduce();
     }
     
 
@@ -183,16 +183,16 @@ public class ViewColumnSystem : MonoBehaviour,DragInterface,GzEventInterface,ABS
     {
         switch (key)
         {
-            case 1000:
+            case GzEventConstant.E_REFRESH_COLUMN:
                 refreshAllColumn(eventParam);
                 break;
-            case 2003:
+            case GzEventConstant.E_LOGIC_COLUMN_REFRESH_TIME:
                 setColumnIndexOfTime(eventParam);
                 break;
-            case 2004:
+            case GzEventConstant.E_LOGIC_COLUMN_RESET_PRODUCE:
                 reSetColumnProduce(eventParam);
                 break;
-            case 1002:
+            case GzEventConstant.E_REFRESH_HEAD:
                 refreshHead();
                 break;
         }
