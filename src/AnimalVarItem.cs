@@ -67,7 +67,7 @@ public class AnimalVarItem : ABS_SystemItemDataOfLong
 
     public string getNextGameCoin(string coin)
     {
-        return StringMath.Dev(StringMath.Multiply(coin, getDictItem().buy_formula), "100");
+        return StringMath.Divide(StringMath.Multiply(coin, getDictItem().buy_formula), "100");
     }
 
     public void setUnlock()

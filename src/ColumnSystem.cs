@@ -78,7 +78,7 @@ public class ColumnSystem : ABS_SystemOfVectorOfLongT<ColumnPositionItem>, ABS_S
 		}
 
 		// Per-second output is the slot outputs summed and divided by 3, e.g. 30 and 15 give 15.
-		p_cur = StringMath.Dev (p_cur, "3");
+		p_cur = StringMath.Divide (p_cur, "3");
 
 		return p_cur;
 	}

@@ -24,7 +24,7 @@ public static class StringMath
     }
 
     //整除
-    public static string Dev(string a, string b)
+    public static string Divide(string a, string b)
     {
         return BigInteger.Divide(BigInteger.Parse(a), BigInteger.Parse(b)).ToString();
     }

@@ -20,12 +20,12 @@ public class test_value : MonoBehaviour {
 		if (mult) {
 			mult = false;
 			value1 = StringMath.Multiply (value1, value2);
-			value1 = StringMath.Dev (value1, "100");
+			value1 = StringMath.Divide (value1, "100");
 		}
 
 		if (dev) {
 			dev = false;
-			value1 = StringMath.Dev (value1, value2);
+			value1 = StringMath.Divide (value1, value2);
 		}
 	}
 }

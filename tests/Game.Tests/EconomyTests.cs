@@ -10,7 +10,7 @@ public class EconomyTests
         Assert.Equal("999999999999999999999", StringMath.Sub("1000000000000000000000", "1"));
         Assert.Equal("78", StringMath.Sub("1023", "945"));
         Assert.Equal("121932631112635269", StringMath.Multiply("123456789", "987654321"));
-        Assert.Equal("333", StringMath.Dev("1000", "3"));
+        Assert.Equal("333", StringMath.Divide("1000", "3"));
         Assert.True(StringMath.isBigger("1000", "999"));
         Assert.False(StringMath.isBigger("999", "1000"));
         Assert.False(StringMath.isBigger("5", "5"));
